@@ -1,0 +1,75 @@
+using System.Windows.Forms;
+
+
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+using ZalraRia.eForm.Base;
+using ZalraRia.eForm.Base.Document;
+using ZalraRia.eForm.Base.Document.Controls;
+using ZalraRia.eForm.Base.ValueTypes;
+using ZalraRia.CommonLibrary.App;
+using ZalraRia.CommonLibrary.AppController;
+using NetUtility;
+using Settings;
+using ClipCrypto;
+using CLIP.eForm.Viewer.Properties;
+using CLIP.eForm.Export.Types;
+
+
+namespace CLIP.eForm.Viewer
+{
+	/// <summary>
+	/// Accessibility wrapper for a PageView. It reports the page as a read-only chart and takes its
+	/// children from AccessibleControlsInPage.
+	/// </summary>
+	internal class PageViewAccessibleObject : System.Windows.Forms.Control.ControlAccessibleObject
+	{
+		private PageView pageView;
+
+		public PageViewAccessibleObject(PageView ctrl) : base(ctrl)
+		{
+			this.pageView = ctrl;
+		}
+
+		public override AccessibleRole Role
+		{
+			get
+			{
+				return AccessibleRole.Chart;
+			}
+		}
+
+		public override AccessibleStates State
+		{
+			get
+			{
+				return AccessibleStates.ReadOnly;
+			}
+		}
+
+		public override int GetChildCount()
+		{
+			if (this.pageView == null || this.pageView.AccessibleControlsInPage == null)
+			{
+				return 0;
+			}
+
+			return this.pageView.AccessibleControlsInPage.Count;
+		}
+
+		/// <summary>
+		/// Returns the control at the view's AccessibilitySelectionControlIndex. Returns null when
+		/// that index is negative or the list is absent.
+		/// </summary>
+		public override AccessibleObject GetChild(int index)
+		{
+			if (this.pageView == null || this.pageView.AccessibleControlsInPage == null || this.pageView.AccessibilitySelectionControlIndex < 0)
+			{
+				return null;
+			}
+
+			return this.pageView.AccessibleControlsInPage[this.pageView.AccessibilitySelectionControlIndex].AccessibilityObject;
+		}
+	}
+}

@@ -10,9 +10,9 @@ xvfb-run -a -s "-screen 0 1280x1024x24" mono "$XC" $dlls -parallel none -noshado
 rc=${PIPESTATUS[0]}
 passed=0; failed=0
 while read -r line; do
-  num() { sed -E "s/.*$1: ([0-9]+).*/\1/" <<<"$line"; }
+  num() { sed -E "s/.*$1: +([0-9]+).*/\1/" <<<"$line"; }
   passed=$((passed + $(num Total) - $(num Failed) - $(num Skipped))); failed=$((failed + $(num Failed) + $(num Errors)))
-done < <(grep -E '  Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' xunit.log | grep -v 'GRAND TOTAL')
+done < <(grep -E '  Total: +[0-9]+, Errors: +[0-9]+, Failed: +[0-9]+, Skipped: +[0-9]+' xunit.log | grep -v 'GRAND TOTAL')
 [ "$passed$failed" = "00" ] && failed=1
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ] && exit $rc || exit 1

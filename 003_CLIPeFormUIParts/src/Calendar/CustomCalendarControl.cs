@@ -1010,7 +1010,7 @@ namespace CLIP.eForm.UI.Parts.Calendar
 		/// </summary>
 		private void FindMouseEventControl(IntPtr lParam, PenEvent penevent)
 		{
-			if (penevent == PenEvent.PenNon)
+			if (penevent == PenEvent.None)
 				return;
 
 			int x = LOWORD(lParam);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using CLIP.eForm.UI.Parts.Models;
 using CLIP.eForm.UI.Parts.Tabpoint;
 using fastJSON;
 
@@ -241,7 +242,7 @@ namespace CLIP.eForm.UI.Parts.DropDown
 
             var baseHeight = 410;
 
-            var factorHeight = (float)(baseHeight / baseWidth);
+            var factorHeight = (float)baseHeight / baseWidth;
 
             var maxWidth = width;
             maxWidth = maxWidth < baseWidth ? baseWidth : maxWidth;
@@ -765,7 +766,7 @@ namespace CLIP.eForm.UI.Parts.DropDown
                 if (index < _listBox.Items.Count)
                 {
                     _listBox.SelectedIndex = index;
-                    _vScrollBar.Value = index;
+                    SyncScrollBarToTopIndex(index);
 
                     if (_customScrollBar != null) _customScrollBar.SetScrollInitializeValue(index);
                 }

@@ -4,9 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ZalraRia.eForm.Base;
+using CLIP.eForm.UI.Parts;
 
+#if VIEWER_REFERENCED
 using CLIP.eForm.Viewer;
+#endif
 using CLIP.eForm.DualViewer.Properties;
 
 namespace CLIP.eForm.DualViewer.Parts
@@ -898,7 +900,7 @@ namespace CLIP.eForm.DualViewer.Parts
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SlideViewerToolBar));
-            this._toolStrip = new ZalraRia.eForm.Base.TabpointToolStrip();
+            this._toolStrip = new CLIP.eForm.UI.Parts.TabpointToolStrip();
             this._toolBtnFadeIn = new System.Windows.Forms.ToolStripButton();
             this._toolStripBtnSaveToServer = new System.Windows.Forms.ToolStripButton();
             this._toolStripBtnTempSaveToServer = new System.Windows.Forms.ToolStripButton();

@@ -1,4 +1,4 @@
-using ZalraRia.eForm.Base;
+using CLIP.eForm.UI.Parts;
 using System.Windows.Forms;
 
 namespace CLIP.eForm.DualViewer.VirtualKeyboard

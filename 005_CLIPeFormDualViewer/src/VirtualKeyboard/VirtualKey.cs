@@ -111,7 +111,8 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
             {
                 _centerLabel.Text = "";
             }
-            _topLeftKey = "";
+            // Tool and lock keys report their top-left text, so it holds the key's name as well.
+            _topLeftKey = _centerKey;
             _topLeftLabel.Text = _topLeftKey;
 
             _topRightKey = "";
@@ -129,7 +130,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
         /// Character-board key. Null arguments leave the matching field as "", so GetCurrentKey
         /// never returns null.
         /// </summary>
-        public VirtualKey(string topLeftKey, string topRightKey, string centerKey, string funcKey)
+        public VirtualKey(string topLeftKey, string topRightKey, string centerKey, string funcKey = null)
         {
             this.DoubleBuffered = true;
 

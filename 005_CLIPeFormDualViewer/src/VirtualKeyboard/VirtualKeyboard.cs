@@ -101,7 +101,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
 
         private void InitializeKeys()
         {
-            if(this._keyboardType == KeyboardType.Qwerty)
+            if(this._keyboardType == KeyboardType.CharKeyboard)
             {
                 InitializeCharKeys();
             }
@@ -425,7 +425,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
             int xGap = 2;
             int columns = 1;
 
-            if (this._keyboardType == KeyboardType.Qwerty)
+            if (this._keyboardType == KeyboardType.CharKeyboard)
             {
                 columns = 16;
             }

@@ -674,5 +674,67 @@ namespace CLIP.eForm.Consent.UI.ConsentSvcRef {
             CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentFormXmlResponse retVal = ((CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap)(this)).GetConsentFormXml(inValue);
             return retVal.Body.GetConsentFormXmlResult;
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListResponse CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap.GetConsentDateList(CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListRequest request) {
+            return base.Channel.GetConsentDateList(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentVO[] GetConsentDateList(string srchDd, string pid, string userId, string fromDd, string toDd, string consentStates, string formStateCodes, string doctorId, string ordDeptCd, string patientState, string ordType, string myPatient, string wardCd, string drKind, string srchYN, string dateTo, string mainDrId, string mainDrYN, string supportBaseCd, string supportDeptCd) {
+            CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListRequest inValue = new CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListRequestBody();
+            inValue.Body.srchDd = srchDd;
+            inValue.Body.pid = pid;
+            inValue.Body.userId = userId;
+            inValue.Body.fromDd = fromDd;
+            inValue.Body.toDd = toDd;
+            inValue.Body.consentStates = consentStates;
+            inValue.Body.formStateCodes = formStateCodes;
+            inValue.Body.doctorId = doctorId;
+            inValue.Body.ordDeptCd = ordDeptCd;
+            inValue.Body.patientState = patientState;
+            inValue.Body.ordType = ordType;
+            inValue.Body.myPatient = myPatient;
+            inValue.Body.wardCd = wardCd;
+            inValue.Body.drKind = drKind;
+            inValue.Body.srchYN = srchYN;
+            inValue.Body.dateTo = dateTo;
+            inValue.Body.mainDrId = mainDrId;
+            inValue.Body.mainDrYN = mainDrYN;
+            inValue.Body.supportBaseCd = supportBaseCd;
+            inValue.Body.supportDeptCd = supportDeptCd;
+            CLIP.eForm.Consent.UI.ConsentSvcRef.GetConsentDateListResponse retVal = ((CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap)(this)).GetConsentDateList(inValue);
+            return retVal.Body.GetConsentDateListResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagResponse CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap.getSaveAllFlag(CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagRequest request) {
+            return base.Channel.getSaveAllFlag(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.ConsentSvcRef.SingleReturnData getSaveAllFlag(string flagCd, string userId) {
+            CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagRequest inValue = new CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagRequestBody();
+            inValue.Body.flagCd = flagCd;
+            inValue.Body.userId = userId;
+            CLIP.eForm.Consent.UI.ConsentSvcRef.getSaveAllFlagResponse retVal = ((CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap)(this)).getSaveAllFlag(inValue);
+            return retVal.Body.getSaveAllFlagResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllResponse CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap.SaveAutoCompleteAll(CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllRequest request) {
+            return base.Channel.SaveAutoCompleteAll(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.ConsentSvcRef.SingleReturnData SaveAutoCompleteAll(string userId, string userName, string macAddr, string consentList) {
+            CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllRequest inValue = new CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllRequestBody();
+            inValue.Body.userId = userId;
+            inValue.Body.userName = userName;
+            inValue.Body.macAddr = macAddr;
+            inValue.Body.consentList = consentList;
+            CLIP.eForm.Consent.UI.ConsentSvcRef.SaveAutoCompleteAllResponse retVal = ((CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentSvcSoap)(this)).SaveAutoCompleteAll(inValue);
+            return retVal.Body.SaveAutoCompleteAllResult;
+        }
     }
 }

@@ -569,5 +569,86 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
             CLIP.eForm.Consent.UI.HospitalSvcRef.getEmrDataStringResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).getEmrDataString(inValue);
             return retVal.Body.getEmrDataStringResult;
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListResponse CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap.GetErPatList(CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListRequest request) {
+            return base.Channel.GetErPatList(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.HospitalSvcRef.PatListVO[] GetErPatList(string srchDd, string ordDeptCd, string doctorId, string pid, string patientState, string instCd) {
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListRequest inValue = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListRequestBody();
+            inValue.Body.srchDd = srchDd;
+            inValue.Body.ordDeptCd = ordDeptCd;
+            inValue.Body.doctorId = doctorId;
+            inValue.Body.pid = pid;
+            inValue.Body.patientState = patientState;
+            inValue.Body.instCd = instCd;
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetErPatListResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).GetErPatList(inValue);
+            return retVal.Body.GetErPatListResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCResponse CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap.GetPatientExListPC(CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCRequest request) {
+            return base.Channel.GetPatientExListPC(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.HospitalSvcRef.PatListVO[] GetPatientExListPC(string ordType, string toDd, string fromDd, string supportBaseCd, string supportDeptCd, string pid, string patientState, string mainDrYN, string mainDrId) {
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCRequest inValue = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCRequestBody();
+            inValue.Body.ordType = ordType;
+            inValue.Body.toDd = toDd;
+            inValue.Body.fromDd = fromDd;
+            inValue.Body.supportBaseCd = supportBaseCd;
+            inValue.Body.supportDeptCd = supportDeptCd;
+            inValue.Body.pid = pid;
+            inValue.Body.patientState = patientState;
+            inValue.Body.mainDrYN = mainDrYN;
+            inValue.Body.mainDrId = mainDrId;
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetPatientExListPCResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).GetPatientExListPC(inValue);
+            return retVal.Body.GetPatientExListPCResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListResponse CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap.GetSupportDeptList(CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListRequest request) {
+            return base.Channel.GetSupportDeptList(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.HospitalSvcRef.DeptListVO[] GetSupportDeptList() {
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListRequest inValue = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListRequestBody();
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetSupportDeptListResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).GetSupportDeptList(inValue);
+            return retVal.Body.GetSupportDeptListResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameResponse CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap.GetInspectingRoomName(CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameRequest request) {
+            return base.Channel.GetInspectingRoomName(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.HospitalSvcRef.InspectionVO[] GetInspectingRoomName(string deptCd) {
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameRequest inValue = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameRequestBody();
+            inValue.Body.deptCd = deptCd;
+            CLIP.eForm.Consent.UI.HospitalSvcRef.GetInspectingRoomNameResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).GetInspectingRoomName(inValue);
+            return retVal.Body.GetInspectingRoomNameResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataResponse CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap.SetSupportUserData(CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataRequest request) {
+            return base.Channel.SetSupportUserData(request);
+        }
+        
+        public CLIP.eForm.Consent.UI.HospitalSvcRef.SingleReturnData SetSupportUserData(string userId, string baseCd, string supportDeptCd, string supportBaseCd, string macAddr) {
+            CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataRequest inValue = new CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataRequest();
+            inValue.Body = new CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataRequestBody();
+            inValue.Body.userId = userId;
+            inValue.Body.baseCd = baseCd;
+            inValue.Body.supportDeptCd = supportDeptCd;
+            inValue.Body.supportBaseCd = supportBaseCd;
+            inValue.Body.macAddr = macAddr;
+            CLIP.eForm.Consent.UI.HospitalSvcRef.SetSupportUserDataResponse retVal = ((CLIP.eForm.Consent.UI.HospitalSvcRef.HospitalSvcSoap)(this)).SetSupportUserData(inValue);
+            return retVal.Body.SetSupportUserDataResult;
+        }
     }
 }

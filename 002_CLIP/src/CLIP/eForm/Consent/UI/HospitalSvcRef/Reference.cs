@@ -418,6 +418,12 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string oprsRvNoField;
         
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string erOrdDeptNmField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string erMediSpclNmField;
+        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -610,6 +616,32 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public string erOrdDeptNm {
+            get {
+                return this.erOrdDeptNmField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.erOrdDeptNmField, value) != true)) {
+                    this.erOrdDeptNmField = value;
+                    this.RaisePropertyChanged("erOrdDeptNm");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=15)]
+        public string erMediSpclNm {
+            get {
+                return this.erMediSpclNmField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.erMediSpclNmField, value) != true)) {
+                    this.erMediSpclNmField = value;
+                    this.RaisePropertyChanged("erMediSpclNm");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
@@ -636,6 +668,12 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string deptNmField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string deptAbbrField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int sortField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -669,6 +707,32 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
                 if ((object.ReferenceEquals(this.deptNmField, value) != true)) {
                     this.deptNmField = value;
                     this.RaisePropertyChanged("deptNm");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string deptAbbr {
+            get {
+                return this.deptAbbrField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.deptAbbrField, value) != true)) {
+                    this.deptAbbrField = value;
+                    this.RaisePropertyChanged("deptAbbr");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=3)]
+        public int sort {
+            get {
+                return this.sortField;
+            }
+            set {
+                if ((this.sortField.Equals(value) != true)) {
+                    this.sortField = value;
+                    this.RaisePropertyChanged("sort");
                 }
             }
         }

@@ -1,4 +1,4 @@
-namespace DORLERIO.eForm.Consent.UI.HospitalSvcRef {
+namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
 		[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
 	[System.Runtime.Serialization.DataContractAttribute(Name="PatientVO", Namespace="http://tempuri.org/")]

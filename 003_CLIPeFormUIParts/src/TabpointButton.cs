@@ -9,6 +9,9 @@ namespace CLIP.eForm.UI.Parts
     /// </summary>
     public class TabpointButton : Button
     {
+        /// <summary>Whether a hovering pen or mouse takes the focus.</summary>
+        public bool UseMouseEnter { get; set; } = true;
+
         protected override void WndProc(ref Message m)
         {
             switch(m.Msg)
@@ -34,7 +37,8 @@ namespace CLIP.eForm.UI.Parts
         protected override void OnMouseEnter(EventArgs e)
         {
             // Focus on hover lets a hovering pen highlight the button before any click.
-            this.Focus();
+            if (this.UseMouseEnter)
+                this.Focus();
             base.OnMouseEnter(e);
         }
     }

@@ -454,7 +454,7 @@ namespace CLIP.eForm.Viewer
 
                try
                {
-                    ZalraRia.eForm.Base.SaveUtility utility = new ZalraRia.eForm.Base.SaveUtility(viewer.FormDocument);
+                    SaveUtility utility = new SaveUtility(viewer.FormDocument);
                     returnValue = utility.GetDrawingDataXmlString();
 
                     // Compression comes before encryption, so readers must decrypt first and then
@@ -477,7 +477,7 @@ namespace CLIP.eForm.Viewer
                               throw new ZalraRia.Exceptions.UserException(Resource.msg_err_viewer_37);
                          }
 
-                         returnValue = CLIPCrypto.CLIPCrypto.ClipEncrypt(returnValue, sCryptoKey, false);
+                         returnValue = CLIPCrypto.ClipEncrypt(returnValue, sCryptoKey, false);
                     }
                }
                catch (Exception ex)
@@ -516,7 +516,7 @@ namespace CLIP.eForm.Viewer
 
                try
                {
-                    ZalraRia.eForm.Base.SaveUtility utility = new ZalraRia.eForm.Base.SaveUtility(viewer.FormDocument);
+                    SaveUtility utility = new SaveUtility(viewer.FormDocument);
                     returnValue = utility.GetDataXmlString(includesDrawingOnDataXml, includesChangedFormOnDataXml);
                     // Data XML is compressed when either compression flag is set. Pen data uses
                     // only _isDataCompressionSave.
@@ -538,7 +538,7 @@ namespace CLIP.eForm.Viewer
                          throw new ZalraRia.Exceptions.UserException(Resource.msg_err_viewer_37);
                     }
 
-                         returnValue = CLIPCrypto.CLIPCrypto.ClipEncrypt(returnValue, sCryptoKey, false);
+                         returnValue = CLIPCrypto.ClipEncrypt(returnValue, sCryptoKey, false);
                }
                }
                catch (Exception ex)
@@ -851,7 +851,7 @@ namespace CLIP.eForm.Viewer
 
                try
                {
-                    ZalraRia.eForm.Base.SaveUtility utility = new ZalraRia.eForm.Base.SaveUtility(viewer.FormDocument);
+                    SaveUtility utility = new SaveUtility(viewer.FormDocument);
                     Dictionary<string, string> dataFieldDictionary = utility.GetDataFieldDictionary();
                     // An unknown field name returns the failure code string rather than an empty
                     // value.
@@ -902,7 +902,7 @@ namespace CLIP.eForm.Viewer
 
                try
                {
-                    ZalraRia.eForm.Base.SaveUtility utility = new ZalraRia.eForm.Base.SaveUtility(viewer.FormDocument);
+                    SaveUtility utility = new SaveUtility(viewer.FormDocument);
                     // Codec type and start index come from viewer settings, not from the
                     // parameters.
                     utility.SaveImageFile(dataKey, imageWritePath, dpi, quality, IsAdminPrivilegesSaveExecute, isConvertGrayscale, imageSaveCodecType, imageSaveStartIndex);
@@ -962,7 +962,7 @@ namespace CLIP.eForm.Viewer
 
                try
                {
-                    ZalraRia.eForm.Base.SaveUtility utility = new ZalraRia.eForm.Base.SaveUtility(viewer.FormDocument);
+                    SaveUtility utility = new SaveUtility(viewer.FormDocument);
 
                     retLists = utility.SaveImageFileForServer(dataKey, imageWritePath, dpiX, dpiY, quality, isConvertGrayscale, true,
                                                               isGenBaseImage, baseImageDir, codecMimeType, isOneFileTiff,

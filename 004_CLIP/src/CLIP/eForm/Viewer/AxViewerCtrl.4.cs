@@ -1,116 +1,25 @@
-using CLIP.eForm.Base.Document;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ZalraRia.eForm.Base.ValueTypes;
-using ZalraRia.eForm.Base.Export;
-using ZalraRia.eForm.Base.Diagnostics;
 using CLIP.eForm.NetUtility.RemoteAccess;
 using System.IO;
 using ZalraRia.eForm.Base;
-using CommonLibrary.StandardLibrary.LogUtility;
-using ZalraRia.eForm.Viewer.PopUp;
 using ZalraRia.eForm.Base.MMF;
-using ZalraRia.eForm.Base.ViewerPath;
 using ZalraRia.eForm.Base.Utility;
 using System.Xml;
 using System.Diagnostics;
 using System.Drawing;
-using ZalraRia.eForm.Base.Viewer;
 using System.Reflection;
-using ZalraRia.eForm.Viewer.Validators;
-using CLIP.log4net.Core;
-using ZalraRia.eForm.Base.IScreenCapturer;
-using ZalraRia.eForm.Base.Diagnostics.SignDevice;
-using ZalraRia.eForm.Base.Diagnostics.SignDevice.IContract;
-using ZalraRia.CommonInterface.Device;
-using ZalraRia.CommonLibrary;
+using log4net.Core;
 using ZalraRia.Exceptions;
-using ZalraRia.eForm.Base.ExtensionDetect;
 using ZalraRia.eForm.Base.Controls;
-using ZalraRia.eForm.Base.Elements;
-using CLIP.eForm.CLIPCrypto;
-using CLIP.eForm.NetUtility.Web;
-using ZalraRia.eForm.Base.Interfaces;
-using ZalraRia.eForm.Base.FingerPrint;
-using CLIP.eForm.NetUtility;
-using ZalraRia.DocumentDigitalSealManager;
-using ZalraRia.DocumentDigitalSealManager.Constrants;
-using ZalraRia.DocumentDigitalSealManager.Data;
-using ZalraRia.Formulas;
-using ZalraRia.eForm.Base.AssociatedControls;
-using ZalraRia.eForm.Base.SignPad;
-using ZalraRia.eForm.Base.Counter;
-using ZalraRia.eForm.Base.DualViewer;
-using ZalraRia.eForm.Base.Licenses;
-using ZalraRia.CommonLibrary.StandardLibrary.Strings;
-using ZalraRia.eForm.Base.Base64;
-using ZalraRia.FileReaders;
-using ZalraRia.eForm.Base.Process;
-using ZalraRia.eForm.Base.Pages;
-using ZalraRia.eForm.Base.Controls.Competition;
-using ZalraRia.eForm.Base.Controls.RecordSigner;
-using ZalraRia.I18NUtility;
-using ZalraRia.CommonLibrary.Datas;
-using ZalraRia.eForm.Base.SignPad.SenseBioEngines;
-using ZalraRia.eForm.Base.Controls.EncryptionHelper;
-using ZalraRia.eForm.Base.Controls.ExportHelper;
-using ZalraRia.eForm.Base.Controls.TestCaseRecorder;
-using ZalraRia.eForm.Base.Controls.TestCaseRunner;
-using ZalraRia.eForm.Base.Controls.ProgressHelper;
-using CLIP.CLIPCrypto;
-using ZalraRia.eForm.Base.Controls.WebServiceCaller;
-using ZalraRia.eForm.Base.Controls.DatabaseCaller;
-using CLIP.Windows7.Multitouch;
-using ZalraRia.eForm.Base.Controls.ImageFile.PopUp;
-using CLIP.eForm.CLIPDoc.BaseClass;
-using ReportLibrary;
 using System.Data.SqlClient;
-using ZalraRia.eForm.Base.Controls.AutoCapture;
 using System.Speech.Synthesis;
-using ZalraRia.eForm.Base.Controls.IrisInputControl;
-using ZalraRia.eForm.Base.Controls.IrisInputControl.IrisModel;
-using ZalraRia.eForm.Base.Controls.IrisInputControl.IrisRequest;
-using ZalraRia.eForm.Base.Controls.IrisInputControl.IrisResult;
-using ZalraRia.eForm.Viewer.Depends;
-using ZalraRia.eForm.Base.Controls.PasswordInputControl.PopUp;
-using ZalraRia.eForm.Base.Controls.PasswordInputControl;
 using System.Runtime.InteropServices;
 using AxWMPLib;
-using WMPLib;
-using ZalraRia.eForm.Base.Controls.MediaControl;
-using ZalraRia.eForm.Base.Controls.ImageDecisionControl;
-using CLIP.eForm.NetUtility.PAS;
-using ZalraRia.eForm.Base.Controls.OCSPInputControl.Response;
-using ZalraRia.eForm.Base.Controls.OCSPInputControl;
 using System.Security.Cryptography.X509Certificates;
-using ZalraRia.eForm.Base.Controls.ProvidedFilePopupSelectControl.PopUp;
-using ZalraRia.eForm.Base.Controls.AnnotationControl;
-using ZalraRia.eForm.Base.Commons;
-using ZalraRia.eForm.Base.Controls.RepeatSectionControl;
-using ZalraRia.eForm.Viewer.Controls.AnnotationControl;
-using ZalraRia.eForm.Base.Controls.AddPayCompetition.Result.PopUp;
-using ZalraRia.eForm.Base.Controls.AddPayCompetition.Result.PopUp.Tooltip;
-using ZalraRia.eForm.Base.Controls.AddPayCompetition;
-using ZalraRia.eForm.Base.Controls.AddPayCompetition.Request.PopUp;
-using ZalraRia.eForm.Base.Controls.AddPayCompetition.Request.PopUp.Tooltip;
-using ZalraRia.eForm.Base.Controls.ProvidedFilePopupSelectControl;
-using ZalraRia.eForm.Base.Controls.RepeatSectionLoader.Popup;
-using ZalraRia.eForm.Base.Controls.RemoteSignControl.PopUp;
-using ZalraRia.eForm.Base.Controls.RemoteSignControl;
-using ZalraRia.eForm.Base.Controls.AZIrisInputControl;
-using ZalraRia.eForm.Base.Controls.EmbeddedSignPad;
-using ZalraRia.eForm.Base.Controls.AZIrisHostLibrary;
-using IWshRuntimeLibrary;
-using CLIP.eForm.Security;
-using ZalraRia.eForm.Base.Controls.RFIDInputControl;
-using ZalraRia.eForm.Base.Controls.RFIDInputControl.Request;
-using ZalraRia.eForm.Base.Controls.RFIDInputControl.Response;
-using ZalraRia.eForm.Base.Controls.RFIDInputControl.Enums;
-using ZalraRia.eForm.Base.Common;
-using ZalraRia.eForm.Base.FileImageViewer;
-using ZalraRia.eForm.Base.OCR;
 
 namespace CLIP.eForm.Viewer
 {
@@ -349,7 +258,7 @@ namespace CLIP.eForm.Viewer
                     sequence++;
                 }
 
-                if (logLevel == CLIP.log4net.Core.Level.Debug)
+                if (logLevel == log4net.Core.Level.Debug)
                 {
                     loggingUtility.WriteDebug(debugMessage);
                 }
@@ -643,7 +552,7 @@ namespace CLIP.eForm.Viewer
         private void ShowExceptionMessageBox(Exception ex, string message)
         {
             bool isDebugMode = false;
-            if (logLevel == CLIP.log4net.Core.Level.Debug)
+            if (logLevel == log4net.Core.Level.Debug)
                 isDebugMode = true;
 
             if (this.useErrorMessagebox)
@@ -828,7 +737,7 @@ namespace CLIP.eForm.Viewer
             // names Boolean as the expected type.
             if (optionValue.ToLower().Equals("debug"))
             {
-                logLevel = CLIP.log4net.Core.Level.Debug;
+                logLevel = log4net.Core.Level.Debug;
             }
             else if (optionValue.ToLower().Equals("info"))
             {

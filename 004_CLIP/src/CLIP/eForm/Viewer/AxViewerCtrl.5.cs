@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using ZalraRia.eForm.Base;
 using ZalraRia.eForm.Base.Controls;
-using ZalraRia.eForm.Base.Dataset;
-using ZalraRia.eForm.Base.FormParts;
 using ZalraRia.eForm.Base.Utility;
 using ZalraRia.eForm.Base.ValueTypes;
 using fastJSON;
-using CLIP.Windows7.Touch;
-using CLIP.Logger;
-using ZalraRia.eForm.Viewer.Wacom;
 
 namespace CLIP.eForm.Viewer
 {

@@ -9,15 +9,12 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CLIP.eForm.Base.Controls;
 using CLIP.eForm.Debug;
-using CLIP.eForm.Export;
-using CLIP.eForm.Utility;
 using CLIP.eForm.Viewer.Dialog;
 using CLIP.eForm.Viewer.Drawing;
 using ZalraRia.eForm.Base;
+using CLIP.eForm.UI.Parts;
 using ZalraRia.eForm.Base.Controls;
-using ZalraRia.eForm.Base.Layout;
 using fastJSON;
 
 namespace CLIP.eForm.Viewer

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZalraRia.eForm.Base;
-using ZalraRia.eForm.Base.Viewer;
 using System.IO;
 using System.Drawing;
 using CLIP.eForm.Viewer.Record;

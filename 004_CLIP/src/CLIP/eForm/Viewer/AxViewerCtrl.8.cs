@@ -13,20 +13,11 @@ using log4net.Config;
 
 using CLIP.eForm.Viewer.Drawing;
 using CLIP.eForm.Viewer.Log;
-using CLIP.eForm.Viewer.Page;
-using CLIP.eForm.Viewer.Security;
-using CLIP.eForm.Viewer.UI;
 using ZalraRia.eForm.Base;
-using ZalraRia.eForm.Base.Communication;
 using ZalraRia.eForm.Base.Document;
-using ZalraRia.eForm.Base.Resource;
-using ZalraRia.eForm.Base.Setting;
 using ZalraRia.eForm.Export;
-using ZalraRia.eForm.Export.signVerify;
-using ZalraRia.eForm.Viewer;
 
 using fastJSON;
-using CLIP.NetUtility;
 
 namespace CLIP.eForm.Viewer
 {

@@ -8,11 +8,9 @@ using System.IO;
 using fastJSON;
 using CLIP.eForm.Viewer;
 using Microsoft.Win32;
-using CLIP.eForm.EDMSControl;
 using ZalraRia.eForm.Base;
-using ZalraRia.eForm.EControl;
+using CLIP.eForm.UI.Parts;
 using ZalraRia.eForm.Export;
-using ZalraRia.CommonLibrary;
 using log4net;
 #endregion
 

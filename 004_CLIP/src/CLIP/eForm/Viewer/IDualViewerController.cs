@@ -4,7 +4,6 @@ namespace CLIP.eForm.Viewer
     using System.Drawing;
     using ZalraRia.eForm.Base;
     using ZalraRia.eForm.Base.Document;
-    using ZalraRia.eForm.Base.Document.Control;
 
     public delegate void EventBool(bool isCheck);
 

@@ -6,15 +6,7 @@ using System.Drawing.Imaging;
 
 using ZalraRia.eForm.Base;
 using ZalraRia.eForm.Base.Document;
-using ZalraRia.eForm.Base.Document.Controls;
 using ZalraRia.eForm.Base.ValueTypes;
-using ZalraRia.CommonLibrary.App;
-using ZalraRia.CommonLibrary.AppController;
-using NetUtility;
-using Settings;
-using ClipCrypto;
-using CLIP.eForm.Viewer.Properties;
-using CLIP.eForm.Export.Types;
 
 
 namespace CLIP.eForm.Viewer

@@ -1,13 +1,10 @@
 using AxWMPLib;
-using Zalraria;
-using ZalraRia.CommonLibrary;
+using ZalraRia;
 using ZalraRia.eForm.Base;
 using ZalraRia.eForm.Base.Document;
 using ZalraRia.eForm.Base.ValueTypes;
 using ZalraRia.eForm.Export;
-using ZalraRia.eForm.Printer;
-using DORLERIO.eForm.Viewer.Dialog;
-using DORLERIO.eForm.Viewer.Properties;
+using CLIP.eForm.Viewer.Dialog;
 using fastJSON;
 using System;
 using System.Collections.Generic;
@@ -15,11 +12,9 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Dorlerio.SecondChance;
-using Evtator.Extend;
 using Microsoft.Win32;
 
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     public partial class AxViewerCtrl : UserControl, IAxViewerCtrl, IObjectSafety
     {

@@ -1,4 +1,4 @@
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     partial class AxViewerCtrl
     {
@@ -65,7 +65,7 @@ namespace DORLERIO.eForm.Viewer
             this._btnNextPage = new System.Windows.Forms.Button();
             this._panelNextPage = new System.Windows.Forms.Panel();
             this._panelPrevPage = new System.Windows.Forms.Panel();
-            this.viewer = new DORLERIO.eForm.Viewer.Viewer();
+            this.viewer = new CLIP.eForm.Viewer.Viewer();
             this.statusStrip.SuspendLayout();
             this.toolStrip.SuspendLayout();
             this._contextMenuStrip.SuspendLayout();

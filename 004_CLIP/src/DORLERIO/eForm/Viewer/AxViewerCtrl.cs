@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using ZalraRia.eForm.Base;
 using ZalraRia.eForm.Base.Document;
-using ZalraRia.eForm.Base.Util;
 using ZalraRia.eForm.Base.ValueTypes;
-using DORLERIO.eForm.Viewer.Drawing;
+using CLIP.eForm.Viewer.Drawing;
 using ZalraRia.eForm.Export;
+using Form = System.Windows.Forms.Form;
 
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     public partial class AxViewerCtrl : UserControl, IAxViewerCtrl, IObjectSafety
     {

@@ -1,8 +1,8 @@
 using ZalraRia.eForm.Base.Document;
-using DORLERIO.eForm.NetUtility.Dto;
+using CLIP.eForm.NetUtility.Dto;
 using System.Collections.Generic;
 
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     /// <summary>
     /// Settings for one opened form document. Strings start empty rather than null, and both

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     public class InterfaceCreateUtility
     {

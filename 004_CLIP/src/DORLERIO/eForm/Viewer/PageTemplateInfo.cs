@@ -1,8 +1,9 @@
-using DORLERIO.eForm.NetUtility.Dto;
+using CLIP.eForm.NetUtility.Dto;
 using System.Collections.Generic;
 using System.Xml;
+using ZalraRia.eForm.Base.Document;
 
-namespace DORLERIO.eForm.Viewer
+namespace CLIP.eForm.Viewer
 {
     public class PageTemplateInfo
     {

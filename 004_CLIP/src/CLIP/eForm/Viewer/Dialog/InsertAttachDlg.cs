@@ -5,6 +5,7 @@ namespace CLIP.eForm.Viewer.Dialog
     using System.Drawing;
     using System.Windows.Forms;
     using ZalraRia.eForm.Base;
+    using CLIP.eForm.UI.Parts;
 
     /// <summary>
     /// Asks where an attachment page goes relative to the current page. After OK the caller reads

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using ClipSoft.eForm.Base;
-using ClipSoft.eForm.Base.Document;
+using ZalraRia.eForm.Base;
+using ZalraRia.eForm.Base.Document;
 
 namespace CLIP.eForm.Viewer.Drawing
 {

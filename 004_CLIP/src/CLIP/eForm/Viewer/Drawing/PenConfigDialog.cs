@@ -1,9 +1,10 @@
 using System.Drawing;
-using ClipSoft.eForm.Base;
+using ZalraRia.eForm.Base;
+using CLIP.eForm.UI.Parts;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ClipSoft.eForm.Base.Controls.Dialog;
+using ZalraRia.eForm.Base.Controls.Dialog;
 
 namespace CLIP.eForm.Viewer.Drawing
 {

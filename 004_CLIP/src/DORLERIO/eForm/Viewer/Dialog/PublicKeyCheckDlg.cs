@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace DORLERIO.eForm.Viewer.Dialog
+namespace CLIP.eForm.Viewer.Dialog
 {
     /// <summary>
     /// Confirmation shown before debug viewing. It closes with OK only when the typed text equals

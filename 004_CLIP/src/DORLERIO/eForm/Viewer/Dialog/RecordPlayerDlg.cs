@@ -1,9 +1,8 @@
 using System.Windows.Forms;
 using System.Drawing;
-using WMPLib;
 using AxWMPLib;
 
-namespace DORLERIO.eForm.Viewer.Dialog
+namespace CLIP.eForm.Viewer.Dialog
 {
     /// <summary>
     /// Holds only the media player control, docked along the top of the form.

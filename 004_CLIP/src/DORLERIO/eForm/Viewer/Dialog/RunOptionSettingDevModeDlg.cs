@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DORLERIO.eForm.Viewer.Dialog
+namespace CLIP.eForm.Viewer.Dialog
 {
     /// <summary>
     /// Collects raw option name/value pairs that the caller reads through DevRunOptionDic after OK.

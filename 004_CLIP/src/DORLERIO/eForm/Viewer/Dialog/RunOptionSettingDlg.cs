@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DORLERIO.eForm.Viewer.Dialog
+namespace CLIP.eForm.Viewer.Dialog
 {
     /// <summary>
     /// Edits RunOption in a property grid. Ctrl+Shift+D opens the developer-mode dialog for raw

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace DORLERIO.eForm.Viewer.Record
+namespace CLIP.eForm.Viewer.Record
 {
     /// <summary>
     /// Thin wrapper over the Windows MCI string interface in winmm.dll, which Recorder uses to

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace DORLERIO.eForm.Viewer.Record
+namespace CLIP.eForm.Viewer.Record
 {
     /// <summary>
     /// One instance drives one MCI device alias, so only one recording can be open at a time. Files

@@ -6,6 +6,7 @@ dotnet build CLIP.sln -c Debug -nologo -v:minimal || { echo "0 passed, 1 failed"
 XC=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 dlls=$(ls tests/*/bin/Debug/net48/*.Tests.dll)
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$PWD/001_CLIP/fonts.conf"
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$XC" $dlls -parallel none -noshadow 2>&1 | tee xunit.log
 rc=${PIPESTATUS[0]}
 passed=0; failed=0

@@ -4,6 +4,7 @@
 set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$PWD/001_CLIP/fonts.conf"
 params=$(realpath "${1:-001_CLIP/sample-call.json}")
 mono stubs/HospitalServer/bin/Debug/net48/HospitalServer.exe &
 server=$!

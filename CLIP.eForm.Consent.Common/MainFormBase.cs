@@ -16,16 +16,20 @@ namespace CLIP.eForm.Consent.Common
     /// </summary>
     public class MainFormBase : Form
     {
+        /// <summary>The call parameters; read from the command line's JSON file when not set before the window loads.</summary>
+        public object CallParam { get; set; }
+
         public Control ConsentMainCtrl { get; private set; }
 
         protected override void OnLoad(EventArgs e)
         {
             // The plug-in looks for its host window under this name.
             this.Name = "ConsentAgentForm";
-            string[] args = Environment.GetCommandLineArgs();
-            object callParam = fastJSON.JSON.Parse(File.ReadAllText(args[1]));
+            if (this.CallParam == null)
+                this.CallParam = fastJSON.JSON.Parse(File.ReadAllText(Environment.GetCommandLineArgs()[1]));
+            object callParam = this.CallParam;
 
-            Assembly plugin = Assembly.LoadFrom(Path.Combine(Application.StartupPath, ConfigurationManager.AppSettings["UIPluginAssembly"]));
+            Assembly plugin = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["UIPluginAssembly"]));
             Type ctrlType = plugin.GetTypes().First(t => typeof(IConsentMainCtrl).IsAssignableFrom(t) && typeof(Control).IsAssignableFrom(t));
             this.ConsentMainCtrl = (Control)Activator.CreateInstance(ctrlType, callParam);
             ((IConsentMainCtrl)this.ConsentMainCtrl).CallParam = callParam;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CLIP.eForm.Viewer;
-using CLIP.eForm.ImageViewerCtrl.ImagingControl;
 using CLIP.eForm.Consent.Common;
 
 namespace CLIP.eForm.Consent.UI

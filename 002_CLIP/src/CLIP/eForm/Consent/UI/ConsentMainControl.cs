@@ -16,6 +16,7 @@ using System.Xml;
 using CLIP.eForm.Consent.Common;
 using CLIP.eForm.Consent.UI.ConsentSvcRef;
 using CLIP.eForm.Consent.UI.HospitalSvcRef;
+using ConsentFormListVO = CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentFormListVO;
 using CLIP.eForm.Consent.UI.Properties;
 using CLIP.eForm.ImageView;
 using ZalraRia.eForm.Base;
@@ -218,9 +219,13 @@ namespace CLIP.eForm.Consent.UI {
 			if (callParam != null &&
 				callParam is Dictionary<string, object>) {
 				// Only the exact text "2.0" selects the multi-page path. Any other VERSION, or no
-				// VERSION key, uses the single-form parameter layout.
-				if (((Dictionary<string, object>)callParam).ContainsKey("VERSION") &&
-					((Dictionary<string, object>)callParam)["VERSION"].ToString().Equals("2.0")) {
+				// VERSION key, uses the single-form parameter layout. A CALL_PARAMS wrapper is looked into.
+				Dictionary<string, object> versionParam = (Dictionary<string, object>)callParam;
+				if (versionParam.Count == 1 && versionParam.ContainsKey("CALL_PARAMS") && versionParam["CALL_PARAMS"] is Dictionary<string, object>) {
+					versionParam = (Dictionary<string, object>)versionParam["CALL_PARAMS"];
+				}
+				if (versionParam.ContainsKey("VERSION") &&
+					versionParam["VERSION"].ToString().Equals("2.0")) {
 					isVersion2 = true;
 				}
 			}
@@ -402,7 +407,7 @@ namespace CLIP.eForm.Consent.UI {
 
 				SignatureConfig signConfig = new SignatureConfig();
 
-				if (!startform)
+				if (startform)
 				{
 					startform = false;
 					signConfig.SignAllClear();
@@ -435,8 +440,8 @@ namespace CLIP.eForm.Consent.UI {
 					}
 
 					// SETTING_DATA is static, so every instance in the process shares what is
-					// added here. executePreviewConsent later reads the ELECTR_CMP key from it.
-					SETTING_DATA.Add(keyTemp, valueTemp);
+					// set here. executePreviewConsent later reads the ELECTR_CMP key from it.
+					SETTING_DATA[keyTemp] = valueTemp;
 				}
 
 				// Order matters here. Part-control handlers run first, then the drawing callback
@@ -2703,6 +2708,10 @@ namespace CLIP.eForm.Consent.UI {
 		}
         public void showNextPreview() {
 			this.showNextConsent();
+		}
+
+		public void setDualViewerButtonOtps(string buttonOptions) {
+			this.eFormViewerCtrl.SetRunOption("SET_VISIBLE_BUTTONS", buttonOptions);
 		}
 
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using CLIP.eForm.Consent.Common;
 using CLIP.eForm.Consent.UI.ConsentSvcRef;
-using CLIP.e_Form.Consent.Common.Events;
 using CLIP.eForm.Consent.UI.Properties;
 
 namespace CLIP.eForm.Consent.UI

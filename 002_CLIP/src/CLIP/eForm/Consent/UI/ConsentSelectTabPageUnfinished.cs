@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Resources;
 using log4net;
 
-using CLIP.Plugin.Base;
 using CLIP.eForm.Consent.UI.Properties;
 using CLIP.eForm.Consent.UI.ConsentSvcRef;
-using CLIP.eForm.Consent.UI.PopupForm;
 
 namespace CLIP.eForm.Consent.UI
 {

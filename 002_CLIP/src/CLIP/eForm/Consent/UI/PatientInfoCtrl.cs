@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using CLIP.e_Form.UI.Parts;
+using CLIP.eForm.Consent.Common;
 using CLIP.eForm.Consent.UI.Properties;
 using SubjectPatientVO = CLIP.eForm.Consent.UI.HospitalSvcRef.PatientVO;
 using ZalraRia.Exceptions;
-using ZalraRia.Configuration;
 
 
 namespace CLIP.eForm.Consent.UI

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using CLIP.eForm.Consent.UI.HospitalSvcRef;
-using CLIP.ApplicationPartsView;
-using CommLib;
 using CLIP.eForm.Consent.Common;
 
 namespace CLIP.eForm.Consent.UI

@@ -1,4 +1,3 @@
-using CLIP.UIParts.FormConfig;
 
 namespace CLIP.eForm.Consent.UI
 {

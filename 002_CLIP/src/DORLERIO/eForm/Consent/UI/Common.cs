@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     public class Common
     {
@@ -758,6 +758,22 @@ namespace DORLERIO.eForm.Consent.UI
                     break;
             }
             return FOSParameterName;
+        }
+
+        /// <summary>
+        /// 이 PC의 MAC 주소 (동작 중인 첫 네트워크 카드, 구분자 없는 16진수). 없으면 빈 문자열
+        /// </summary>
+        public static string getMacAddress()
+        {
+            foreach (System.Net.NetworkInformation.NetworkInterface nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (nic.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up
+                    && nic.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback)
+                {
+                    return nic.GetPhysicalAddress().ToString();
+                }
+            }
+            return string.Empty;
         }
 
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     public class CommonUtil
     {

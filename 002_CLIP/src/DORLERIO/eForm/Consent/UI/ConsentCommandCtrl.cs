@@ -1,7 +1,8 @@
-using DORLERIO.eForm.Consent.Common;
-using DORLERIO.eForm.Consent.UI.ConsentSvcRef;
-using DORLERIO.eForm.Consent.UI.HospitalSvcRef;
-using DORLERIO.eForm.Consent.UI.Properties;
+using CLIP.eForm.Consent.Common;
+using CLIP.eForm.Consent.UI.ConsentSvcRef;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
+using ConsentFormListVO = CLIP.eForm.Consent.UI.ConsentSvcRef.ConsentFormListVO;
+using CLIP.eForm.Consent.UI.Properties;
 using ZalraRia.eForm.Base.Dialog;
 using fastJSON;
 using System;
@@ -16,7 +17,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     public partial class ConsentCommandCtrl : ConsentCommandCtrlBase
     {
@@ -1252,7 +1253,7 @@ namespace DORLERIO.eForm.Consent.UI
 
             if ((arrConsentImage != null) && (arrConsentImage.Length > 0))
             {
-                DORLERIO.eForm.ImageView.ImageViewCtrl imageViewerCtrl = consentMain.GetImageViewerCtrl();
+                CLIP.eForm.ImageView.ImageViewCtrl imageViewerCtrl = consentMain.GetImageViewerCtrl();
                 List<string> base64Images = new List<string>();
 
                 string downloadUrl = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/DataTempImage/";
@@ -2531,8 +2532,8 @@ namespace DORLERIO.eForm.Consent.UI
                 }
                 this.exportedImageFilesJson += " }";
 
-                Debug.WriteLine("Debug=> exportedImageFiles: " + exportedImageFiles);
-                Debug.WriteLine("Debug=> exportedImageFilesJson: " + exportedImageFilesJson);
+                System.Diagnostics.Debug.WriteLine("Debug=> exportedImageFiles: " + exportedImageFiles);
+                System.Diagnostics.Debug.WriteLine("Debug=> exportedImageFilesJson: " + exportedImageFilesJson);
             }
         }
 
@@ -3072,7 +3073,7 @@ namespace DORLERIO.eForm.Consent.UI
         public override void onEnableDrawing(bool enabled)
         {
             this.toolStripButtonPen.Checked = enabled;
-            if (toolStripButtonPen.Checked) toolStripButtonPen.Image = global::DORLERIO.eForm.Consent.UI.Properties.Resources.newDrawingClick;
+            if (toolStripButtonPen.Checked) toolStripButtonPen.Image = global::CLIP.eForm.Consent.UI.Properties.Resources.newDrawingClick;
             else toolStripButtonPen.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButtonPen.Image")));
 
         }

@@ -1,4 +1,4 @@
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     partial class PatientListCtrl
     {
@@ -26,12 +26,15 @@ namespace DORLERIO.eForm.Consent.UI
             this.patientSelectTabInPatient = new PatientSelectTabInPatient();
             this.tabPageOutPatient = new System.Windows.Forms.TabPage();
             this.patientSelectTabOutPatient = new PatientSelectTabOutPatient();
+            this.tabPageExam = new System.Windows.Forms.TabPage();
+            this.patientSelectTabExam = new PatientSelectTabExam();
             this.tabControlPatientSelect.SuspendLayout();
             this.tabPageSearchPatient.SuspendLayout();
             this.tabPageEmergencyPatient.SuspendLayout();
             this.tabPageOperatePatient.SuspendLayout();
             this.tabPageInPatient.SuspendLayout();
             this.tabPageOutPatient.SuspendLayout();
+            this.tabPageExam.SuspendLayout();
             this.SuspendLayout();
             // 
             // tabControlPatientSelect
@@ -44,6 +47,7 @@ namespace DORLERIO.eForm.Consent.UI
             this.tabControlPatientSelect.Controls.Add(this.tabPageOperatePatient);
             this.tabControlPatientSelect.Controls.Add(this.tabPageInPatient);
             this.tabControlPatientSelect.Controls.Add(this.tabPageOutPatient);
+            this.tabControlPatientSelect.Controls.Add(this.tabPageExam);
             this.tabControlPatientSelect.Location = new System.Drawing.Point(0, 3);
             this.tabControlPatientSelect.Margin = new System.Windows.Forms.Padding(3, 3, 0, 3);
             this.tabControlPatientSelect.Multiline = true;
@@ -163,6 +167,26 @@ namespace DORLERIO.eForm.Consent.UI
             this.patientSelectTabOutPatient.Size = new System.Drawing.Size(325, 568);
             this.patientSelectTabOutPatient.TabIndex = 0;
             // 
+            // tabPageExam
+            // 
+            this.tabPageExam.Controls.Add(this.patientSelectTabExam);
+            this.tabPageExam.Location = new System.Drawing.Point(4, 22);
+            this.tabPageExam.Name = "tabPageExam";
+            this.tabPageExam.Size = new System.Drawing.Size(325, 568);
+            this.tabPageExam.TabIndex = 6;
+            this.tabPageExam.Text = "  검사";
+            this.tabPageExam.UseVisualStyleBackColor = true;
+            // 
+            // patientSelectTabExam
+            // 
+            this.patientSelectTabExam.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.patientSelectTabExam.Location = new System.Drawing.Point(0, 0);
+            this.patientSelectTabExam.Margin = new System.Windows.Forms.Padding(0);
+            this.patientSelectTabExam.Name = "patientSelectTabExam";
+            this.patientSelectTabExam.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.patientSelectTabExam.Size = new System.Drawing.Size(325, 568);
+            this.patientSelectTabExam.TabIndex = 0;
+            // 
             // PatientListCtrl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
@@ -178,6 +202,7 @@ namespace DORLERIO.eForm.Consent.UI
             this.tabPageOperatePatient.ResumeLayout(false);
             this.tabPageInPatient.ResumeLayout(false);
             this.tabPageOutPatient.ResumeLayout(false);
+            this.tabPageExam.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -193,5 +218,7 @@ namespace DORLERIO.eForm.Consent.UI
         private PatientSelectTabInPatient patientSelectTabInPatient;
         private PatientSelectTabOutPatient patientSelectTabOutPatient;
         private PatientSelectTabEmergencyPatient patientSelectTabEmergencyPatient;
+        private System.Windows.Forms.TabPage tabPageExam;
+        private PatientSelectTabExam patientSelectTabExam;
     }
 }

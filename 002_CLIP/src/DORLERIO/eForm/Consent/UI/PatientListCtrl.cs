@@ -1,12 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using DORLERIO.eForm.Consent.UI.HospitalSvcRef;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {/// <summary>
 /// 전자동의서의 환자선택 정보를 담당하는 컨트롤
 /// </summary>
@@ -278,6 +279,25 @@ public partial class PatientListCtrl : PatientListCtrlBase
         }
 
         return list;
+    }
+
+    /// <summary>
+    /// 일자별 동의서 조회 조건: 검사 탭(5)은 그 탭의 조회 조건, 다른 탭은 현재 환자(등록번호, 진료일, 진료과, 진료형태)
+    /// </summary>
+    public Hashtable getQueryString(int tabIndex)
+    {
+        if (tabIndex == 5 && tabControlPatientSelect.TabPages["tabPageExam"].Controls.Count > 0)
+        {
+            PatientSelectTabExam examCtrl = tabControlPatientSelect.TabPages["tabPageExam"].Controls[0] as PatientSelectTabExam;
+            return examCtrl.getQueryString();
+        }
+
+        Hashtable ht = new Hashtable();
+        ht.Add("pid", consentMain.ConsentExecuteInfo["patientNo"]);
+        ht.Add("srchDd", consentMain.ConsentExecuteInfo["clnDate"]);
+        ht.Add("ordDeptCd", consentMain.ConsentExecuteInfo["clnDept"]);
+        ht.Add("ordType", consentMain.ConsentExecuteInfo["visitType"]);
+        return ht;
     }
 
     public override void pageMove_tabPageOutPatient(IConsentMain consentMain)

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DORLERIO.eForm.Consent.UI.HospitalSvcRef;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// Modal search dialog. After it closes with OK, PatientID holds the registration number of the

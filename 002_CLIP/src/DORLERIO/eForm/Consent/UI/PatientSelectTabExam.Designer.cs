@@ -1,4 +1,4 @@
-namespace DORLERIO.eForm.Consent.UI {
+namespace CLIP.eForm.Consent.UI {
     partial class PatientSelectTabExam {
         /// <summary> 
         /// Required designer variable.

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DORLERIO.eForm.Consent.UI.HospitalSvcRef;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
 
-namespace DORLERIO.eForm.Consent.UI {
+namespace CLIP.eForm.Consent.UI {
     public partial class PatientSelectTabExam : UserControl {
         /// <summary>
         /// 종합 컨트롤 객체
@@ -73,7 +73,7 @@ namespace DORLERIO.eForm.Consent.UI {
             // The fifth argument goes to the form's hospitalSvcUrl parameter, which the form
             // resolves through ConsentMainControl.GetConfigDictionary.
             using (SetSupportDeptsForm _form = new SetSupportDeptsForm(consentMain.ConsentExecuteInfo["dutinstcd"],
-                                               commandControl.CurrentEndUser.userId,
+                                               commandControl.CurrentEndUser.UserNo,
                                                commandControl.CurrentEndUser.supportDeptcd,
                                                commandControl.CurrentEndUser.supportBaseCd,
                                                consentMain.ConsentExecuteInfo["sysInstNm"])) {

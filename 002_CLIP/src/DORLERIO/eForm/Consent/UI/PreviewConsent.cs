@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// 수술기록 및 인쇄기록 List VO
@@ -191,5 +191,10 @@ namespace DORLERIO.eForm.Consent.UI
         /// elvitec: 진정재위임 서식코드
         /// </summary>
         public string jinjeongFormCd { get; set; }
+
+        /// <summary>
+        /// 인증 통과 여부 (일자별 조회의 certPass)
+        /// </summary>
+        public string certPass { get; set; }
     }
 }

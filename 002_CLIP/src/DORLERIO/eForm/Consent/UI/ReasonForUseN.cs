@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using DORLERIO.eForm.Consent.UI.Properties;
+using CLIP.eForm.Consent.UI.Properties;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// 폼 사용불가능 사유를 입력받는 폼

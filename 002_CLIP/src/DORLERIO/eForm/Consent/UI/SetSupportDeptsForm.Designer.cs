@@ -1,4 +1,4 @@
-namespace DORLERIO.eForm.Consent.UI {
+namespace CLIP.eForm.Consent.UI {
     partial class SetSupportDeptsForm {
         /// <summary>
         /// 필수 디자이너 변수입니다.

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DORLERIO.eForm.Consent.UI.HospitalSvcRef;
-namespace DORLERIO.eForm.Consent.UI {
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
+namespace CLIP.eForm.Consent.UI {
     public partial class SetSupportDeptsForm : Form {
 
         /// <summary>

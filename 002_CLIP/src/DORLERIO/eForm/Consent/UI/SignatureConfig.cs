@@ -3,11 +3,11 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using ZalraRia.eForm.Base.Dialog;
-using DORLERIO.eForm.Consent.UI.Properties;
+using CLIP.eForm.Consent.UI.Properties;
 using KMCLIENTAXLib;
 using SKCOMMAXLib;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// 서명 관련 

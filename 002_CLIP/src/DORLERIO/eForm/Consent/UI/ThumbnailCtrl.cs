@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     public partial class ThumbnailCtrl : UserControl
     {

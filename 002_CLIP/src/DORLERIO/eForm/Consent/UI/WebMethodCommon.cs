@@ -2,7 +2,7 @@ using System;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 
-namespace DORLERIO.eForm.Consent.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// Builds the SOAP clients in code, so the binding and serializer limits set here are the ones

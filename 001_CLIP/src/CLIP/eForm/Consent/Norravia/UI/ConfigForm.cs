@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.IO;
 using System;
 
-namespace CLIP.eForm.Consent.Norravia.UI
+namespace CLIP.eForm.Consent.UI
 {
     public partial class ConfigForm : Form
     {

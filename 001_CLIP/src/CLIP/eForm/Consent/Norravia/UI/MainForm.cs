@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using CLIP.eForm.Base;
-using CLIP.eForm.Base.Libs;
-using CLIP.eForm.Base.UI;
 using CLIP.eForm.UI.Parts.Models;
 using CLIP.eForm.Consent.Common;
-using CLIP.eForm.Consent.Common.Model;
 using CLIP.eForm.Consent.Norravia.UI.HospitalSvcRef;
 
 using System.ServiceModel;

@@ -1,4 +1,4 @@
-namespace CLIP.eForm.Consent.Norravia.UI
+namespace CLIP.eForm.Consent.UI
 {
     partial class PatientSelectTabEmergencyPatient
     {

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CLIP.eForm.Consent.Norravia.UI.HospitalSvcRef;
-using ZalraRia.eForm.Base.Support;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
 #endregion
 
-namespace CLIP.eForm.Consent.Norravia.UI
+namespace CLIP.eForm.Consent.UI
 {
     public partial class PatientSelectTabEmergencyPatient : UserControl
     {
@@ -35,7 +34,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
         }        
         void InitComboBind()
         {
-            DeptListVO[] deptListVOs = hospitalWebService.GetDeptList(GetSelectGubunValue());
+            DeptListVO[] deptListVOs = hospitalWebService.GetDeptList(GetSelectGubunValue(), consentMain.ConsentExecuteInfo["dutinstcd"]);
             if (deptListVOs != null)
             {
                 this.comboDept.DisplayMember = "deptnm";
@@ -79,7 +78,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
             string searchText = this.textBoxSearchText.Text.Trim();
             string ondGbn = GetSelectGubunValue();              
              
-            PatListVO[] patListVOs = hospitalWebService.GetErPatList(clnDate, deptCd, doctorId, searchText, ondGbn, "");
+            PatListVO[] patListVOs = hospitalWebService.GetPatientList(clnDate, deptCd, doctorId, searchText, ondGbn, consentMain.ConsentExecuteInfo["dutinstcd"], "", consentMain.ConsentExecuteInfo["loginUserNo"], "", string.Empty, "", "ER", "N");
             // A null result leaves the previous rows in the grid.
             if (patListVOs == null) return;
             this.dataGridViewPatientSelectResult.DataSource = new SortableBindingList<PatListVO>(patListVOs);
@@ -110,7 +109,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
         }
         private void comboDept_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DocListVO[] docListVOs = hospitalWebService.GetDoctorList(DateTime.Now.ToShortDateString().Replace("-", ""), (this.comboDept.Items.Count > 0 ? comboDept.SelectedValue.ToString() : ""));
+            DocListVO[] docListVOs = hospitalWebService.GetDoctorList(DateTime.Now.ToShortDateString().Replace("-", ""), (this.comboDept.Items.Count > 0 ? comboDept.SelectedValue.ToString() : ""), consentMain.ConsentExecuteInfo["dutinstcd"]);
             if (docListVOs != null)
             {
                 this.comboDoctor.DisplayMember = "doctornm";
@@ -159,7 +158,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
             }
             else
             {
-                PatientSearchPopup searchFormShow = new PatientSearchPopup(this.textBoxSearchText.Text);
+                PatientSearchPopup searchFormShow = new PatientSearchPopup(this.textBoxSearchText.Text, consentMain.ConsentExecuteInfo["dutinstcd"], consentMain.ConsentExecuteInfo["sysInstNm"]);
                 DialogResult dr = searchFormShow.ShowDialog();
                 if (dr == DialogResult.OK)
                 {

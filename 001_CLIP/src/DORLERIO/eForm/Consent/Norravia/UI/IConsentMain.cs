@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DORLERIO.eForm.Consent.Common;
-using DORLERIO.eForm.Consent.Norravia.UI.ConsentSvcRef;
-using DORLERIO.eForm.Consent.Norravia.UI.HospitalSvcRef;
-using DORLERIO.eForm.ImageView;
-using DORLERIO.eForm.Viewer;
+using CLIP.eForm.Consent.Common;
+using CLIP.eForm.Consent.UI.ConsentSvcRef;
+using CLIP.eForm.Consent.UI.HospitalSvcRef;
+using CLIP.eForm.ImageView;
+using CLIP.eForm.Viewer;
 
-namespace DORLERIO.eForm.Consent.Norravia.UI
+namespace CLIP.eForm.Consent.UI
 {
     /// <summary>
     /// Contract for the main consent window. Part controls, the viewer and both web service clients
@@ -107,5 +107,26 @@ namespace DORLERIO.eForm.Consent.Norravia.UI
         void Parent_Disposed();
         bool saveClickPoint { get; set; }
         bool checkAutoPrint { get; set; }
+
+        void ClearPreviewConsent(bool pDoInit);
+        void SetPatientInfo();
+        void changeInDd(string inDd);
+        void SetConsentUserInfo(string pInstCd, string pUserId, string DutPlceCd);
+        void SetConsentUserInfo(string pInstCd, string pUserId, string DutPlceCd, string temp);
+        void setPageCnt(int pageCnt);
+        int getPageCnt();
+        void setPrintButton(bool flag);
+        bool getPrintButton();
+        bool checkOperationDocument(string formCd);
+        void setOpPatientSelected(bool value);
+        /// <summary>
+        /// Multi-page run (VERSION 2.0): one parameter set per page, null otherwise.
+        /// </summary>
+        List<Dictionary<string, object>> multiParams { get; }
+        void showNextPreview();
+        /// <summary>
+        /// Shows or hides dual viewer buttons by tag: "FILE_SAVE=true;FILE_TEMP_SAVE=false".
+        /// </summary>
+        void setDualViewerButtonOtps(string buttonOptions);
     }
 }

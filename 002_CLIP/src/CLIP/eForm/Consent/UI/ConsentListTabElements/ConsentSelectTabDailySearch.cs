@@ -106,7 +106,7 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 				//미리보기를 실행
 				this.ExecutePreviewWithSelectedConsent(vo);
 
-				commandControl.setCompleteSaveTempButton(false);
+				commandControl.setCompleteSaveButton(false);
 
 				// Builds a semicolon-separated key=value list, e.g.
 				// "FILE_SAVE=true;FILE_TEMP_SAVE=true;FILE_TEMP_SAVE2=true" for "임시". "확인", "인증"
@@ -171,25 +171,25 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 			consentMain.SetPatientInfo();
 
 			// Becomes the current preview before the Show call below, whose branch is read from
-			// this object's ConsentState.
+			// this object's consentState.
 			commandControl.CurrentPreviewConsent = new PreviewConsent()
 			{
-				FormRid = vo.formId.ToString(),
-				FormCd = vo.formCode.ToString(),
+				formRid = vo.formId.ToString(),
+				formCd = vo.formCode.ToString(),
 				FormName = vo.formName,
-				FormPrintName = vo.formPrntNm,
-				PrntCnt = vo.printCnt,
-				ConsentMstRid = vo.consentMstRid.ToString(),
-				ConsentState = vo.consentState,
-				Ocrcode = vo.ocrTag,
+				formPrintName = vo.formPrntNm,
+				prntCnt = vo.printCnt,
+				consentMstRid = vo.consentMstRid.ToString(),
+				consentState = vo.consentState,
+				ocrCode = vo.ocrTag,
 				certPass = vo.certPass,
-				InputId = commandControl.CurrentEndUser.userId,
-				InputNm = commandControl.CurrentEndUser.userName,
+				inputId = commandControl.CurrentEndUser.UserNo,
+				inputNm = commandControl.CurrentEndUser.UserName,
 				ReissueConsentMstRid = 0,
 				RewriteConsentMstRid = 0,
-				OpDiagName = commandControl.CurrentTargetPatient.OpDiagName,
-				VisitType = commandControl.CurrentTargetPatient.ordtype,
-				OpName = commandControl.CurrentTargetPatient.OpName
+				opDiagName = commandControl.CurrentTargetPatient.OpDiagName,
+				ordType = commandControl.CurrentTargetPatient.VisitType,
+				opName = commandControl.CurrentTargetPatient.OpName
 			};
 
 			try
@@ -199,7 +199,7 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 				{
 					bool tempVerify = false;
 
-					switch (commandControl.CurrentPreviewConsent.ConsentState)
+					switch (commandControl.CurrentPreviewConsent.consentState)
 					{
 						case "임시":
 							commandControl.ShowTempSaveConsent(consentMain);
@@ -310,8 +310,8 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 		private void btnSearch_Click(object sender, EventArgs e)
 		{
 			// Criteria come from the active patient-list tab; a missing key casts to null.
-			int selectedTabIndex = consentMain.PatientListCtrl.getSelectedTabIndex();
-			Hashtable SrchData = consentMain.PatientListCtrl.getQueryString(selectedTabIndex);
+			int selectedTabIndex = (consentMain.PatientListCtrl as PatientListCtrl).getSelectedIndex();
+			Hashtable SrchData = (consentMain.PatientListCtrl as PatientListCtrl).getQueryString(selectedTabIndex);
 
 			// Eight digits, year, month and day with no separators, matching the picker values.
 			string fromdd2 = fromdd.Value.ToString("yyyyMMdd");
@@ -323,7 +323,7 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 			string ordDeptCd = (string)SrchData["ordDeptCd"];
 			string patientState = (string)SrchData["patientState"];
 			string ordType = (string)SrchData["ordType"];
-			string userId = commandControl.CurrentEndUser.userId;
+			string userId = commandControl.CurrentEndUser.UserNo;
 			string srchYN = (string)SrchData["srchYN"];
 			// Sent as a quoted, comma-separated list exactly as written here.
 			string consentStates = "'TEMP', 'ELECTR_CMP'";
@@ -400,8 +400,8 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 		
 		private void btnAllCertifyEvent(object sender, System.EventArgs e)
 		{
-			string userId = commandControl.CurrentEndUser.userId;
-			string userName = commandControl.CurrentEndUser.userName;
+			string userId = commandControl.CurrentEndUser.UserNo;
+			string userName = commandControl.CurrentEndUser.UserName;
 			string macAddress = Common.getMacAddress();
 
 			var consentmstrids = "";
@@ -493,7 +493,7 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
                 string autoFlag = "autosave";
 
                 // The user's signature runs in "autosave" mode.
-                string dResult = ConsentImageSignature(autoFlag, commandControl.CurrentEndUser.userId, commandControl.CurrentEndUser.userName);
+                string dResult = ConsentImageSignature(autoFlag, commandControl.CurrentEndUser.UserNo, commandControl.CurrentEndUser.UserName);
 
 
                 // Each failure code shows its message and ends the method. "-20" and "-30" share

@@ -1,0 +1,75 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CLIP.eForm.Consent.Norravia.UI;
+using CLIP.eForm.Consent.UI;
+
+namespace ConsentUI.Tests
+{
+    /// <summary>
+    /// The program as its start joins it: the stand-in server on the port of the shipped settings (CLIP.Consent-031.xml),
+    /// and MainForm hosting the plug-in created with a parameter set. Message boxes are answered with their first button
+    /// and their texts kept in Messages.
+    /// </summary>
+    internal sealed class ConsentProgram : IDisposable
+    {
+        public readonly server::HospitalServer.Server Server;
+        public readonly MainForm Form;
+        public readonly List<string> Messages = new List<string>();
+        private readonly string imageDir = Path.Combine(Path.GetTempPath(), "consent-test-images");
+        private readonly Timer dialogCloser = new Timer { Interval = 100 };
+
+        public ConsentProgram(Dictionary<string, object> callParam)
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            Server = new server::HospitalServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HospitalServer.seed.xml"), 18480, imageDir);
+            Server.Start();
+            dialogCloser.Tick += (s, e) => AnswerDialogs();
+            dialogCloser.Start();
+            Form = new MainForm { CallParam = callParam };
+            Form.Show();
+            Pump(500);
+        }
+
+        public ConsentMainControl Main { get { return (ConsentMainControl)Form.ConsentMainCtrl; } }
+
+        /// <summary>The sample call of 001_CLIP/sample-call.json: user D001, patient 00012345 (outpatient GS).</summary>
+        public static Dictionary<string, object> SampleCall()
+        {
+            return (Dictionary<string, object>)fastJSON.JSON.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-call.json")));
+        }
+
+        public static void Pump(int milliseconds = 200)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+                Application.DoEvents();
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                Messages.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                var button = dialog.AcceptButton as IButtonControl ?? dialog.Controls.OfType<Button>().FirstOrDefault();
+                if (button != null) button.PerformClick(); else dialog.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            dialogCloser.Dispose();
+            Form.Dispose();
+            Server.Dispose();
+        }
+    }
+}

@@ -226,6 +226,9 @@ namespace HospitalServer
                         case "OP":
                             hit = A(v, "opRsrvNo") != "" && A(v, "opDd") == day && (patientState == "A" || A(v, "opState") == patientState);
                             break;
+                        case "ER": // state "-" all, else 1 재원, 2 퇴실정리, 3 퇴원
+                            hit = ot == "E" && string.CompareOrdinal(A(v, "inDd"), day) <= 0 && (patientState == "-" || A(v, "state") == patientState);
+                            break;
                         default: // "SR": 외래 "0", 입원 "A", 응급 "1"; a patient number searches every date
                             hit = ot == (patientState == "A" ? "I" : patientState == "1" ? "E" : "O")
                                 && (srchYN == "Y" && !string.IsNullOrEmpty(pid) || (ot == "I" ? Admitted(v, day) : A(v, "inDd") == day));
@@ -262,17 +265,19 @@ namespace HospitalServer
 
         public DeptListVO[] GetDeptList(string ordType, string instCd)
         {
-            return Of("dept", instCd).Where(d => A(d, "support") != "Y").Select(d => Fill(new DeptListVO(), d)).ToArray();
+            // Each list leads with an "전체" row (empty code): the patient tabs take index 0 as no choice,
+            // SetSupportDeptsForm puts its prompt in place of it.
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(Of("dept", instCd).Where(d => A(d, "support") != "Y").Select(d => Fill(new DeptListVO(), d))).ToArray();
         }
 
         public DeptListVO[] GetWardList(string instCd)
         {
-            return Of("ward", instCd).Select(w => Fill(new DeptListVO(), w)).ToArray();
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(Of("ward", instCd).Select(w => Fill(new DeptListVO(), w))).ToArray();
         }
 
         public DeptListVO[] GetSupportDeptList()
         {
-            return seed.Elements("dept").Where(d => A(d, "support") == "Y").Select(d => Fill(new DeptListVO(), d)).OrderBy(d => d.sort).ToArray();
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(seed.Elements("dept").Where(d => A(d, "support") == "Y").Select(d => Fill(new DeptListVO(), d)).OrderBy(d => d.sort)).ToArray();
         }
 
         public InspectionVO[] GetInspectingRoomName(string deptCd)
@@ -295,7 +300,7 @@ namespace HospitalServer
 
         public DocListVO[] GetDoctorList(string srchDd, string ordDeptCd, string instCd)
         {
-            return Of("doctor", instCd).Where(d => Is(ordDeptCd, A(d, "deptCd"))).Select(d => Fill(new DocListVO(), d)).ToArray();
+            return new[] { Fill(new DocListVO { doctorNm = "전체" }) }.Concat(Of("doctor", instCd).Where(d => Is(ordDeptCd, A(d, "deptCd"))).Select(d => Fill(new DocListVO(), d))).ToArray();
         }
 
         XElement Visit(string pid, string inDd, int cretNo)

@@ -1,5 +1,5 @@
 // Form engine stand-in: the document model read from a plain XML form
-// (<form-document><page><field type="text|check|signature" .../></page></form-document>).
+// (<document><global/><form><body><page><field type="text|check|signature" param="FOS parameter" .../></page></body></form></document>).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

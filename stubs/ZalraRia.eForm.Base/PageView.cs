@@ -251,8 +251,7 @@ namespace ZalraRia.eForm.Base
                 List<DrawingInfo> after = new List<DrawingInfo>(before);
                 after.Add(new DrawingInfo(PenColor, PenWidth, stroke.ToArray()));
                 page.DrawingManager.ChangeDrawingInfo(new List<DrawingInfo>(after));
-                if (StrokeChanged != null)
-                    StrokeChanged(page, before, after);
+                RaiseStrokeChanged(page, before, after);
             }
             Invalidate();
         }
@@ -272,9 +271,16 @@ namespace ZalraRia.eForm.Base
             if (after.Count == before.Count)
                 return;
             page.DrawingManager.ChangeDrawingInfo(new List<DrawingInfo>(after));
-            if (StrokeChanged != null)
-                StrokeChanged(page, before, after);
+            RaiseStrokeChanged(page, before, after);
             Invalidate();
+        }
+
+        /// <summary>A mirror's strokes are reported by the view it mirrors, whose viewer keeps their undo steps.</summary>
+        private void RaiseStrokeChanged(Page page, List<DrawingInfo> before, List<DrawingInfo> after)
+        {
+            PageViewBase view = OriginalView ?? this;
+            if (view.StrokeChanged != null)
+                view.StrokeChanged(page, before, after);
         }
 
         private void BeginEdit(ControlBase control)

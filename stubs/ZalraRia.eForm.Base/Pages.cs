@@ -126,6 +126,8 @@ namespace ZalraRia.eForm.Base.Document
         public string Value { get; set; }
         public string DefaultValue { get; set; }
         public string Validation { get; set; }
+        /// <summary>The FOS parameter whose value the field takes when the form opens.</summary>
+        public string Param { get; set; }
 
         public ControlBase(Page page, XmlElement e)
         {
@@ -137,6 +139,7 @@ namespace ZalraRia.eForm.Base.Document
             Required = Attr(e, "required") == "true";
             IsReadOnly = Attr(e, "readonly") == "true";
             Validation = Attr(e, "validation");
+            Param = Attr(e, "param");
             DefaultValue = e.HasAttribute("value") ? e.GetAttribute("value") : (Type == "check" ? "false" : "");
             Value = DefaultValue;
         }
@@ -159,41 +162,48 @@ namespace ZalraRia.eForm.Base.Document
             Graphics gr = g.Graphics;
             RectangleF r = g.ToPixel(Bounds);
             float fontSize = Math.Max(8f, Math.Min(r.Height * 0.55f, 40f * g.Scale));
-            using (Font font = new Font(FontFamily.GenericSansSerif, fontSize, GraphicsUnit.Pixel))
+            if (!drawValueOnly)
             {
-                if (!drawValueOnly)
-                {
-                    if (Type == "check")
-                    {
-                        gr.DrawRectangle(Pens.Black, r.X, r.Y, r.Height, r.Height);
-                        gr.DrawString(Label, font, Brushes.Black, r.X + r.Height * 1.3f, r.Y);
-                    }
-                    else
-                    {
-                        gr.DrawString(Label + (Required ? " *" : ""), font, Brushes.Black, r.X, r.Y - font.GetHeight(gr) - 2);
-                        if (!skipBox)
-                            gr.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
-                    }
-                }
-                if (string.IsNullOrEmpty(Value))
-                    return;
                 if (Type == "check")
                 {
-                    if (Value == "true")
-                        gr.DrawString("V", font, Brushes.Blue, r.X + 1, r.Y);
-                }
-                else if (Type == "signature")
-                {
-                    using (Pen pen = new Pen(Color.Black, 2))
-                        foreach (PointF[] stroke in DrawingInfo.ParseStrokes(Value))
-                            if (stroke.Length > 1)
-                            {
-                                PointF[] pts = Array.ConvertAll(stroke, p => new PointF(r.X + p.X * r.Width, r.Y + p.Y * r.Height));
-                                gr.DrawLines(pen, pts);
-                            }
+                    gr.DrawRectangle(Pens.Black, r.X, r.Y, r.Height, r.Height);
+                    DrawText(gr, Label, fontSize, Brushes.Black, r.X + r.Height * 1.3f, r.Y);
                 }
                 else
-                    gr.DrawString(Value, font, Brushes.Blue, r.X + 2, r.Y + 2);
+                {
+                    DrawText(gr, Label + (Required ? " *" : ""), fontSize, Brushes.Black, r.X, r.Y - fontSize * 1.2f - 2);
+                    if (!skipBox)
+                        gr.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
+                }
+            }
+            if (string.IsNullOrEmpty(Value))
+                return;
+            if (Type == "check")
+            {
+                if (Value == "true")
+                    DrawText(gr, "V", fontSize, Brushes.Blue, r.X + 1, r.Y);
+            }
+            else if (Type == "signature")
+            {
+                using (Pen pen = new Pen(Color.Black, 2))
+                    foreach (PointF[] stroke in DrawingInfo.ParseStrokes(Value))
+                        if (stroke.Length > 1)
+                        {
+                            PointF[] pts = Array.ConvertAll(stroke, p => new PointF(r.X + p.X * r.Width, r.Y + p.Y * r.Height));
+                            gr.DrawLines(pen, pts);
+                        }
+            }
+            else
+                DrawText(gr, Value, fontSize, Brushes.Blue, r.X + 2, r.Y + 2);
+        }
+
+        /// <summary>Text as a filled path, so printer graphics place it by the same transform as the boxes.</summary>
+        private static void DrawText(Graphics gr, string text, float size, Brush brush, float x, float y)
+        {
+            using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                path.AddString(text, FontFamily.GenericSansSerif, (int)FontStyle.Regular, size, new PointF(x, y), StringFormat.GenericDefault);
+                gr.FillPath(brush, path);
             }
         }
 
@@ -209,6 +219,7 @@ namespace ZalraRia.eForm.Base.Document
             e.SetAttribute("height", Bounds.Height.ToString(CultureInfo.InvariantCulture));
             if (Required) e.SetAttribute("required", "true");
             if (!string.IsNullOrEmpty(Validation)) e.SetAttribute("validation", Validation);
+            if (!string.IsNullOrEmpty(Param)) e.SetAttribute("param", Param);
             e.SetAttribute("value", Value ?? "");
             return e;
         }
@@ -301,7 +312,8 @@ namespace ZalraRia.eForm.Base.Document
 
         public int GetAllPageTypePageCount() { return Shown().Count; }
 
-        public Page GetAllPageTypePageIndex(int index) { return GetPage(index); }
+        /// <summary>The shown page with the given 1-based number.</summary>
+        public Page GetAllPageTypePageIndex(int pageNumber) { return GetPage(pageNumber - 1); }
 
         public Page GetAllDocumentPage(int index)
         {
@@ -569,7 +581,7 @@ namespace ZalraRia.eForm.Base.Document
         }
     }
 
-    /// <summary>Records which controls changed since the form was opened.</summary>
+    /// <summary>Records which controls changed since the form was opened: per page id, each control's changed attributes.</summary>
     public static class ChangedControls
     {
         private static readonly Dictionary<string, Dictionary<string, object>> forms = new Dictionary<string, Dictionary<string, object>>();
@@ -577,13 +589,9 @@ namespace ZalraRia.eForm.Base.Document
 
         public static void SetChanged(ControlBase control)
         {
-            FormDocument doc = DocumentElementBase.GetFormDocument(control, true);
-            string formId = doc == null ? "" : doc.Id;
-            if (!forms.ContainsKey(formId)) forms[formId] = new Dictionary<string, object>();
-            forms[formId][control.Id] = control.Value;
             string pageId = control.Page.Id;
-            if (!pages.ContainsKey(pageId)) pages[pageId] = new Dictionary<string, string>();
-            pages[pageId][control.Id] = control.Value;
+            if (!forms.ContainsKey(pageId)) forms[pageId] = new Dictionary<string, object>();
+            forms[pageId][control.Id] = new Dictionary<string, string> { { "value", control.Value ?? "" } };
         }
 
         public static bool IsChangedControls { get { return forms.Count > 0; } }

@@ -102,7 +102,11 @@ namespace CLIP.eForm.Viewer
 
         public void OpenFos(XmlDocument form, Dictionary<string, string> globalParams, Dictionary<string, string> formParams, bool genBaseImage)
         {
-            Show(FormDocument.Load(form), formParams);
+            Dictionary<string, string> parameters = new Dictionary<string, string>(globalParams ?? new Dictionary<string, string>());
+            if (formParams != null)
+                foreach (KeyValuePair<string, string> kv in formParams)
+                    parameters[kv.Key] = kv.Value;
+            Show(FormDocument.Load(form), parameters);
         }
 
         private bool Open(string text, bool isPath)
@@ -127,14 +131,20 @@ namespace CLIP.eForm.Viewer
 
         private void Show(FormDocument doc, Dictionary<string, string> formParams)
         {
-            if (formParams != null)
-                foreach (FieldBase f in doc.Global.Fields.GetFieldSet("Parameter").FieldList)
-                    if (formParams.ContainsKey(f.Name))
-                        f.Value = formParams[f.Name];
             if (DefaultValueClear)
                 foreach (Page page in doc.Form.Body.PageList)
                     foreach (ControlBase c in page.Controls)
                         c.Value = c.Type == "check" ? "false" : "";
+            if (formParams != null)
+            {
+                foreach (FieldBase f in doc.Global.Fields.GetFieldSet("Parameter").FieldList)
+                    if (formParams.ContainsKey(f.Name))
+                        f.Value = formParams[f.Name];
+                foreach (Page page in doc.Form.Body.PageList)
+                    foreach (ControlBase c in page.Controls)
+                        if (!string.IsNullOrEmpty(c.Param) && formParams.ContainsKey(c.Param))
+                            c.Value = formParams[c.Param];
+            }
             doc.RunAsRepositoryV2 = RunAsRepositoryV2;
             undoStack.Clear();
             redoStack.Clear();

@@ -1042,7 +1042,8 @@ namespace CLIP.eForm.Viewer
                }
                else if (currentDirection.Equals("MOVE_INDEX"))
                {
-                    pageIndex = index;
+                    // The callers pass the 1-based page number they move to.
+                    pageIndex = index - 1;
                }
                else
                {
@@ -1087,9 +1088,9 @@ namespace CLIP.eForm.Viewer
           /// <returns>모두 충족 시 True 반환, </returns>
           internal bool CheckRequiredInput(bool isTargetAllPages, string currentDirection, int moveIndex = 0, bool isMoveRequiredMinPage = true)
           {
-               // Direction 0 is always passed here. When the target is a description page, the
-               // required check is skipped and true is returned.
-               if (this.CheckDirectionPage(currentDirection, 0) == true)
+               // When the target is a description page, the required check is skipped and true is
+               // returned.
+               if (this.CheckDirectionPage(currentDirection, moveIndex) == true)
                {
                     return true;
                }

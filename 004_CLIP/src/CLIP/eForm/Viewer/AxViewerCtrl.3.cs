@@ -85,12 +85,8 @@ namespace CLIP.eForm.Viewer
             }
 
             string dataTempFolder = this.GetDataTempFolder();
+            // GetDataXml has already compressed the XML when _compressionSave is on.
             string xmlString = GetDataXml();
-            // Compression runs before the failure check, so a compressed "GET_DATA_XML_FAIL" would
-            // not match the marker below; only an empty result is sure to be caught when
-            // _compressionSave is on.
-            if (_compressionSave)
-                xmlString = FileEx.CompressString(xmlString);
 
             if (string.IsNullOrEmpty(xmlString) || xmlString.Equals("GET_DATA_XML_FAIL"))
             {

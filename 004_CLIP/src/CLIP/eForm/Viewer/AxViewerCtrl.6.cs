@@ -103,8 +103,8 @@ namespace CLIP.eForm.Viewer
 
         private string GetDataTempFolder()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                                + @"\ClipSoft\ZalraRia.eForm.Viewer\DataTemp";
+            return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                                "ClipSoft", "ZalraRia.eForm.Viewer", "DataTemp");
         }
         #endregion Run option
 

@@ -144,7 +144,7 @@ namespace CLIP.eForm.Viewer
         private bool _writeFatalToEventLog;
         private bool alreadyOpenNextFormConfirm;
         private bool createFolderAsFileName;
-        private bool dataXmlSaveAsFile;
+        private bool dataXmlSaveAsFile = true;
         private bool defaultStatusBarVisible;
         private bool defaultToolBarVisiblle;
         private string DropdownListStyleJson;
@@ -163,7 +163,7 @@ namespace CLIP.eForm.Viewer
         private bool exceptDataXmlOnSave;
         private bool forceDebugViewEnable;
         private bool fosLogging;
-        private bool imageSaveAsFile;
+        private bool imageSaveAsFile = true;
         private bool imageSaveAsGray;
         private int imageSaveDpi = 96;
         private long imageSaveQuality = 90L;
@@ -194,7 +194,7 @@ namespace CLIP.eForm.Viewer
         private string setMoveNextFormConfirmVisibleButton;
         private bool showDebugInfo;
         private string SignatureMissingMsg;
-        private bool tempSaveAsFile;
+        private bool tempSaveAsFile = true;
         private string TextInputAreaLimit;
         private bool useCreditcardSignpad;
         private bool UseDualviewerAcu;

@@ -340,16 +340,16 @@ namespace CLIP.eForm.Viewer
             }
         }
         /// <summary>
-        /// 현재 open된 index+1 위치의 form name을 반환함
+        /// index 위치의 form name을 반환함
         /// </summary>
         /// <param name="index"></param>
         /// <returns>name of form</returns>
         public string GetIndexFormName(int index)
         {
             string formName = string.Empty;
-            if (TotalForms > 0 && OpenedFormIndex + 1 < TotalForms)
+            if (index >= 0 && index < TotalForms)
             {
-                formName = sortedForms[currentOpenFormIndex + 1].Attributes["name"].Value;
+                formName = sortedForms[index].Attributes["name"].Value;
             }
 
             return formName;

@@ -398,7 +398,7 @@ namespace CLIP.eForm.Viewer
                 System.IO.Directory.CreateDirectory(imageWritePath);
             // For key "A" and jpg the template becomes "<dir>\A_{0}.jpg", and page 0 is written as
             // A_0.jpg.
-            imageWritePath = imageWritePath + @"\" + dataKey + "_{0}." + imageFileExNames[(int)codecMimeType];
+            imageWritePath = System.IO.Path.Combine(imageWritePath, dataKey + "_{0}." + imageFileExNames[(int)codecMimeType]);
 
             int nPages = 0;
 

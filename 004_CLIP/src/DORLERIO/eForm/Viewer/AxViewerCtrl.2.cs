@@ -837,7 +837,7 @@ namespace CLIP.eForm.Viewer
 
 		public void ShowVirtualKeyboard(bool numberOnly, Rectangle targetRect, bool useMoveButton, ControlBase targetControl)
         {
-            if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
+            if (this.DualviewerVirtualKeyboardVisible && this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
             {
                 this.IDualViewerController.ShowVirtualKeyboard(numberOnly, targetRect, useMoveButton, targetControl);
             }

@@ -414,7 +414,7 @@ namespace CLIP.eForm.Consent.UI
                             // Values go inside CDATA unescaped; a value containing "]]>" would end
                             // the section early and break the document. Names are not escaped
                             // either.
-                            sbFos.Append(String.Format("<param name='{0}'><![CDATA[{1}]]></param>", GetFOSName(key, pInstCd), fosParams[key]));
+                            sbFos.Append(String.Format("<param key='{0}'><![CDATA[{1}]]></param>", GetFOSName(key, pInstCd), fosParams[key]));
                         }
                     }
                 }
@@ -504,8 +504,6 @@ namespace CLIP.eForm.Consent.UI
                         Dictionary<FOSParameter, string> fosParams = fosFormParams[i.ToString()];
                         foreach (var key in fosParams.Keys)
                         {
-                            // These per-form parameters are written with a key attribute, while
-                            // the single-form builder uses a name attribute for the same element.
                             sbFos.Append(String.Format("<param key='{0}'><![CDATA[{1}]]></param>", GetFOSName(key, pInstCd), fosParams[key]));
                         }
                     }

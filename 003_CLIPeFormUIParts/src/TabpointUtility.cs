@@ -68,6 +68,24 @@ namespace CLIP.eForm.UI.Parts
             return null;
         }
 
+        /// <summary>
+        /// Passes a Tabpoint pen or finger message of a control's WndProc on as mouse messages; other messages are left alone.
+        /// </summary>
+        public static void ProcTabpointMessage(Message m, Control receiverControl)
+        {
+            switch (m.Msg)
+            {
+                case TABPOINT_MSG_TABLET_MOVE:
+                case TABPOINT_MSG_TABLET_MOVE2:
+                    ProcTabpointPenTab(m.WParam, m.LParam, receiverControl);
+                    break;
+                case TABPOINT_MSG_TOUCH_MOVE:
+                case TABPOINT_MSG_TOUCH_MOVE2:
+                    ProcTabpointFingerTab(m.WParam, m.LParam, receiverControl);
+                    break;
+            }
+        }
+
         //Tabpoint下線利用
         public static void ProcTabpointPenTab(IntPtr wParam, IntPtr lParam, Control receiverControl)
         {

@@ -9,17 +9,7 @@ namespace CLIP.eForm.UI.Parts.Tabpoint
     {
         protected override void WndProc(ref Message m)
         {
-            switch (m.Msg)
-            {
-                case TabpointUtility.TABPOINT_MSG_TABLET_MOVE:
-                case TabpointUtility.TABPOINT_MSG_TABLET_MOVE2:
-                    TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, this);
-                    break;
-                case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE:
-                case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE2:
-                    TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, this);
-                    break;
-            }
+            TabpointUtility.ProcTabpointMessage(m, this);
             base.WndProc(ref m);
         }
     }

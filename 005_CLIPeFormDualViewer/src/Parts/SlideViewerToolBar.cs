@@ -6,9 +6,7 @@ using System.Windows.Forms;
 
 using CLIP.eForm.UI.Parts;
 
-#if VIEWER_REFERENCED
 using CLIP.eForm.Viewer;
-#endif
 using CLIP.eForm.DualViewer.Properties;
 
 namespace CLIP.eForm.DualViewer.Parts

@@ -20,6 +20,8 @@ namespace ConsentUI.Tests
         public readonly server::HospitalServer.Server Server;
         public readonly MainForm Form;
         public readonly List<string> Messages = new List<string>();
+        /// <summary>Answers a dialog itself when it returns true; the others get their first button.</summary>
+        public Func<Form, bool> Answer;
         private readonly string imageDir = Path.Combine(Path.GetTempPath(), "consent-test-images");
         private readonly Timer dialogCloser = new Timer { Interval = 100 };
 
@@ -59,7 +61,10 @@ namespace ConsentUI.Tests
         {
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
-                Messages.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                // mono's MessageBox draws its text itself and keeps it in msgbox_text.
+                var drawn = dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Messages.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)) + (drawn == null ? "" : " " + drawn.GetValue(dialog)));
+                if (Answer != null && Answer(dialog)) continue;
                 var button = dialog.AcceptButton as IButtonControl ?? dialog.Controls.OfType<Button>().FirstOrDefault();
                 if (button != null) button.PerformClick(); else dialog.Close();
             }

@@ -141,6 +141,8 @@ namespace CLIP.eForm.Consent.UI
                 commandControl.CurrentEndUser.JobKindCd = string.IsNullOrEmpty(userInfo.jobKindCd) ? "9999" : userInfo.jobKindCd;
                 commandControl.CurrentEndUser.JobKindNm = userInfo.jobKindNm == null ? "" : userInfo.jobKindNm;
                 commandControl.CurrentEndUser.IOFlag = userInfo.ioFlag == null ? "" : userInfo.ioFlag;
+                commandControl.CurrentEndUser.supportDeptcd = userInfo.supportDeptCd;
+                commandControl.CurrentEndUser.supportBaseCd = userInfo.supportBaseCd;
                 // This is written back so other parts reading "userIOFlag" see the value from the
                 // service.
                 consentMain.ConsentExecuteInfo["userIOFlag"] = commandControl.CurrentEndUser.IOFlag;
@@ -258,9 +260,8 @@ namespace CLIP.eForm.Consent.UI
             {
                 for (int i = 1; i < 4; i++)
                 {
-                    // All three month entries carry the visit's own clnDate, so 1, 2 or 3 months
-                    // send the same date. Only the search type differs from index 0.
-                    clnDateItemList.Add(i + "개월", commandControl.CurrentTargetPatient.clnDate);
+                    // Each entry is the visit's clnDate minus i months (yyyyMMdd).
+                    clnDateItemList.Add(i + "개월", DateTime.ParseExact(commandControl.CurrentTargetPatient.clnDate.Replace("-", ""), "yyyyMMdd", null).AddMonths(-i).ToString("yyyyMMdd"));
                 }
 
             }
@@ -454,7 +455,7 @@ namespace CLIP.eForm.Consent.UI
             if (commandControl.CurrentTargetPatient != null && comboTrmtDate.SelectedValue != null)
             {
                 string[] itemValueArray = ((KeyValuePair<string, string>)comboTrmtDate.SelectedItem).Value.Split('/');
-                if (itemValueArray != null && itemValueArray.Length == 4)
+                if (itemValueArray != null && itemValueArray.Length == 5)
                 {
                     HospitalSvcRef.PatientVO[] patientInfoList = hospitalWebService.GetPatientInfo(consentMain.ConsentExecuteInfo["patientNo"], itemValueArray[0].Trim(), itemValueArray[1].Trim(), itemValueArray[2].Trim(), itemValueArray[3].Trim(), consentMain.ConsentExecuteInfo["dutinstcd"], consentMain.ConsentExecuteInfo["opRsrvNo"]);
 

@@ -64,6 +64,7 @@ namespace CLIP.eForm.Consent.UI
             // ("pid", "hngnm", ...) must match PatListVO members to bind.
             dataGridViewPatientSelectResult.AutoGenerateColumns = false;
             dataGridViewPatientSelectResult.AllowUserToAddRows = false;
+            dataGridViewPatientSelectResult.ColumnHeaderMouseClick += dataGridViewPatientSelectResult_ColumnHeaderMouseClick;
             dataGridViewPatientSelectResult.RowPostPaint += dataGridViewPatientSelectResult_RowPostPaint;
             CommonUtil.AddNewCheckBoxColumnToDataGridView(dataGridViewPatientSelectResult, "□", "colCheck", true, 30, DataGridViewContentAlignment.MiddleCenter);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewPatientSelectResult, "등록번호", "pid", true, 80, DataGridViewContentAlignment.MiddleLeft);

@@ -42,6 +42,12 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string ioFlagField;
         
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string supportDeptCdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string supportBaseCdField;
+        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -178,6 +184,32 @@ namespace CLIP.eForm.Consent.UI.HospitalSvcRef {
                 if ((object.ReferenceEquals(this.ioFlagField, value) != true)) {
                     this.ioFlagField = value;
                     this.RaisePropertyChanged("ioFlag");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public string supportDeptCd {
+            get {
+                return this.supportDeptCdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.supportDeptCdField, value) != true)) {
+                    this.supportDeptCdField = value;
+                    this.RaisePropertyChanged("supportDeptCd");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public string supportBaseCd {
+            get {
+                return this.supportBaseCdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.supportBaseCdField, value) != true)) {
+                    this.supportBaseCdField = value;
+                    this.RaisePropertyChanged("supportBaseCd");
                 }
             }
         }

@@ -9,7 +9,6 @@ using System.Net;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Xml;
 using CLIP.eForm.Consent.UI.ConsentSvcRef;
 using CLIP.eForm.Consent.UI.HospitalSvcRef;
@@ -67,7 +66,11 @@ namespace HospitalServer
             {
                 // The viewer posts the FOS post-params (OP, PD) as form fields.
                 string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                var fields = HttpUtility.ParseQueryString(body, Encoding.UTF8);
+                // Parsed without System.Web: mono's HttpUtility switches the process to the web configuration,
+                // which drops the appSettings of a program run in the same process (the tests).
+                var fields = new System.Collections.Specialized.NameValueCollection();
+                foreach (string pair in body.Split('&').Where(p => p.Contains("=")))
+                    fields.Add(WebUtility.UrlDecode(pair.Substring(0, pair.IndexOf('='))), WebUtility.UrlDecode(pair.Substring(pair.IndexOf('=') + 1)));
                 fields.Add(ctx.Request.QueryString);
                 var pd = new XmlDocument();
                 pd.LoadXml(string.IsNullOrEmpty(fields["PD"]) ? "<data/>" : fields["PD"]);

@@ -1196,7 +1196,7 @@ namespace CLIP.eForm.Consent.UI {
 
 		void IConsentMain.SetConsentUserInfo(string pInstCd, string pUserId, string DutPlceCd, string temp)
 		{
-			this.patientInfoCtrl.SetConsentUserInfo(pUserId, pInstCd, DutPlceCd);
+			this.patientInfoCtrl.SetConsentUserInfo(pUserId, pInstCd, DutPlceCd, temp);
 		}
 
 		/// <summary>

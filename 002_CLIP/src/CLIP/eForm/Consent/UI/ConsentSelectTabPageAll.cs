@@ -112,7 +112,10 @@ namespace CLIP.eForm.Consent.UI
             dataGridViewConsentSelectResult.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(dataGridViewConsentSelectResult_ColumnHeaderMouseClick);
             dataGridViewConsentSelectResult.CellMouseClick -= new DataGridViewCellMouseEventHandler(dataGridViewConsentSelectResult_CellClick);
             dataGridViewConsentSelectResult.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(dataGridViewConsentSelectResult_ColumnHeaderMouseClick);
+            dataGridViewConsentSelectResult.CellMouseClick += new DataGridViewCellMouseEventHandler(dataGridViewConsentSelectResult_CellClick);
 
+            // 선택
+            CommonUtil.AddNewCheckBoxColumnToDataGridView(dataGridViewConsentSelectResult, "□", "colCheck", true, 25, DataGridViewContentAlignment.MiddleCenter);
             // 등록번호
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "등록번호", "pid", true, 60, DataGridViewContentAlignment.MiddleCenter);
             // OCRTag
@@ -638,6 +641,7 @@ namespace CLIP.eForm.Consent.UI
 
                 ConsentFormListVO vo = GetCurrentConsentVO(e.RowIndex);
                 if (vo.consentStateEng.Equals("TEMP") ||
+                    vo.consentStateEng.Equals("ELECTR_CMP") ||
                     vo.consentStateEng.Equals("PAPER_OUT"))
                 {
                     ContextMenuStrip m = new ContextMenuStrip();

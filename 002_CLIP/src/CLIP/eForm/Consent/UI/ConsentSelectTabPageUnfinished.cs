@@ -63,34 +63,34 @@ namespace CLIP.eForm.Consent.UI
 
             if (rdoUser.Checked)
             {
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "등록번호", "PatientCode", true, 60, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "성명", "PatientName", true, 60, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "등록번호", "pid", true, 60, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "성명", "patientName", true, 60, DataGridViewContentAlignment.MiddleCenter);
                 CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료형태", "VisitTypeName", true, 40, DataGridViewContentAlignment.MiddleCenter);
                 // The embedded newline gives a two-line header, which the 32-pixel header height
                 // set in the designer leaves room for.
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료/\n입원일", "ClnDate", true, 80, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서명", "ConsentName", true, 180, DataGridViewContentAlignment.MiddleLeft);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태", "ConsentStateDisp", true, 60, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자", "CreateUserName", true, 70, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성일시", "CreateDateTime", true, 120, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료/\n입원일", "inDd", true, 80, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서명", "formName", true, 180, DataGridViewContentAlignment.MiddleLeft);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태", "consentState", true, 60, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자", "createUserName", true, 70, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성일시", "createDatetime", true, 120, DataGridViewContentAlignment.MiddleCenter);
             }
             else
             {
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서명", "ConsentName", true, 180, DataGridViewContentAlignment.MiddleLeft);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태", "ConsentStateDisp", true, 60, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자", "CreateUserName", true, 70, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성일시", "CreateDateTime", true, 120, DataGridViewContentAlignment.MiddleCenter);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "등록번호", "PatientCode", false, 100, DataGridViewContentAlignment.MiddleLeft);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "성명", "PatientName", false, 100, DataGridViewContentAlignment.MiddleLeft);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서명", "formName", true, 180, DataGridViewContentAlignment.MiddleLeft);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태", "consentState", true, 60, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자", "createUserName", true, 70, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성일시", "createDatetime", true, 120, DataGridViewContentAlignment.MiddleCenter);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "등록번호", "pid", false, 100, DataGridViewContentAlignment.MiddleLeft);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "성명", "patientName", false, 100, DataGridViewContentAlignment.MiddleLeft);
                 CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료형태", "VisitTypeName", false, 100, DataGridViewContentAlignment.MiddleLeft);
-                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료/\n입원일", "ClnDate", false, 100, DataGridViewContentAlignment.MiddleLeft);
+                CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료/\n입원일", "inDd", false, 100, DataGridViewContentAlignment.MiddleLeft);
             }
 
             // The columns from here on are the same in both modes.
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "기관코드", "HosType", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "생성번호", "Cretno", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료형태코드", "VisitType", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료과코드", "ClnDeptCd", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "생성번호", "cretNo", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료형태코드", "ordType", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료과코드", "ordDeptCd", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료과", "ClnDeptNm", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "진료의", "Doctor", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "병동", "Ward", false, 100, DataGridViewContentAlignment.MiddleLeft);
@@ -98,23 +98,23 @@ namespace CLIP.eForm.Consent.UI
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "처방번호", "OrderNo", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "처방코드", "OrderCd", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "처방", "OrderNm", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술진단명", "OpDiagName", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술명", "OpName", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술예약번호", "OpRsrvNo", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서고유ID", "FormGuid", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서ID", "FormRid", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서코드", "FormCd", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서생성ID", "ConsentMstRid", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태코드", "ConsentState", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "OCR태그", "OcrNumber", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자ID", "CreateUserId", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술진단명", "opDiagNm", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술명", "opNm", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "수술예약번호", "opRsrvNo", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서고유ID", "formGuid", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서ID", "formRid", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서코드", "formCd", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "동의서생성ID", "consentMstRid", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "상태코드", "consentStateEng", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "OCR태그", "ocrTag", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자ID", "createUserId", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "코사인의사ID", "CosignDcId", false, 100, DataGridViewContentAlignment.MiddleLeft);
             CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "코사인의사", "CosignDcName", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력매수", "PrntCnt", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "OCR생성여부", "OcrTagYN", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력제목", "FormPrintName", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자변경여부", "UserDrFlag", false, 100, DataGridViewContentAlignment.MiddleLeft);
-            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력전용", "PrntOnly", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력매수", "printCnt", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "OCR생성여부", "ocrTagPrntYn", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력제목", "formPrntNm", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "작성자변경여부", "userDrFlag", false, 100, DataGridViewContentAlignment.MiddleLeft);
+            CommonUtil.AddNewColumnToDataGridView(dataGridViewConsentSelectResult, "출력전용", "printOnly", false, 100, DataGridViewContentAlignment.MiddleLeft);
         }
 
         /// <summary>
@@ -150,6 +150,8 @@ namespace CLIP.eForm.Consent.UI
                     // This is a pre-quoted, comma-separated list of the three states this tab
                     // lists.
                     string searchState = "'UNFINISHED','TEMP','PAPER_OUT'";
+                    ConsentFormListVO[] consentFormList = consentWebService.GetConsentList(patientCode, searchStartDate, searchEndDate, searchState, consentMain.ConsentExecuteInfo["dutinstcd"], userNo);
+                    dataGridViewConsentSelectResult.DataSource = new SortableBindingList<ConsentFormListVO>(consentFormList ?? new ConsentFormListVO[0]);
                 }
             }
             catch (Exception ex)
@@ -219,7 +221,8 @@ namespace CLIP.eForm.Consent.UI
                 formPrintName = vo.formPrntNm,
                 prntCnt = vo.printCnt,
                 consentMstRid = vo.consentMstRid.ToString(),
-                consentStateEngnm = vo.consentState,
+                consentState = vo.consentStateEng,
+                consentStateEngnm = vo.consentStateEng,
                 orderNo = vo.cretNo,
                 ocrCode = vo.ocrTag,
                 inputId = vo.createUserId,
@@ -243,7 +246,7 @@ namespace CLIP.eForm.Consent.UI
             // The state is compared in upper case. TEMP resumes editing; PAPER_OUT and UNFINISHED
             // open a preview. Any other state opens nothing, but the complete button below is
             // still set.
-            switch (vo.consentState.ToUpper())
+            switch (vo.consentStateEng.ToUpper())
             {
                 case "TEMP":
                     commandControl.ShowTempSaveConsent(consentMain);
@@ -319,7 +322,7 @@ namespace CLIP.eForm.Consent.UI
             {
                 ConsentSvcRef.ConsentFormListVO vo = GetCurrentConsentVO(e.RowIndex);
                 
-                if (vo.consentState.Equals("PAPER_OUT"))
+                if (vo.consentStateEng.Equals("PAPER_OUT"))
                 {
                     MessageBox.Show(string.Format(Resources.msg_printed_consent), string.Format(Resources.title_printed_consent));
                 }
@@ -359,7 +362,7 @@ namespace CLIP.eForm.Consent.UI
                 // 답사자가 본인이고 미완성 or 가출력 
                 if (commandControl.CurrentPreviewConsent != null
                     && commandControl.CurrentEndUser.UserNo.Equals(vo.createUserId)
-                    && (vo.consentState.Equals("TEMP") || vo.consentState.Equals("ELECTR_CMP")))
+                    && (vo.consentStateEng.Equals("TEMP") || vo.consentStateEng.Equals("ELECTR_CMP")))
                 {
                     // A fresh menu and handler are built on each request, so the handler is never
                     // attached twice to the same item.
@@ -392,9 +395,9 @@ namespace CLIP.eForm.Consent.UI
             // 미완결 동의서 빨간색으로 표시해주자
             foreach (DataGridViewRow row in dataGridViewConsentSelectResult.Rows)
             {
-                if (!String.IsNullOrEmpty(row.Cells["consentStateEngnm"].Value.ToString()))
+                if (!String.IsNullOrEmpty(row.Cells["consentStateEng"].Value.ToString()))
                 {
-                    if (row.Cells["consentStateEngnm"].Value.ToString().ToUpper() == "UNFINISHED")
+                    if (row.Cells["consentStateEng"].Value.ToString().ToUpper() == "UNFINISHED")
                     {
                         row.DefaultCellStyle.ForeColor = Color.Red;
                     }
@@ -433,6 +436,7 @@ namespace CLIP.eForm.Consent.UI
                         // The chosen row's consentMstRid is passed on through the current preview
                         // consent.
                         commandControl.CurrentPreviewConsent.ReissueConsentMstRid = vo.consentMstRid;
+                        consentMain.ConsentCommandCtrl.DeleteRecordOfDeleteConsent(deleteReason);
 
                         // The consent list is reloaded with -1.
                         consentMain.ConsentListCtrl.InquiryConsentData(-1);

@@ -118,7 +118,7 @@ namespace CLIP.eForm.Consent.UI
         {
             get
             {
-                return base.EnableRemoveAll;
+                return base.EnablePenDrawing;
             }
             set
             {
@@ -1189,11 +1189,11 @@ namespace CLIP.eForm.Consent.UI
             int cRetno = 0;
             Int32.TryParse(this.CurrentTargetPatient.cretno, out cRetno);
 
-            int reissueNewConsentRid = this.CurrentPreviewConsent.ReissueConsentMstRid;    // 재발행이 되는 경우
+            int reissueNewConsentRid = this.CurrentPreviewConsent.ReissueConsentMstRid;    // 삭제할 목록의 동의서 (재발행이 되는 경우)
             string printDv = "P";
             string clientIp = System.Environment.MachineName;
 
-            this.consentWebService.SaveDelete(pid, int.Parse(consentMstRid), patientCode, deptCode, this.CurrentPreviewConsent.formCd,
+            this.consentWebService.SaveDelete(pid, reissueNewConsentRid, patientCode, deptCode, this.CurrentPreviewConsent.formCd,
                 this.CurrentTargetPatient.VisitType, this.consentMain.ConsentExecuteInfo["dutinstcd"], this.CurrentTargetPatient.clnDate,
                 reasonForUseN, this.CurrentPreviewConsent.ocrCode, cRetno, currentEndUser.DeptCode, this.consentMain.GetTotalPageCount().ToString(),
                 "CP", "PC");
@@ -1257,8 +1257,8 @@ namespace CLIP.eForm.Consent.UI
                 List<string> base64Images = new List<string>();
 
                 string downloadUrl = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/DataTempImage/";
-                string savePath = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                    + "\\Zalraria\\ZalraRia.eForm.Viewer\\DataTemp\\";
+                string savePath = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                    "Zalraria", "ZalraRia.eForm.Viewer", "DataTemp") + Path.DirectorySeparatorChar;
                 var di = new DirectoryInfo(savePath);
                 if (!di.Exists)
                 {
@@ -2458,7 +2458,7 @@ namespace CLIP.eForm.Consent.UI
 
                 // 10진수를 16진수로 변경한다.
 
-                returnStr += string.Format("{0:x}", aCharCode);
+                returnStr += string.Format("{0:x2}", aCharCode);
             }
 
             return returnStr;

@@ -267,13 +267,13 @@ namespace CLIP.eForm.Consent.UI
         /// <returns>변환된 문자열</returns>
         private string byteArrayToString(byte[] bStr)
         {
-            // Each byte is appended as its lowercase hex digits, in array order.
+            // Each byte is appended as two lowercase hex digits, in array order.
             string sTemp = string.Empty;
             foreach (byte b in bStr)
             {
                 char c = (char)b;
                 int NormalAsciiCode = Convert.ToInt32(c);
-                sTemp += string.Format("{0:x}", NormalAsciiCode);
+                sTemp += string.Format("{0:x2}", NormalAsciiCode);
             }
             return sTemp;
         }

@@ -226,9 +226,6 @@ namespace HospitalServer
                         case "OP":
                             hit = A(v, "opRsrvNo") != "" && A(v, "opDd") == day && (patientState == "A" || A(v, "opState") == patientState);
                             break;
-                        case "ER": // state "-" all, else 1 재원, 2 퇴실정리, 3 퇴원
-                            hit = ot == "E" && string.CompareOrdinal(A(v, "inDd"), day) <= 0 && (patientState == "-" || A(v, "state") == patientState);
-                            break;
                         default: // "SR": 외래 "0", 입원 "A", 응급 "1"; a patient number searches every date
                             hit = ot == (patientState == "A" ? "I" : patientState == "1" ? "E" : "O")
                                 && (srchYN == "Y" && !string.IsNullOrEmpty(pid) || (ot == "I" ? Admitted(v, day) : A(v, "inDd") == day));

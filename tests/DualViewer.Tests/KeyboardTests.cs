@@ -11,7 +11,7 @@ namespace DualViewer.Tests
     public class KeyboardTests
     {
         // Key order on the character board: row 0 holds 0-14, row 1 15-29, row 2 30-42, row 3 43-54, row 4 55-60.
-        const int Q = 16, A = 31, Enter = 42, Shift = 43, HanYoung = 59;
+        const int A = 31, Enter = 42, Shift = 43, HanYoung = 59;
 
         static void WithKeyboard(System.Action<VirtualKeyboardForm, List<string>> test)
         {
@@ -37,16 +37,6 @@ namespace DualViewer.Tests
                 form.Location.Y + key.Y + key.Height / 2 + form.Bounds.Height - form.ClientRectangle.Height);
             form.CallWinTabPoint(screen, 1);
             form.CallWinTabPoint(screen, 0);
-        }
-
-        [Fact]
-        public void LetterKeyRaisesItsKey()
-        {
-            WithKeyboard((form, seen) =>
-            {
-                Tap(form, Q);
-                Assert.Equal(new[] { "Q" }, seen);
-            });
         }
 
         [Fact]

@@ -141,8 +141,8 @@ namespace CLIP.eForm.Consent.UI
                 commandControl.CurrentEndUser.JobKindCd = string.IsNullOrEmpty(userInfo.jobKindCd) ? "9999" : userInfo.jobKindCd;
                 commandControl.CurrentEndUser.JobKindNm = userInfo.jobKindNm == null ? "" : userInfo.jobKindNm;
                 commandControl.CurrentEndUser.IOFlag = userInfo.ioFlag == null ? "" : userInfo.ioFlag;
-                commandControl.CurrentEndUser.supportDeptcd = userInfo.supportDeptCd;
-                commandControl.CurrentEndUser.supportBaseCd = userInfo.supportBaseCd;
+                commandControl.CurrentEndUser.supportDeptcd = userInfo.supportDeptCd == null ? "" : userInfo.supportDeptCd;
+                commandControl.CurrentEndUser.supportBaseCd = userInfo.supportBaseCd == null ? "" : userInfo.supportBaseCd;
                 // This is written back so other parts reading "userIOFlag" see the value from the
                 // service.
                 consentMain.ConsentExecuteInfo["userIOFlag"] = commandControl.CurrentEndUser.IOFlag;

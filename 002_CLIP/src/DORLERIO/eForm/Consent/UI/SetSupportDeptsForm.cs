@@ -65,7 +65,8 @@ namespace CLIP.eForm.Consent.UI {
                 vo.deptNm = "지원부서를 선택해주세요.";
                 vo.sort = 0;
 
-                // Takes the place of the service's leading "전체" row. The placeholder has an empty deptCd.
+                // Overwrites element 0 in place, so the list keeps its length and the first entry
+                // returned is not shown. The placeholder has an empty deptCd.
                 resultList.SetValue(vo, 0);
 
                 // Detached while binding. Otherwise setting DataSource or SelectedValue would fire
@@ -141,7 +142,7 @@ namespace CLIP.eForm.Consent.UI {
             // Check marks are reapplied from supportBaseCd after the rebind.
             for (int i = 0; i < cbListSupportBaseCd.Items.Count; i++) {
                 InspectionVO checkVO = cbListSupportBaseCd.Items[i] as InspectionVO;
-                if ((supportBaseCd ?? "").IndexOf(checkVO.baseCd) > 0) {
+                if (supportBaseCd.IndexOf(checkVO.baseCd) > 0) {
                     cbListSupportBaseCd.SetItemChecked(i, true);
                 }
             }

@@ -78,7 +78,7 @@ namespace CLIP.eForm.Consent.UI
             string searchText = this.textBoxSearchText.Text.Trim();
             string ondGbn = GetSelectGubunValue();              
              
-            PatListVO[] patListVOs = hospitalWebService.GetPatientList(clnDate, deptCd, doctorId, searchText, ondGbn, consentMain.ConsentExecuteInfo["dutinstcd"], "", consentMain.ConsentExecuteInfo["loginUserNo"], "", string.Empty, "", "ER", "N");
+            PatListVO[] patListVOs = hospitalWebService.GetErPatList(clnDate, deptCd, doctorId, searchText, ondGbn, "");
             // A null result leaves the previous rows in the grid.
             if (patListVOs == null) return;
             this.dataGridViewPatientSelectResult.DataSource = new SortableBindingList<PatListVO>(patListVOs);

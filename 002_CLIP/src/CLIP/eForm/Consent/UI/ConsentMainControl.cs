@@ -1845,6 +1845,8 @@ namespace CLIP.eForm.Consent.UI {
 						shouldPassCertify = (this.consentWebService.getCertUseYn(this.consentCommandCtrl.CurrentPreviewConsent.formCd, this.ConsentExecuteInfo["dutinstcd"]) == "Y") ? true : false;
 
 						this.consentCommandCtrl.SetEnableButtonsByCurrentConsent();
+						// The list refresh at load hides the viewer; the form is shown for signing with or without the dual viewer.
+						this.eFormViewerCtrl.Visible = true;
 						this.eFormViewerCtrl.OpenFos(fos);
 
 
@@ -2711,7 +2713,7 @@ namespace CLIP.eForm.Consent.UI {
 		}
 
 		public void setDualViewerButtonOtps(string buttonOptions) {
-			this.eFormViewerCtrl.SetRunOption("SET_VISIBLE_BUTTONS", buttonOptions);
+			this.eFormViewerCtrl.SetRunOption("SET_DUALVIEWER_VISIBLE_BUTTONS", buttonOptions);
 		}
 
 

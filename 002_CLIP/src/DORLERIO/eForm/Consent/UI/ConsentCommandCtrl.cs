@@ -1166,8 +1166,8 @@ namespace CLIP.eForm.Consent.UI
         }
 
         /// <summary>
-        /// Writes the deletion with SaveDelete; the first argument is the end user's number.
-        /// int.Parse throws for a non-numeric consentMstRid, and an unsaved "-1" is sent as -1.
+        /// Writes the deletion with SaveDelete of the chosen row's ReissueConsentMstRid; the first argument is the
+        /// end user's number.
         /// </summary>
         private void SaveDataForDeleteConsent(string reasonForUseN)
         {

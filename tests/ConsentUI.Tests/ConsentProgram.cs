@@ -25,11 +25,13 @@ namespace ConsentUI.Tests
         private readonly string imageDir = Path.Combine(Path.GetTempPath(), "consent-test-images");
         private readonly Timer dialogCloser = new Timer { Interval = 100 };
 
-        public ConsentProgram(Dictionary<string, object> callParam)
+        /// <param name="prepare">Fills the server's store before the program starts.</param>
+        public ConsentProgram(Dictionary<string, object> callParam, Action<server::HospitalServer.Store> prepare = null)
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             Server = new server::HospitalServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HospitalServer.seed.xml"), 18480, imageDir);
             Server.Start();
+            if (prepare != null) prepare(Server.Store);
             dialogCloser.Tick += (s, e) => AnswerDialogs();
             dialogCloser.Start();
             Form = new MainForm { CallParam = callParam };

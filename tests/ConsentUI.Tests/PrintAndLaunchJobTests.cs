@@ -295,6 +295,28 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
+        public void AgentPrintListPrintsEachUnfinishedConsentAndCloses()
+        {
+            string today = System.DateTime.Today.ToString("yyyyMMdd");
+            var list = new List<object>();
+            foreach (var p in new[] { new[] { "00012345", "GS" }, new[] { "00012346", "IM" } })
+                list.Add(new Dictionary<string, object> { { "START_FORM_CD", "F0002" }, { "PTNT_NO", p[0] }, { "VISIT_TYPE", "O" }, { "CLN_DATE", today }, { "CLN_DEPT", p[1] }, { "PRINT_CNT", "1" }, { "CRETNO", "1" } });
+            var call = Call(null, "PTNT_ACT", "Y");
+            ((Dictionary<string, object>)call["EXEC_OPT"])["PRINT_LIST"] = list;
+            System.Action<server::HospitalServer.Store> unfinished = store => {
+                for (int i = 0; i < 2; i++)
+                    store.Records[901 + i] = new server::HospitalServer.ConsentRecord { Rid = 901 + i, State = "UNFINISHED", Inst = "031", Pid = (string)((Dictionary<string, object>)list[i])["PTNT_NO"],
+                        ClnDate = today, VisitType = "O", DeptCd = (string)((Dictionary<string, object>)list[i])["CLN_DEPT"], CretNo = 1, FormCd = "F0002", FormRid = 102, Created = System.DateTime.Now, CreateUserId = "D001" };
+            };
+            using (var program = new ConsentProgram(call, unfinished))
+            {
+                ConsentProgram.Pump(1500);
+                Assert.Equal(new[] { 1, 1 }, Records(program).Select(r => r.PrintCnt));
+                Assert.True(program.Form.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void MultiPageRunShowsEachPageInTurn()
         {
             var call = ConsentProgram.SampleCall();

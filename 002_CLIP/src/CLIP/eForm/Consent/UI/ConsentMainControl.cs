@@ -454,6 +454,13 @@ namespace CLIP.eForm.Consent.UI {
 
 				this.GetConsentListByFormcd();
 
+				// 대리동의 출력은 로드가 끝난 뒤 타이머로 수행한다.
+				if (ConsentExecuteInfo["printAct"].Equals("Y")) {
+					Timer timer = new Timer() { Interval = 500 };
+					timer.Tick += (sender, args) => { timer.Stop(); this.PrintDirectList(); };
+					timer.Start();
+				}
+
 
 
                 // 폰트 SETTING
@@ -549,6 +556,32 @@ namespace CLIP.eForm.Consent.UI {
 					((System.Windows.Forms.Form)this.Parent).Close();
 				}
 			}
+		}
+
+		/// <summary>
+		/// 대리동의 출력: PRINT_LIST 항목마다 환자와 서식을 바꿔 미작성 동의서를 바로 출력하고 창을 닫는다.
+		/// </summary>
+		private void PrintDirectList() {
+			this.Parent.Visible = false;
+			if (this.PrintInfoList != null) {
+				foreach (ConsentFormListVO printInfo in this.PrintInfoList) {
+					ConsentExecuteInfo["patientNo"] = printInfo.pid;
+					ConsentExecuteInfo["clnDate"] = printInfo.inDd;
+					ConsentExecuteInfo["clnDept"] = printInfo.ordDeptCd;
+					ConsentExecuteInfo["visitType"] = printInfo.ordType;
+					ConsentExecuteInfo["cretno"] = printInfo.cretNo.ToString();
+					ConsentExecuteInfo["prntCnt"] = printInfo.printCnt.ToString();
+					ConsentExecuteInfo["startFormCd"] = printInfo.formCd;
+					this.patientInfoCtrl.OnRefeashPartControls("");
+					this.consentListCtrl.OnRefeashPartControls();
+					this.consentCommandCtrl.PrintDirectConsentDocument();
+				}
+			}
+			else {
+				this.consentCommandCtrl.PrintDirectConsentDocument();
+			}
+			ConsentExecuteInfo["printAct"] = "N";
+			((Form)this.Parent).Close();
 		}
 
 		private void Parent_Disposed(object sender, EventArgs e)
@@ -1684,6 +1717,10 @@ namespace CLIP.eForm.Consent.UI {
 			}
 
 			if (eventCode.Equals("PRINT_COMPLETE")) {
+				// 자동출력(PrintDirect)은 출력이 끝난 뒤 출력이력을 남긴다.
+				if (this.checkAutoPrint) {
+					this.consentCommandCtrl.OnPrint(value);
+				}
 				// The host closes only in print mode, once printConsentCount reaches 0.
 				// GetConsentListByFormcd sets the count to the number of form codes and decrements
 				// it once per printed form. "A,B" starts at 2 and closes after the second print.

@@ -152,6 +152,17 @@ namespace CLIP.eForm.Consent.UI
                     string searchState = "'UNFINISHED','TEMP','PAPER_OUT'";
                     ConsentFormListVO[] consentFormList = consentWebService.GetConsentList(patientCode, searchStartDate, searchEndDate, searchState, consentMain.ConsentExecuteInfo["dutinstcd"], userNo);
                     dataGridViewConsentSelectResult.DataSource = new SortableBindingList<ConsentFormListVO>(consentFormList ?? new ConsentFormListVO[0]);
+
+                    // 시작 서식(startFormCd)이 있으면 그 서식의 첫 행을 연다.
+                    for (int i = 0; consentFormList != null && !string.IsNullOrEmpty(consentMain.ConsentExecuteInfo["startFormCd"]) && i < consentFormList.Length; i++)
+                    {
+                        if (consentFormList[i].formCd == consentMain.ConsentExecuteInfo["startFormCd"])
+                        {
+                            ExecutePreviewWithSelectedConsent(GetCurrentConsentVO(i));
+                            RunConsentDualView();
+                            break;
+                        }
+                    }
                 }
             }
             catch (Exception ex)

@@ -2836,8 +2836,8 @@ namespace CLIP.eForm.Consent.UI
         {
             // Unattended print path. It returns without a message unless consent, patient and end
             // user are set and the state is UNFINISHED; a null state throws. Unlike
-            // PrintConsentDocument, it writes no history and every copy repeats the first copy's
-            // OCR tag.
+            // PrintConsentDocument, the history is written when the viewer reports PRINT_COMPLETE
+            // (OnPrint), and every copy repeats the first copy's OCR tag.
             if (this.currentPreviewConsent == null ||
                 this.CurrentTargetPatient == null ||
                 this.CurrentEndUser == null)

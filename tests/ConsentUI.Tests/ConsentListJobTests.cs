@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.IO;
 using System.Linq;
@@ -338,6 +339,27 @@ namespace ConsentUI.Tests
 
                 Assert.Equal("CERTIFY_CMP", program.Server.Store.Records.Values.Single().State);
                 Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DailySearchFromTheInpatientTabListsTheChosenWard()
+        {
+            System.Action<server::HospitalServer.Store> wards = store => {
+                foreach (var w in new[] { new[] { "1", "00012345", "71" }, new[] { "2", "00012347", "72" } })
+                    store.Records[int.Parse(w[0])] = new server::HospitalServer.ConsentRecord { Rid = int.Parse(w[0]), State = "ELECTR_CMP", Inst = "031", Pid = w[1],
+                        Ward = w[2], VisitType = "I", FormCd = "F0001", FormRid = 101, Created = DateTime.Now, Modified = DateTime.Now };
+            };
+            using (var program = new ConsentProgram(ConsentProgram.SampleCall(), wards))
+            {
+                var tabs = ConsentProgram.Find<TabControl>(program.Main, "tabControlPatientSelect");
+                tabs.SelectedTab = tabs.TabPages["tabPageInPatient"];
+                ConsentProgram.Pump(300);
+                ConsentProgram.Find<ComboBox>(tabs.SelectedTab, "comboWard").SelectedValue = "72";
+                var daily = Tab<ConsentSelectTabDailySearch>(program, 4);
+                ConsentProgram.Find<Button>(daily, "btnSearch").PerformClick();
+
+                Assert.Equal(new[] { "00012347" }, Grid(daily, "gridConsentList").Rows.Cast<DataGridViewRow>().Select(r => ((ConsentVO)r.DataBoundItem).pid));
             }
         }
 

@@ -440,6 +440,23 @@ namespace CLIP.eForm.Consent.UI
         }
 
         /// <summary>
+        /// 일자별 동의서 조회 조건: 등록번호, 진료과, 의사, 병동, 내 환자, 의사 구분
+        /// </summary>
+        public System.Collections.Hashtable getQueryString()
+        {
+            DocListVO selectDoc = comboDoctor.SelectedItem as DocListVO;
+            System.Collections.Hashtable ht = new System.Collections.Hashtable();
+            ht.Add("pid", this.textBoxSearchText.Text.Trim());
+            ht.Add("ordDeptCd", this.comboDept.Items.Count > 0 ? this.comboDept.SelectedValue.ToString().Trim() : "");
+            ht.Add("doctorId", this.comboDoctor.Items.Count > 0 ? comboDoctor.SelectedValue.ToString().Trim() : "");
+            ht.Add("ordType", "I");
+            ht.Add("wardCd", this.comboWard.Items.Count > 0 ? this.comboWard.SelectedValue.ToString().Trim() : "");
+            ht.Add("myPatient", chkMyPatient.Checked ? "Y" : string.Empty);
+            ht.Add("drKind", selectDoc != null ? (selectDoc.drKind ?? "") : "");
+            return ht;
+        }
+
+        /// <summary>
         /// Gets the check pat list.
         /// </summary>
         /// <returns></returns>

@@ -282,7 +282,7 @@ public partial class PatientListCtrl : PatientListCtrlBase
     }
 
     /// <summary>
-    /// 일자별 동의서 조회 조건: 검사 탭(5)은 그 탭의 조회 조건, 다른 탭은 현재 환자(등록번호, 진료일, 진료과, 진료형태)
+    /// 일자별 동의서 조회 조건: 검사 탭(5)과 입원 탭(3)은 그 탭의 조회 조건, 다른 탭은 현재 환자(등록번호, 진료일, 진료과, 진료형태)
     /// </summary>
     public Hashtable getQueryString(int tabIndex)
     {
@@ -290,6 +290,11 @@ public partial class PatientListCtrl : PatientListCtrlBase
         {
             PatientSelectTabExam examCtrl = tabControlPatientSelect.TabPages["tabPageExam"].Controls[0] as PatientSelectTabExam;
             return examCtrl.getQueryString();
+        }
+        if (tabIndex == 3 && tabControlPatientSelect.TabPages["tabPageInPatient"].Controls.Count > 0)
+        {
+            PatientSelectTabInPatient inPatientCtrl = tabControlPatientSelect.TabPages["tabPageInPatient"].Controls[0] as PatientSelectTabInPatient;
+            return inPatientCtrl.getQueryString();
         }
 
         Hashtable ht = new Hashtable();

@@ -449,7 +449,6 @@ namespace CLIP.eForm.Consent.UI
             ht.Add("pid", this.textBoxSearchText.Text.Trim());
             ht.Add("ordDeptCd", this.comboDept.Items.Count > 0 ? this.comboDept.SelectedValue.ToString().Trim() : "");
             ht.Add("doctorId", this.comboDoctor.Items.Count > 0 ? comboDoctor.SelectedValue.ToString().Trim() : "");
-            ht.Add("ordType", "I");
             ht.Add("wardCd", this.comboWard.Items.Count > 0 ? this.comboWard.SelectedValue.ToString().Trim() : "");
             ht.Add("myPatient", chkMyPatient.Checked ? "Y" : string.Empty);
             ht.Add("drKind", selectDoc != null ? (selectDoc.drKind ?? "") : "");

@@ -7,7 +7,7 @@ XC=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3
 dlls=$(ls tests/*/bin/Debug/net48/*.Tests.dll)
 export MONO_IOMAP=all
 export FONTCONFIG_FILE="$PWD/001_CLIP/fonts.conf"
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$XC" $dlls -parallel none -noshadow 2>&1 | tee xunit.log
+timeout 3000 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$XC" $dlls -parallel none -noshadow 2>&1 | tee xunit.log
 rc=${PIPESTATUS[0]}
 passed=0; failed=0
 while read -r line; do

@@ -87,10 +87,11 @@ namespace Viewer.Tests
             File.WriteAllText(data, "<form-data><phone>010-1234</phone></form-data>");
             string fos = Path.ChangeExtension(data, ".fos");
             File.WriteAllText(fos, Fos(new Uri(FormPath).AbsoluteUri, "<form-data type=\"xml\">" + data + "</form-data>"));
+            FileDialog dialog = (FileDialog)typeof(AxViewerCtrl).GetField("openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
+            dialog.InitialDirectory = Path.GetDirectoryName(fos);
             OnDialog(d =>
             {
                 // Mono's file dialog: type the name and press its open button.
-                FileDialog dialog = (FileDialog)typeof(AxViewerCtrl).GetField("openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
                 Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                 ((ComboBox)part("fileNameComboBox")).Text = fos;
                 ((Button)part("openSaveButton")).PerformClick();

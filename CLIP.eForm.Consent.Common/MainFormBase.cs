@@ -44,6 +44,14 @@ namespace CLIP.eForm.Consent.Common
             base.OnLoad(e);
         }
 
+        /// <summary>A plug-in that closes the window with DialogResult Cancel (a failed load, a termination) ends the run with a failure.</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.DialogResult == DialogResult.Cancel)
+                Environment.ExitCode = 1;
+            base.OnFormClosed(e);
+        }
+
         private void OnProcessResult(string result)
         {
             Environment.ExitCode = result == "SUCCESS" ? 0 : 1;

@@ -26,6 +26,7 @@ namespace CLIP.eForm.DualViewer
         private PageView _mirrorView = null;
         private SlideViewerToolBar _toolBar = null;
         private VirtualKeyboardForm _keyboardForm = null;
+        private TextBoxBase _keyboardTarget = null;
 
         // 옵션 (OpenDualViewer 전에 설정된다)
         private string _toolBarSize = null;
@@ -482,10 +483,50 @@ namespace CLIP.eForm.DualViewer
             int x = Math.Max(screen.Left, Math.Min(targetRect.Left, screen.Right - width));
             int y = (targetRect.Bottom + height <= screen.Bottom) ? targetRect.Bottom : Math.Max(screen.Top, targetRect.Top - height);
 
+            // The input box that has the focus now, the one being edited.
+            PageViewBase editing = this._mirrorView.ActiveControl != null ? this._mirrorView : this._mirrorView.OriginalView;
+            this._keyboardTarget = editing.ActiveControl as TextBoxBase;
+
             this._keyboardForm = new VirtualKeyboardForm(IME.korean, numberOnly ? KeyboardType.NumPad : KeyboardType.CharKeyboard);
             this._keyboardForm.StartPosition = FormStartPosition.Manual;
             this._keyboardForm.Bounds = new Rectangle(x, y, width, height);
+            this._keyboardForm.OnKeyPrecessEvent += KeyboardForm_OnKeyPrecessEvent;
             this._keyboardForm.Show(this._dualForm);
+        }
+
+        /// <summary>
+        /// A key that did not reach the input box (where the keyboard took the focus from it and the system
+        /// injected nothing, as under mono) is typed into it here: letters, digits and space; Back deletes
+        /// and Enter ends the edit.
+        /// </summary>
+        private void KeyboardForm_OnKeyPrecessEvent(object sender, KeyEventArgs e)
+        {
+            TextBoxBase box = this._keyboardTarget;
+            if (box == null || box.IsDisposed || box.Focused)
+            {
+                return;
+            }
+            Keys key = e.KeyCode;
+            if (key == Keys.Enter)
+            {
+                ((PageViewBase)box.Parent).ReleaseActivatedEditingControl();
+            }
+            else if (key == Keys.Back && box.TextLength > 0)
+            {
+                box.Text = box.Text.Substring(0, box.TextLength - 1);
+            }
+            else if (key >= Keys.A && key <= Keys.Z)
+            {
+                box.AppendText(((char)('a' + (key - Keys.A))).ToString());
+            }
+            else if (key >= Keys.D0 && key <= Keys.D9)
+            {
+                box.AppendText(((char)('0' + (key - Keys.D0))).ToString());
+            }
+            else if (key == Keys.Space)
+            {
+                box.AppendText(" ");
+            }
         }
 
         public void HideVirtualKeyboard()
@@ -494,6 +535,7 @@ namespace CLIP.eForm.DualViewer
             {
                 this._keyboardForm.Close();
                 this._keyboardForm = null;
+                this._keyboardTarget = null;
             }
         }
 

@@ -115,6 +115,7 @@ namespace ZalraRia.eForm.Base
             Controls.Remove(editor);
             editor.Dispose();
             editor = null;
+            OnEndEdit();
             if (control != null && control.Value != text)
             {
                 control.Value = text;
@@ -292,6 +293,17 @@ namespace ZalraRia.eForm.Base
             editor.KeyDown += (s, a) => { if (a.KeyCode == Keys.Enter) ReleaseActivatedEditingControl(); };
             Controls.Add(editor);
             editor.Focus();
+            OnBeginEdit(control, editor);
+        }
+
+        /// <summary>A text field's edit began in the editor box.</summary>
+        protected virtual void OnBeginEdit(ControlBase control, TextBox editor)
+        {
+        }
+
+        /// <summary>The text field's edit ended.</summary>
+        protected virtual void OnEndEdit()
+        {
         }
 
         protected override bool ProcessDialogKey(Keys keyData)

@@ -1,5 +1,6 @@
 extern alias server;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -105,6 +106,19 @@ namespace ConsentUI.Tests
             };
         }
 
+        /// <summary>The sample call made by the nurse N001 for the patient's outpatient visit of the department.</summary>
+        static Dictionary<string, object> NurseCall(string patient, string dept)
+        {
+            var call = ConsentProgram.SampleCall();
+            var user = (Dictionary<string, object>)call["USER_INFO"];
+            user["USER_ID"] = "N001";
+            user["USER_NAME"] = "오간호";
+            var info = (Dictionary<string, object>)call["PATIENT_INFO"];
+            info["PTNT_NO"] = patient;
+            info["CLN_DEPT"] = dept;
+            return call;
+        }
+
         static ConsentFormListVO Row(DataGridView grid, int index)
         {
             return (ConsentFormListVO)grid.Rows[index].DataBoundItem;
@@ -188,6 +202,36 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
+        public void NurseOpensAFormOfTheVisitsDoctorUnderTheDoctor()
+        {
+            using (var program = new ConsentProgram(NurseCall("00012346", "IM")))
+            {
+                var viewer = OpenNew(program, "마취");
+
+                Assert.Equal("F0004", Command(program).CurrentPreviewConsent.formCd);
+                Assert.NotNull(viewer.FormDocument.Form.FindControl("anesthesiaType"));
+                Assert.Equal("D002", Command(program).CurrentEndUser.UserNo);
+                Assert.Equal("이내과", ConsentProgram.Find<Label>(program.Main, "labelUserNm").Text);
+            }
+        }
+
+        [Fact]
+        public void NurseCertifiesADraftReopenedFromTheUnfinishedTab()
+        {
+            using (var program = new ConsentProgram(NurseCall("00012345", "GS")))
+            {
+                EnterPassword(program, "N001");
+                Fill(OpenNew(program, "수혈"), true);
+                Press(program, "toolStripButtonTempSaveToServer");
+                DoubleClick(Tab<ConsentSelectTabPageUnfinished>(program, 1), "dataGridViewConsentSelectResult_CellDoubleClick", 0);
+
+                Press(program, "toolStripButtonSaveToServer");
+
+                Assert.Equal("CERTIFY_CMP", program.Server.Store.Records.Values.Single().State);
+            }
+        }
+
+        [Fact]
         public void CertifiedSaveWithAWrongPasswordStoresNothing()
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
@@ -202,14 +246,13 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
-        public void UnfinishedTabListsTheTempSavedAndDeletesItWithAReason()
+        public void UnfinishedTabListsTheTempSavedWhenFirstShownAndDeletesItWithAReason()
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
             {
                 Fill(OpenNew(program, "수혈"), false);
                 Press(program, "toolStripButtonTempSaveToServer");
                 var unfinished = Tab<ConsentSelectTabPageUnfinished>(program, 1);
-                ConsentProgram.Find<Button>(unfinished, "btnSearch").PerformClick();
                 Assert.Equal("수혈 동의서", Grid(unfinished).Rows[0].Cells["formName"].Value);
 
                 DoubleClick(unfinished, "dataGridViewConsentSelectResult_CellDoubleClick", 0);
@@ -281,10 +324,11 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
-        public void PersonalSetTakesAFavouriteFromTheSearchOpensItAndDeletesIt()
+        public void PersonalSetShowsAFavouriteAddedInTheSearchOpensItAndDeletesIt()
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
             {
+                Tab<ConsentSelectTabPageConsentSet>(program, 2);
                 var search = Tab<ConsentSelectTabConsentSearch>(program, 3);
                 ConsentProgram.Find<TextBox>(search, "textBoxConsentSearchKeyWord").Text = "진정";
                 ConsentProgram.Find<Button>(search, "buttonConsentSelect").PerformClick();

@@ -26,7 +26,8 @@ namespace ConsentUI.Tests
         private readonly Timer dialogCloser = new Timer { Interval = 100 };
 
         /// <param name="prepare">Fills the server's store before the program starts.</param>
-        public ConsentProgram(Dictionary<string, object> callParam, Action<server::HospitalServer.Store> prepare = null)
+        /// <param name="show">Shows the window; otherwise RunToEnd runs it.</param>
+        public ConsentProgram(Dictionary<string, object> callParam, Action<server::HospitalServer.Store> prepare = null, bool show = true)
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             Server = new server::HospitalServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HospitalServer.seed.xml"), 18480, imageDir);
@@ -35,8 +36,24 @@ namespace ConsentUI.Tests
             dialogCloser.Tick += (s, e) => AnswerDialogs();
             dialogCloser.Start();
             Form = new MainForm { CallParam = callParam };
+            if (!show) return;
             Form.Show();
             Pump(500);
+        }
+
+        /// <summary>Runs the window as the start does (Application.Run); tells whether the run ended within the time.</summary>
+        public bool RunToEnd(int milliseconds)
+        {
+            bool ended = true;
+            var context = new ApplicationContext(Form);
+            using (var watchdog = new Timer { Interval = milliseconds })
+            {
+                // Mono posts the quit to the main window, gone here: without one it goes to the thread.
+                watchdog.Tick += (s, e) => { ended = false; watchdog.Stop(); context.MainForm = null; Application.ExitThread(); };
+                watchdog.Start();
+                Application.Run(context);
+            }
+            return ended;
         }
 
         public ConsentMainControl Main { get { return (ConsentMainControl)Form.ConsentMainCtrl; } }

@@ -107,13 +107,13 @@ namespace ConsentUI.Tests
             }
         }
 
-        /// <summary>Checks every inpatient of ward 72 (00012347, whose visit the seed blocks from print, and 00012348), then prints the transfusion form.</summary>
-        private static void PrintForWard72(ConsentProgram program)
+        /// <summary>Checks every inpatient of the ward, then prints the transfusion form.</summary>
+        private static void PrintForWard(ConsentProgram program, string ward)
         {
             var patients = ConsentProgram.Find<TabControl>(program.Main, "tabControlPatientSelect");
             patients.SelectedIndex = 3;
             ConsentProgram.Pump(300);
-            ConsentProgram.Find<ComboBox>(patients.SelectedTab, "comboWard").SelectedValue = "72";
+            ConsentProgram.Find<ComboBox>(patients.SelectedTab, "comboWard").SelectedValue = ward;
             ConsentProgram.Find<Button>(patients.SelectedTab, "buttonPatientSelect").PerformClick();
             ConsentProgram.Pump(300);
             foreach (DataGridViewRow row in ConsentProgram.Find<DataGridView>(patients.SelectedTab, "dataGridViewPatientSelectResult").Rows)
@@ -127,10 +127,8 @@ namespace ConsentUI.Tests
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
             {
-                var seed = (System.Xml.Linq.XElement)typeof(server::HospitalServer.Store).GetField("seed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(program.Server.Store);
-                System.Xml.Linq.Extensions.Remove(System.Xml.Linq.Extensions.Attributes(seed.Descendants("visit"), "printBlock"));
-                PrintForWard72(program);
-                Assert.Equal(new[] { "00012347", "00012348" }, Records(program).Select(r => r.Pid).OrderBy(p => p));
+                PrintForWard(program, "71");
+                Assert.Equal(new[] { "00012345", "00012349" }, Records(program).Select(r => r.Pid).OrderBy(p => p));
                 Assert.All(Records(program), r => Assert.Equal(new[] { "PAPER_OUT", "F0002", "1" }, new[] { r.State, r.FormCd, r.PrintCnt.ToString() }));
             }
         }
@@ -140,7 +138,7 @@ namespace ConsentUI.Tests
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
             {
-                PrintForWard72(program);
+                PrintForWard(program, "72");   // 00012347, whose visit the seed blocks from print, and 00012348
                 Assert.Contains(program.Messages, m => m.Contains("다중 선택된 환자 중 출력할 수 없는 수진이력이 있습니다."));
                 Assert.Empty(Records(program));
             }
@@ -189,6 +187,7 @@ namespace ConsentUI.Tests
                 Click(program, "toolStripButtonLastPage");
                 Click(program, "toolStripButtonPrevPage");
                 Assert.Equal(1, viewer.GetCurrentPageIndex());
+                Assert.Equal(40, box.Width);
                 box.Text = "2";
                 Assert.Equal(2, viewer.GetCurrentPageIndex());
 

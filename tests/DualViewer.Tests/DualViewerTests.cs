@@ -64,21 +64,35 @@ namespace DualViewer.Tests
             });
         }
 
+        /// <summary>Taps the page view at a point given in tenths of a millimetre on the page.</summary>
+        static void Tap(PageViewBase view, float x, float y)
+        {
+            float scale = 0.1f * view.Zoom * 96f / 25.4f;
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)(x * scale), (int)(y * scale), 0) });
+            Application.DoEvents();
+        }
+
         [Fact]
-        public void KeyboardShowsUnderTheInputWhenTheOptionAsksForIt()
+        public void EditingATextFieldOnTheDualScreenShowsTheKeyboardWhenAskedAndItTypesIntoTheField()
         {
             WithDualViewer(new[] { "DUALVIEWER_TO_ACTIVATE_CONTROLS", "true" }, (viewerCtrl, events) =>
             {
-                var input = new Rectangle(100, 100, 200, 40);
-                viewerCtrl.ShowVirtualKeyboard(true, input, false, null);
+                PageViewBase mirror = viewerCtrl.GetCurrentViewer().PageView.MirrorPageView;
+                Tap(mirror, 400, 350);
                 Assert.Empty(Application.OpenForms.OfType<VirtualKeyboardForm>());
+                mirror.ReleaseActivatedEditingControl();
 
                 viewerCtrl.SetRunOption("DUALVIEWER_VIRTUAL_KEYBOARD_VISIBLE", "true");
-                viewerCtrl.ShowVirtualKeyboard(true, input, false, null);
+                Tap(mirror, 400, 350);
                 var keyboard = Application.OpenForms.OfType<VirtualKeyboardForm>().Single();
-                Assert.Equal(input.Bottom, keyboard.Top);
+                var box = mirror.Controls.OfType<TextBox>().Single();
+                Assert.Equal(mirror.RectangleToScreen(box.Bounds).Bottom, keyboard.Top);
 
-                viewerCtrl.CloseDualViewer();
+                foreach (var key in new[] { "k", "1", "Enter" })
+                    keyboard.VirtualKeyDownEvent(key, 0, IME.english);
+
+                Assert.Equal("Hongk1", viewerCtrl.GetCurrentViewer().FormDocument.Form.FindControl("name").Value);
                 Assert.True(keyboard.IsDisposed);
             });
         }

@@ -1,9 +1,11 @@
 // Form engine stand-in: the page view as the viewer part uses it (the engine's PageViewBase plus the
-// style options the run options set and the accessibility object of this part).
+// style options the run options set, the accessibility object of this part and the virtual keyboard
+// shown while a text field is edited).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalraRia.eForm.Base;
+using ZalraRia.eForm.Base.Document;
 
 namespace CLIP.eForm.Viewer
 {
@@ -36,6 +38,30 @@ namespace CLIP.eForm.Viewer
         public Color RequiredErrorBoderColor { get; set; }
         public Color RequiredErrorFillColor { get; set; }
         public string HideAllControlOnPrintOrSaveImage { get; set; }
+
+        /// <summary>The renderer's part in the viewer's virtual keyboard: shown under the edited text field, hidden when the edit ends.</summary>
+        protected override void OnBeginEdit(ControlBase control, TextBox editor)
+        {
+            AxViewerCtrl viewerCtrl = GetViewerCtrl();
+            if (viewerCtrl != null)
+                viewerCtrl.ShowVirtualKeyboard(false, RectangleToScreen(editor.Bounds), false, control);
+        }
+
+        protected override void OnEndEdit()
+        {
+            AxViewerCtrl viewerCtrl = GetViewerCtrl();
+            if (viewerCtrl != null)
+                viewerCtrl.HideVirtualKeyboard();
+        }
+
+        /// <summary>The viewer control that holds this view, or the view this one mirrors.</summary>
+        private AxViewerCtrl GetViewerCtrl()
+        {
+            Control control = GetOriginalPageView();
+            while (control != null && !(control is AxViewerCtrl))
+                control = control.Parent;
+            return (AxViewerCtrl)control;
+        }
 
         protected override AccessibleObject CreateAccessibilityInstance()
         {

@@ -64,6 +64,11 @@ namespace CLIP.eForm.Consent.UI
             consentSelectTabPageAll.BindDataGridRows();
         }
 
+        public override void consentSelectTabPageConsentSetRefresh()
+        {
+            consentSelectTabPageConsentSet.InitConsentSetTreeView();
+        }
+
         /// <summary>
         /// 환자 변경시 목록 재조회
         /// </summary>
@@ -148,6 +153,10 @@ namespace CLIP.eForm.Consent.UI
         }
 
         public virtual void consentSelectTabPageAllRefresh()
+        {
+        }
+
+        public virtual void consentSelectTabPageConsentSetRefresh()
         {
         }
 

@@ -383,6 +383,8 @@ namespace CLIP.eForm.Consent.UI {
 		/// </summary>
 		/// <param name="e"></param>
 		protected override void OnLoad(EventArgs e) {
+			// Mono loads a control again after its host window was closed (and disposed) during its load.
+			if (this.IsDisposed) return;
 
 			try {
 				if (ConsentExecuteInfo["printAct"].Equals("Y")) {

@@ -318,6 +318,7 @@ namespace CLIP.eForm.Consent.UI
                     // this institution.
                     ConsentFormListVO vo = GetCurrentConsentSearchVO(this.dataGridViewConsentSelectResult.SelectedRows[0].Index);
                     hospitalWebService.SetUserFormSetList(commandControl.CurrentEndUser.UserNo, vo.formCd, consentMain.ConsentExecuteInfo["dutinstcd"]);
+                    consentMain.ConsentListCtrl.consentSelectTabPageConsentSetRefresh();
                 }
                 catch { }
                 finally

@@ -40,7 +40,9 @@ namespace CLIP.eForm.Consent.UI
             commandControl = consentMain.ConsentCommandCtrl as ConsentCommandCtrl;
             consentWebService = WebMethodCommon.GetConsentWebService(consentMain.PluginExecuteInfo["consentSvcUrl"]);
 
-            InitDataGrid();
+            // Rows bound before the tab was first shown stay.
+            if (dataGridViewConsentSelectResult.DataSource == null)
+                InitDataGrid();
         }
 
         public void SelectAllUnfinishedConsents(int consentMstRid)
@@ -244,6 +246,7 @@ namespace CLIP.eForm.Consent.UI
                 ocrtagPrntyn = vo.ocrTagPrntYn,
                 userDrFlag = vo.userDrFlag,
                 printOnly = vo.printOnly,
+                drOnly = vo.DrOnly,
                 opDiagName = vo.opDiagNm,
                 opName = vo.opNm
             };

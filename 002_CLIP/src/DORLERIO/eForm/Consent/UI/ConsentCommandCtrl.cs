@@ -61,6 +61,8 @@ namespace CLIP.eForm.Consent.UI
         public ConsentCommandCtrl()
         {
             InitializeComponent();
+            // Mono lays a ToolStripTextBox out as wide as its text, none at first: the page box keeps its designed width.
+            this.toolStripTextBoxPageIndex.TextBox.MinimumSize = new Size(40, 0);
         }
 
         public override bool EnableRedo

@@ -10,7 +10,7 @@ namespace CLIP.eForm.Viewer.Dialog
     {
         public InformationDlg()
         {
-            Text = "Information";
+            Text = "제품정보";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
@@ -22,7 +22,7 @@ namespace CLIP.eForm.Viewer.Dialog
                 TextAlign = ContentAlignment.MiddleCenter,
                 Text = string.Format("CLIP e-Form Viewer{0}Version {1}", Environment.NewLine, Assembly.GetExecutingAssembly().GetName().Version)
             };
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            Button ok = new Button { Text = "확인", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             Controls.Add(label);
             Controls.Add(ok);
             AcceptButton = ok;

@@ -24,16 +24,16 @@ namespace CLIP.eForm.Viewer.Dialog
 
         public InsertPageConfigDialog()
         {
-            Text = "Page";
+            Text = "첨지 추가";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
             MinimizeBox = false;
             ClientSize = new Size(320, 260);
-            btnInsertAttach = new Button { Text = "Insert attach page", Location = new Point(12, 12), Size = new Size(144, 32) };
-            btnDeleteAttach = new Button { Text = "Delete attach page", Location = new Point(164, 12), Size = new Size(144, 32) };
+            btnInsertAttach = new Button { Text = "첨지 추가", Location = new Point(12, 12), Size = new Size(144, 32) };
+            btnDeleteAttach = new Button { Text = "현재 페이지 삭제", Location = new Point(164, 12), Size = new Size(144, 32) };
             listPageTemplate = new ListBox { Location = new Point(12, 54), Size = new Size(296, 160) };
-            Button btnCancel = new Button { Text = "Cancel", Location = new Point(228, 222), Size = new Size(80, 28), DialogResult = DialogResult.Cancel };
+            Button btnCancel = new Button { Text = "취소", Location = new Point(228, 222), Size = new Size(80, 28), DialogResult = DialogResult.Cancel };
             btnInsertAttach.Click += (s, e) => { _isInsertAttach = true; DialogResult = DialogResult.OK; Close(); };
             btnDeleteAttach.Click += (s, e) => { _isDeleteAttach = true; DialogResult = DialogResult.OK; Close(); };
             listPageTemplate.DoubleClick += (s, e) =>

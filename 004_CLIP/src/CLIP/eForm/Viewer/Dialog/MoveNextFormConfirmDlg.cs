@@ -8,7 +8,7 @@ namespace CLIP.eForm.Viewer.Dialog
     /// <summary>
     /// Asks what to do at the end of a form when another form follows: move to it, save, temp save
     /// (1 or 2) or cancel. visibleButtons lists the shown choices ("MOVE_FORM,SAVE,TEMP_SAVE,TEMP_SAVE2,CANCEL";
-    /// empty shows all).
+    /// empty shows all). Each button shows what it does and returns its code.
     /// </summary>
     public class MoveNextFormConfirmDlg : Form
     {
@@ -27,12 +27,15 @@ namespace CLIP.eForm.Viewer.Dialog
             foreach (string b in (visibleButtons ?? "").Split(new[] { ',', ';', '|' }, StringSplitOptions.RemoveEmptyEntries))
                 shown.Add(b.Trim().ToUpperInvariant());
             int x = 12;
-            foreach (string code in new[] { "MOVE_FORM", "SAVE", "TEMP_SAVE", "TEMP_SAVE2", "CANCEL" })
+            string[] labels = { "다음 서식", "저장", "임시저장", "임시저장 2", "취소" };
+            string[] codes = { "MOVE_FORM", "SAVE", "TEMP_SAVE", "TEMP_SAVE2", "CANCEL" };
+            for (int i = 0; i < codes.Length; i++)
             {
+                string code = codes[i];
                 if (shown.Count > 0 && !shown.Contains(code) && code != "CANCEL")
                     continue;
                 string value = code;
-                Button button = new Button { Text = code, Location = new Point(x, 64), Size = new Size(84, 30) };
+                Button button = new Button { Text = labels[i], Location = new Point(x, 64), Size = new Size(84, 30) };
                 button.Click += (s, e) => { result = value; DialogResult = DialogResult.OK; Close(); };
                 Controls.Add(button);
                 x += 88;

@@ -29,13 +29,13 @@ namespace CLIP.eForm.Viewer.Record
 
         public RecorderMenu(List<RecordFileInfo> recordFiles)
         {
-            Text = "Recorder";
+            Text = "음성녹음";
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             ClientSize = new Size(300, 200);
-            btnRecord = new Button { Text = "Record", Location = new Point(8, 8), Size = new Size(68, 28) };
-            Button btnAdd = new Button { Text = "Add", Location = new Point(80, 8), Size = new Size(68, 28) };
-            Button btnRemove = new Button { Text = "Remove", Location = new Point(152, 8), Size = new Size(68, 28) };
-            Button btnDelete = new Button { Text = "Delete", Location = new Point(224, 8), Size = new Size(68, 28) };
+            btnRecord = new Button { Text = "녹음", Location = new Point(8, 8), Size = new Size(68, 28) };
+            Button btnAdd = new Button { Text = "추가", Location = new Point(80, 8), Size = new Size(68, 28) };
+            Button btnRemove = new Button { Text = "목록 제거", Location = new Point(152, 8), Size = new Size(68, 28) };
+            Button btnDelete = new Button { Text = "삭제", Location = new Point(224, 8), Size = new Size(68, 28) };
             listFiles = new ListBox { Location = new Point(8, 44), Size = new Size(284, 148) };
             foreach (RecordFileInfo info in recordFiles)
                 listFiles.Items.Add(info.Path);
@@ -51,13 +51,13 @@ namespace CLIP.eForm.Viewer.Record
             if (!recorder.IsRecord)
             {
                 if (recorder.StartRecord())
-                    btnRecord.Text = "Stop";
+                    btnRecord.Text = "중지";
                 else
                     MessageBox.Show(this, recorder.GetLastErrorMessage(), Text);
                 return;
             }
             string path = recorder.StopRecord();
-            btnRecord.Text = "Record";
+            btnRecord.Text = "녹음";
             if (string.IsNullOrEmpty(path))
                 return;
             listFiles.Items.Add(path);

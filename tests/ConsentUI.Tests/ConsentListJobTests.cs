@@ -253,6 +253,7 @@ namespace ConsentUI.Tests
                 Fill(OpenNew(program, "수혈"), false);
                 Press(program, "toolStripButtonTempSaveToServer");
                 var unfinished = Tab<ConsentSelectTabPageUnfinished>(program, 1);
+                Assert.Equal("동의서명", Grid(unfinished).Columns["formName"].HeaderText);
                 Assert.Equal("수혈 동의서", Grid(unfinished).Rows[0].Cells["formName"].Value);
 
                 DoubleClick(unfinished, "dataGridViewConsentSelectResult_CellDoubleClick", 0);

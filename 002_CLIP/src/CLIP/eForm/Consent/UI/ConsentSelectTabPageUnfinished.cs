@@ -40,9 +40,10 @@ namespace CLIP.eForm.Consent.UI
             commandControl = consentMain.ConsentCommandCtrl as ConsentCommandCtrl;
             consentWebService = WebMethodCommon.GetConsentWebService(consentMain.PluginExecuteInfo["consentSvcUrl"]);
 
-            // Rows bound before the tab was first shown stay.
-            if (dataGridViewConsentSelectResult.DataSource == null)
-                InitDataGrid();
+            // Rows bound before the tab was first shown stay, under the tab's columns.
+            object rows = dataGridViewConsentSelectResult.DataSource;
+            InitDataGrid();
+            dataGridViewConsentSelectResult.DataSource = rows;
         }
 
         public void SelectAllUnfinishedConsents(int consentMstRid)

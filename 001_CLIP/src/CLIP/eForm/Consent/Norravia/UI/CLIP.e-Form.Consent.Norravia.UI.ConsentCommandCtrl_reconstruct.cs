@@ -837,7 +837,14 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
                     using (var client = new WebClient())
                     {
-                        client.DownloadFile(globalAssaTmpPath + serveiPath, localUserTmp + vo.ImageFilename);
+                        try
+                        {
+                            client.DownloadFile(globalAssaTmpPath + serveiPath, localUserTmp + vo.ImageFilename);
+                        }
+                        catch (WebException)
+                        {
+                            File.Delete(localUserTmp + vo.ImageFilename);
+                        }
                         if (File.Exists(localUserTmp + vo.ImageFilename))
                         {
                             Image tImage = System.Drawing.Image.FromFile(localUserTmp + vo.ImageFilename);
@@ -1234,9 +1241,13 @@ namespace CLIP.eForm.Consent.Norravia.UI
             try
             {
                 // exportedImageFiles and exportedImageFilesJson must already be filled by
-                // WorkExtraWithSavedImageFiles. An exception here ends the save with false and
-                // saveResult -1.
+                // WorkExtraWithSavedImageFiles. An exception or a failed upload here ends the save
+                // with false.
                 iResult = this.TranslateConsentToImageServer(exportedImageFiles, certResult);
+                if (iResult == -99)
+                {
+                    throw new WebException(Properties.Resources.msg_caption_fail);
+                }
             }
             catch (Exception ex)
             {

@@ -186,16 +186,18 @@ namespace CLIP.eForm.Consent.Norravia.UI
         // 
         sb.Append("<global>");
 
-        // GetParamsString already writes its own parameters element, so this method produces a
-        // parameters element nested inside another. A null global dictionary leaves only the
-        // outer, empty pair.
-        sb.Append("<parameters>");
+        // GetParamsString already writes its own parameters element. A null global dictionary
+        // leaves only an empty pair.
         // global parameters
         if (fosGlobalParams != null)
         {
             sb.Append(GetParamsString(fosGlobalParams));
         }
-        sb.Append("</parameters>");
+        else
+        {
+            sb.Append("<parameters>");
+            sb.Append("</parameters>");
+        }
 
         // page template
         sb.Append(string.Format("<page-template path=\"{0}\" request-encode=\"utf-8\" response-encode=\"utf-8\">", formServiceUrl));

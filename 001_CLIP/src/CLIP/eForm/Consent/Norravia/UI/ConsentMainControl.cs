@@ -32,6 +32,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
         private Timer _timer;
         private Dictionary<string, string> outputDataDic = null;
+        private string tempSaveError;
         private Dictionary<string, object> processResultValues = new Dictionary<string, object>();
 
         /// <summary>
@@ -1303,8 +1304,9 @@ namespace CLIP.eForm.Consent.Norravia.UI
             catch (Exception ex)
             {
                 Trace.WriteLine(string.Format("CLIP.eForm error: {0}", ex.Message));
-                // Errors are only traced; no message box is shown and no ProcessResult event is
-                // raised.
+                // Errors are traced and passed to the viewer with the save result, which shows
+                // them; no ProcessResult event is raised.
+                tempSaveError = ex.Message;
                 return;
             }
             finally
@@ -1405,13 +1407,14 @@ namespace CLIP.eForm.Consent.Norravia.UI
             if (eventCode.Equals("TEMP_SAVE_PATH"))
             {
                 // The same guard applies to temp save: the flag is cleared while saving, restored,
-                // then the save is confirmed.
+                // then the save result is reported to the viewer.
                 if (consentCommandCtrl.getTempSaveButton())
                 {
                     consentCommandCtrl.setTempSaveButton(false);
+                    tempSaveError = null;
                     OnWrittenTempSaveFile(value);
                     consentCommandCtrl.setTempSaveButton(true);
-                    eFormViewerCtrl.ConfirmSave(true, "");
+                    eFormViewerCtrl.ConfirmSave(tempSaveError == null, tempSaveError);
 
                 }
             }

@@ -226,7 +226,16 @@ namespace CLIP.eForm.Consent.Norravia.UI
 					{
 					    // The preview must run first because it fills CurrentPreviewConsent, which
 					    // the dual view then shows.
-					    ExecutePreviewWithSelectedConsent(vo);
+					    try
+					    {
+					        ExecutePreviewWithSelectedConsent(vo);
+					    }
+					    catch (Exception ex)
+					    {
+					        MessageBox.Show(ex.Message, string.Format(Resources.msg_caption_confirm),
+					            MessageBoxButtons.OK, MessageBoxIcon.Error);
+					        return;
+					    }
 					    RunConsentDualView();
 					}
 
@@ -374,6 +383,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
                 catch
                 {
                     this.Cursor = old;
+                    throw;
                 }
             } // End of ExecutePreviewWithSelectedConsent
 

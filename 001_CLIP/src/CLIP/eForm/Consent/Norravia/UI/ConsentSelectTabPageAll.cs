@@ -462,7 +462,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
         {
             bool isAllDateSame = true;
 
-            if (!vo.ClnDate.Replace("-", "").Equals(commandControl.CurrentTargetPatient.clnDate.Replace("-", "")))
+            if (!vo.ClnDate.Replace("-", "").Equals((commandControl.CurrentTargetPatient.clnDate ?? string.Empty).Replace("-", "")))
                 isAllDateSame = false;
 
             if (!vo.Cretno.ToString().Equals(commandControl.CurrentTargetPatient.cretno))

@@ -145,11 +145,12 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
             parentTreeNode.Nodes.Add(childTreeNode);
 
-            // Each form node gets its own menu; the click handler reads SelectedNode to find the
-            // form.
+            // Each form node gets its own menu; the click handler reads the menu item's Tag to
+            // find the form.
             ContextMenuStrip contextMenu = new ContextMenuStrip();
             ToolStripMenuItem setItemDelete = new ToolStripMenuItem();
             setItemDelete.Text = "즐겨찾기 삭제";
+            setItemDelete.Tag = consentSet;
             contextMenu.Items.Add(setItemDelete);
             setItemDelete.Click += new EventHandler(setItemDelete_Click);
 
@@ -178,7 +179,8 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
         private void setItemDelete_Click(object sender, EventArgs e)
         {
-            HospitalSvcRef.ConsentSetVO selectedConsentInfo = treeViewConsentSet.SelectedNode.Tag as HospitalSvcRef.ConsentSetVO;
+            ToolStripMenuItem clickedItem = sender as ToolStripMenuItem;
+            HospitalSvcRef.ConsentSetVO selectedConsentInfo = clickedItem == null ? null : clickedItem.Tag as HospitalSvcRef.ConsentSetVO;
             if (selectedConsentInfo == null) return;
             IConsentMain consentMain = ConsentMainControl.GetConsentMainInterface(this);
 

@@ -58,6 +58,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
             // 행 추가를 막음
             dataGridViewConsentSelectResult.AllowUserToAddRows = false;
             // 셀 선택 시 동의서 조회
+            dataGridViewConsentSelectResult.CellClick -= new DataGridViewCellEventHandler(dataGridViewConsentSelectResult_CellClick);
             dataGridViewConsentSelectResult.CellClick += new DataGridViewCellEventHandler(dataGridViewConsentSelectResult_CellClick);
 
             // Clearing first lets this method run on every search without stacking duplicate

@@ -514,7 +514,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
             if (commandControl.CurrentTargetPatient != null && comboTrmtDate.SelectedValue != null)
             {
                 string[] orderInfo = ((KeyValuePair<string, string>)comboTrmtDate.SelectedItem).Value.Split('/');
-                if (orderInfo != null && orderInfo.Length == 4)
+                if (orderInfo != null && orderInfo.Length == 5)
                 {
                     HospitalSvcRef.PatientVO[] patientInfos = hospitalWebService.GetPatientInfo(consentMain.ConsentExecuteInfo["patientNo"],
                         orderInfo[0].Trim(), orderInfo[1].Trim(), orderInfo[2].Trim(), orderInfo[3].Trim());
@@ -526,6 +526,10 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
                     HospitalSvcRef.PatientVO vo = patientInfos[0];
                     commandControl.CurrentTargetPatient = new TargetPatient();
+                    if (commandControl.CurrentEndUser != null)
+                    {
+                        commandControl.CurrentTargetPatient.HosType = commandControl.CurrentEndUser.HosType;
+                    }
                     SetTargetPatientInfo(vo);
                 }
             }
@@ -556,6 +560,10 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
             // Target Patient Info 셋팅
             commandControl.CurrentTargetPatient = new TargetPatient();
+            if (commandControl.CurrentEndUser != null)
+            {
+                commandControl.CurrentTargetPatient.HosType = commandControl.CurrentEndUser.HosType;
+            }
             SetTargetPatientInfo(vo);
         }
     }

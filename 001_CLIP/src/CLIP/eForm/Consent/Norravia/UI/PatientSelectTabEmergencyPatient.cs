@@ -187,6 +187,7 @@ namespace CLIP.eForm.Consent.UI
 
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
                 e.Graphics.DrawImage(checkedImg, e.CellBounds);
+                checkedImg.Dispose();
                 e.Handled = true;
             }
         }

@@ -231,6 +231,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
 
                 e.Graphics.DrawImage(image, e.CellBounds);
+                image.Dispose();
                 e.Handled = true;
             }
 

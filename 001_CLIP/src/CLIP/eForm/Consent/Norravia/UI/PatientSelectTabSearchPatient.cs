@@ -218,8 +218,11 @@ namespace CLIP.eForm.Consent.Norravia.UI
                     headerImage = Image.FromFile("../../Resources/check.png");
                 }
 
-                e.Paint(e.CellBounds, DataGridViewPaintParts.All);
-                e.Graphics.DrawImage(headerImage, e.CellBounds);
+                using (headerImage)
+                {
+                    e.Paint(e.CellBounds, DataGridViewPaintParts.All);
+                    e.Graphics.DrawImage(headerImage, e.CellBounds);
+                }
                 e.Handled = true;
             }
         }

@@ -245,6 +245,7 @@ namespace DORLERIO.eForm.Consent.Norravia.UI
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
 
                 e.Graphics.DrawImage(img, e.CellBounds);
+                img.Dispose();
                 e.Handled = true;
             }
         }

@@ -123,7 +123,7 @@ namespace DORLERIO.eForm.Consent.Norravia.UI
 
             //조회조건             
             string selectedDate = dateTimePickerClnDate.Value.ToShortDateString().Replace("-", "");
-            string selectedDeptCode = comboDept.Items.Count > 0 ? comboDept.SelectedValue.ToString().Trim() : "";
+            string selectedDeptCode = comboDept.Items.Count > 0 && comboDept.SelectedValue != null ? comboDept.SelectedValue.ToString().Trim() : "";
             string selectedDoctorCode = comboDoctor.Items.Count > 0 ? comboDoctor.SelectedValue.ToString().Trim() : "";
             string searchText = textBoxSearchText.Text.Trim();
             string selectedStep = GetSelectGubunValue();
@@ -242,6 +242,7 @@ namespace DORLERIO.eForm.Consent.Norravia.UI
 
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
                 e.Graphics.DrawImage(img, e.CellBounds);
+                img.Dispose();
                 e.Handled = true;
             }
         }

@@ -15,6 +15,7 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 	{
 		private ConsentSvcSoapClient consentWebService = null;
 		private HospitalSvcSoapClient hospitalWebService = null;
+		private bool userSignOk = false;
 
 		#region Other Controls
 		IConsentMain consentMain = null;
@@ -461,7 +462,12 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 
 			if (tempResult)
 			{
+				userSignOk = false;
 				CheckUserSign();
+				if (!userSignOk)
+				{
+					return;
+				}
 			}
 
 
@@ -552,6 +558,8 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 
                     return;
                 }
+
+                userSignOk = true;
             }
 
             catch (Exception err)

@@ -163,9 +163,14 @@ namespace CLIP.eForm.Consent.UI
             // Runs preParamClean before the new search.
             consentMain.preParamClean();
 
-            this.GetConsentBySearch();
-
-            this.buttonConsentSelect.Enabled = true;
+            try
+            {
+                this.GetConsentBySearch();
+            }
+            finally
+            {
+                this.buttonConsentSelect.Enabled = true;
+            }
         }
 
         private void GetConsentBySearch()

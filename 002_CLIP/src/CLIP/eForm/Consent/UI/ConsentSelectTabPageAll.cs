@@ -217,7 +217,8 @@ namespace CLIP.eForm.Consent.UI
         /// <param name="e"></param>
         private void dataGridViewConsentSelectResult_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.ColumnIndex == 0 && e.RowIndex == -1)
+            if (e.ColumnIndex == 0 && e.RowIndex == -1 &&
+                dataGridViewConsentSelectResult.Columns.Contains("colCheck"))
             {
                 bool bFlag = false;
                 if (dataGridViewConsentSelectResult.Columns[0].HeaderText.Equals("□"))
@@ -686,7 +687,8 @@ namespace CLIP.eForm.Consent.UI
             ConsentFormListVO consentFormListVO = GetCurrentConsentVO(e.RowIndex);
             string electr_cmp = ConsentMainControl.SETTING_DATA["ELECTR_CMP"];
 
-            if (commandControl.CurrentTargetPatient.VisitType.Equals("O"))      //외래
+            if (commandControl.CurrentTargetPatient != null &&
+                "O".Equals(commandControl.CurrentTargetPatient.VisitType))      //외래
             {
                 if (electr_cmp.Equals("Y"))
                 {

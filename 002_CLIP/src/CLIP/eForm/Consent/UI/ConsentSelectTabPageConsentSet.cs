@@ -148,10 +148,11 @@ namespace CLIP.eForm.Consent.UI
             parentTreeNode.Nodes.Add(childNode);
 
             // Each form node gets its own menu. The click handler finds the form through the
-            // tree's selected node, not through the menu that raised it.
+            // node stored on the menu item that raised it.
             ContextMenuStrip contextMenu = new ContextMenuStrip();
             ToolStripMenuItem deleteItem = new ToolStripMenuItem();
             deleteItem.Text = "즐겨찾기 삭제";
+            deleteItem.Tag = childNode;
             contextMenu.Items.Add(deleteItem);
             deleteItem.Click += new EventHandler(setItemDelete_Click);
 
@@ -208,7 +209,8 @@ namespace CLIP.eForm.Consent.UI
 
         private void setItemDelete_Click(object sender, EventArgs e)
         {
-            ConsentFormListVO consentFormListVO = treeViewConsentSet.SelectedNode.Tag as ConsentFormListVO;
+            TreeNode clickedNode = (sender as ToolStripItem)?.Tag as TreeNode ?? treeViewConsentSet.SelectedNode;
+            ConsentFormListVO consentFormListVO = clickedNode?.Tag as ConsentFormListVO;
             if (consentFormListVO == null) return;
 
             IConsentMain consentMain = ConsentMainControl.GetConsentMainInterface(this);

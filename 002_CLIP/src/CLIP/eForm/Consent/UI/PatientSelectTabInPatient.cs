@@ -70,12 +70,15 @@ namespace CLIP.eForm.Consent.UI
             this.InitComboBind();
             // This loop reads comboWard.DataSource, so it must run after InitComboBind. If the
             // user's department is not in the ward list, the ward combo stays on its first item.
-            foreach (DeptListVO dept in (DeptListVO[])comboWard.DataSource)
+            if (comboWard.DataSource != null && this.commandControl.CurrentEndUser != null)
             {
-                if(dept.deptCd.Equals(this.commandControl.CurrentEndUser.DeptCode))
+                foreach (DeptListVO dept in (DeptListVO[])comboWard.DataSource)
                 {
-                    this.comboWard.SelectedValue = this.commandControl.CurrentEndUser.DeptCode;
-                    break;
+                    if(dept.deptCd.Equals(this.commandControl.CurrentEndUser.DeptCode))
+                    {
+                        this.comboWard.SelectedValue = this.commandControl.CurrentEndUser.DeptCode;
+                        break;
+                    }
                 }
             }
             this.InitDataGrid();
@@ -347,8 +350,11 @@ namespace CLIP.eForm.Consent.UI
                 {
                     img = Image.FromFile("../../Resources/check.png");
                 }
-                e.Paint(e.CellBounds, DataGridViewPaintParts.All);
-                e.Graphics.DrawImage(img, e.CellBounds);
+                using (img)
+                {
+                    e.Paint(e.CellBounds, DataGridViewPaintParts.All);
+                    e.Graphics.DrawImage(img, e.CellBounds);
+                }
                 e.Handled = true;
             }
         }

@@ -318,6 +318,7 @@ namespace CLIP.eForm.Consent.UI
                 }
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
                 e.Graphics.DrawImage(image, e.CellBounds );
+                image.Dispose();
                 e.Handled = true;
             }
         }

@@ -63,6 +63,7 @@ namespace CLIP.eForm.Consent.UI
             if (!string.IsNullOrEmpty(clnDeptCode) && comboDept != null)
             {
                 HospitalSvcRef.DeptListVO[] deptList = this.comboDept.DataSource as HospitalSvcRef.DeptListVO[];
+                if (deptList == null) { return; }
                 // If no entry matches the code, the current selection stays as it is.
                 foreach (HospitalSvcRef.DeptListVO item in deptList)
                 {

@@ -234,6 +234,7 @@ namespace CLIP.eForm.Consent.UI
                 // stops the grid from painting over the image again.
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
                 e.Graphics.DrawImage(img, e.CellBounds);
+                img.Dispose();
                 e.Handled = true;
             }
         }

@@ -462,12 +462,15 @@ namespace CLIP.eForm.Consent.UI
             sbFos.Append("<global>");
 
             // 전역 파라미터 설정
-            sbFos.Append("<parameters>");
             if (fosGlobalParams != null)
             {
                 sbFos.Append(Common.GetParamsString(fosGlobalParams, pInstCd));
             }
-            sbFos.Append("</parameters>");
+            else
+            {
+                sbFos.Append("<parameters>");
+                sbFos.Append("</parameters>");
+            }
 
             sbFos.Append(String.Format("<page-template path=\"{0}\" request-encode=\"utf-8\" response-encode=\"utf-8\">", formServiceUrl));
 
@@ -549,12 +552,15 @@ namespace CLIP.eForm.Consent.UI
             sbFos.Append("<global>");
 
             // 전역 파라미터 설정
-            sbFos.Append("<parameters>");
             if (fosGlobalParams != null)
             {
                 sbFos.Append(Common.GetParamsString(fosGlobalParams, pInstCd));
             }
-            sbFos.Append("</parameters>");
+            else
+            {
+                sbFos.Append("<parameters>");
+                sbFos.Append("</parameters>");
+            }
 
             sbFos.Append(String.Format("<page-template path=\"{0}\" request-encode=\"utf-8\" response-encode=\"utf-8\">", formServiceUrl));
 
@@ -592,7 +598,7 @@ namespace CLIP.eForm.Consent.UI
                             sbFos.Append(String.Format("<param key='{0}'><![CDATA[{1}]]></param>", GetFOSName(key, pInstCd), fosParams[key]));
 
                             // OCR코드 획득
-                            if (string.IsNullOrEmpty(ocrtag) && GetFOSName(key, pInstCd).Equals("parCMSGBD_ocr_cd"))
+                            if (string.IsNullOrEmpty(ocrtag) && GetFOSName(key, "031").Equals("parCMSGBD_ocr_cd"))
                             {
                                 ocrtag = fosParams[key];
                             }

@@ -2381,7 +2381,8 @@ namespace CLIP.eForm.Consent.UI
                                     // If there are more non-empty JSON values than '^' segments,
                                     // imageFile[i] throws IndexOutOfRangeException. Reading Length
                                     // of a file that does not exist throws FileNotFoundException.
-                                    // Both end in the catch below and return -99.
+                                    // Both end in the catch below, which passes them on to the
+                                    // caller.
                                     FileInfo info = new FileInfo(imageFile[i]);
 
                                     // The comma goes before every size except the first, so the
@@ -2411,7 +2412,7 @@ namespace CLIP.eForm.Consent.UI
                 }
                 catch (Exception ex)
                 {
-                    return retVal = -99;
+                    throw;
                 }
                 // 1 is also returned when the JSON parsed to an empty object or every value was
                 // empty, in which case nothing was uploaded.

@@ -188,8 +188,8 @@ namespace CLIP.eForm.Consent.UI {
             this.Cursor = Cursors.WaitCursor;
 
             PatListVO[] resultList = null;
-            // Any exception leaves resultList null. The grid then keeps its previous rows and
-            // nothing is shown to the user.
+            // Any exception leaves resultList null. The grid is then cleared and the error
+            // message is shown to the user.
             try {
                 // 웹서비스 호출
                 resultList = hospitalWebService.GetPatientExListPC("EX",
@@ -201,7 +201,9 @@ namespace CLIP.eForm.Consent.UI {
                                                         patientState,
                                                          _mainDrChked,
                                                         mainDr);
-            } catch (Exception) {
+            } catch (Exception ex) {
+                gridPatientList.DataSource = null;
+                MessageBox.Show(ex.Message);
             } finally {
                 this.Cursor = cur;
             }

@@ -48,10 +48,10 @@ namespace CLIP.eForm.Consent.UI
         {
             // The text must equal the last combo item exactly. Free entry returns the text box as
             // typed, possibly empty. Any other choice returns the item's own text.
-            if (comboReason.SelectedItem.ToString() == "(직접입력)")
+            if (comboReason.Text == "(직접입력)")
                 return this.textBoxReasonForUseN.Text.ToString();
             else
-                return comboReason.SelectedItem.ToString();
+                return comboReason.Text;
         }
 
         private void ReasonForUseN_Load(object sender, EventArgs e)

@@ -731,7 +731,7 @@ namespace CLIP.eForm.UI.Parts.Calendar
         {
             if (_tabletMode)
                 if (this.Parent != null)
-                    this.InvokeGotFocus(this.Parent, e);
+                    this.InvokeGotFocus(this.Parent, ToParentEvent(e));
             base.OnMouseDown(e);
         }
 
@@ -743,10 +743,20 @@ namespace CLIP.eForm.UI.Parts.Calendar
             if (_tabletMode)
                 if (this.Parent != null)
                 {
-                    this.InvokeLostFocus(this.Parent, e);
-                    this.InvokeOnClick(this.Parent, e);
+                    this.InvokeLostFocus(this.Parent, ToParentEvent(e));
+                    this.InvokeOnClick(this.Parent, ToParentEvent(e));
                 }
             base.OnMouseUp(e);
+        }
+
+        /// <summary>
+        /// The parent's handlers take the point in its container's coordinates, as
+        /// CustomCalendarControl passes them, and subtract the parent's location. The label's own
+        /// point is moved by the label's and the parent's locations to match.
+        /// </summary>
+        private MouseEventArgs ToParentEvent(MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, e.X + this.Left + this.Parent.Left, e.Y + this.Top + this.Parent.Top, e.Delta);
         }
         #endregion
     }

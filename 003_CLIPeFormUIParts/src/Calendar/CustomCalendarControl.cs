@@ -191,6 +191,18 @@ namespace CLIP.eForm.UI.Parts.Calendar
         {
             SuspendLayout();
 
+            if (_dailyControl != null)
+            {
+                foreach (CustomCalendarDailyControl dailyControl in _dailyControl)
+                    _selectDayCell -= new SelectDayCellEventHandler(dailyControl.SelectedDateCell);
+            }
+            foreach (Control control in _calendarControls)
+            {
+                Controls.Remove(control);
+                control.Dispose();
+            }
+            _calendarControls.Clear();
+
             // new DateTime(1, 1, 1) is default(DateTime). When Value holds it, the view keeps its
             // current year and month instead of jumping to year 1.
             if (_selectedDate != new DateTime(1, 1, 1))
@@ -373,6 +385,7 @@ namespace CLIP.eForm.UI.Parts.Calendar
 
             _monthLabel.Click += new EventHandler(monthLabel_Click);
 
+            _calendarMoveTimer.Tick -= new EventHandler(_calendarMoveTimer_Tick);
             _calendarMoveTimer.Tick += new EventHandler(_calendarMoveTimer_Tick);
             // The interval is 10 ms per slide step.
             _calendarMoveTimer.Interval = calendarMoveTick;
@@ -426,6 +439,9 @@ namespace CLIP.eForm.UI.Parts.Calendar
         /// </summary>
         private void SetShowToday(bool show)
         {
+            if (_todayBoxLabel == null || _todayLabel == null)
+                return;
+
             if (show == true)
             {
                 _todayBoxLabel.Show();

@@ -128,6 +128,7 @@ namespace CLIP.eForm.UI.Parts.Calendar
             Shown += new EventHandler(CustomCalendarPopup_Shown);
             BackColorChanged += new EventHandler(CustomCalendarPopup_BackColorChanged);
             FormClosing += new FormClosingEventHandler(CustomCalendarPopup_FormClosing);
+            VisibleChanged += new EventHandler(CustomCalendarPopup_VisibleChanged);
             Deactivate += new EventHandler(CustomCalendarPopup_Deactivate);
             KeyDown += new KeyEventHandler(CustomCalendarPopup_KeyDown);
         }
@@ -175,6 +176,17 @@ namespace CLIP.eForm.UI.Parts.Calendar
 
         void CustomCalendarPopup_FormClosing(object sender, FormClosingEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// The dimming form follows the popup: it shrinks to nothing when the popup is hidden on
+        /// close and covers the parent again when the same popup is shown again. Resizing rather
+        /// than hiding it keeps it from taking the activation from the popup on a new show.
+        /// </summary>
+        void CustomCalendarPopup_VisibleChanged(object sender, EventArgs e)
+        {
+            if (_backForm != null)
+                _backForm.Bounds = Visible ? _parentRect : new Rectangle(0, 0, 0, 0);
         }
 
         void

@@ -208,7 +208,7 @@ namespace CLIP.eForm.Viewer
         {
             // Expected form is "key=State;key=value", for example "s=CreateFile;p=C:\a.mp3\0\0",
             // which fires SAVE_RECORD_FILE with "C:\a.mp3". Keys are ignored. A value holding ';'
-            // or '=' leaves the state at None, and nothing is fired.
+            // leaves the state at None, and nothing is fired.
             if (string.IsNullOrEmpty(message))
             {
                 return;
@@ -223,7 +223,7 @@ namespace CLIP.eForm.Viewer
                 {
                     recordSendState = (RecordSendState)Enum.Parse(typeof(RecordSendState), label1[1]);
                 }
-                string[] label2 = messageLine[1].Split('=');
+                string[] label2 = messageLine[1].Split(new char[] { '=' }, 2);
                 if (label2.Length == 2)
                 {
                     sendMessage = label2[1];

@@ -20,7 +20,10 @@ namespace CLIP.eForm.Viewer.Drawing
 		public void Do()
 		{
 			foreach (DrawingInfoPerPage drawingInfoPerPage in this.drawingInfoPerPages)
-				drawingInfoPerPage.Page.DrawingManager.RemoveAllDrawing();
+			{
+				if (drawingInfoPerPage.Page.DrawingManager != null)
+					drawingInfoPerPage.Page.DrawingManager.RemoveAllDrawing();
+			}
 		}
 
 		public void Undo()

@@ -174,12 +174,16 @@ namespace CLIP.eForm.Viewer.Drawing
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
+			float num;
+			int penWidth;
+			if (!float.TryParse(this.udTransparency.Text, out num) || !int.TryParse(this.udPenWidth.Text, out penWidth))
+				return;
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			// This reverses the OnLoad conversion. For example, 50% gives 127.5, so alpha becomes
 			// (int)127.5 = 127.
-			float num = float.Parse(this.udTransparency.Text) / 100f * 255f;
+			num = num / 100f * 255f;
 			this.PenConfig.Alpha = (int) (255f - num);
-			this.PenConfig.PenWidth = int.Parse(this.udPenWidth.Text);
+			this.PenConfig.PenWidth = penWidth;
 			this.PenConfig.PenColor = this.pnlColor.BackColor;
 			this.Close();
 		}

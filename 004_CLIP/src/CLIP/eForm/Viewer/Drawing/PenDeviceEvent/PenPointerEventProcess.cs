@@ -105,7 +105,7 @@ namespace CLIP.eForm.Viewer.Drawing.PenDeviceEvent
 
 		private bool CheckPenDevice(ref POINTER_INFO info)
 		{
-			return info.pointerType == POINTER_INPUT_TYPE.PT_MOUSE;
+			return info.pointerType == POINTER_INPUT_TYPE.PT_PEN;
 		}
 
 		public delegate void PointerDownHandler(Point pt);

@@ -144,6 +144,7 @@ namespace CLIP.eForm.Viewer
             LoadFosXml(fos, fosXmlDocument);
             // global parameters
             XmlNodeList globalParamsXmlNodes = SelectNodesGlobalParams(fosXmlDocument);
+            globalParameters.Clear();
             if (globalParamsXmlNodes.Count > 0)
             {
                 InitializeGlobalParameters(globalParamsXmlNodes);
@@ -385,6 +386,10 @@ namespace CLIP.eForm.Viewer
                 _storageServiceRequestEncode = structuredForms[currentOpenFormIndex].RequestEncode;
                 _storageServiceResponseEncode = structuredForms[currentOpenFormIndex].ResponseEncode;
                 _isFormCompression = structuredForms[currentOpenFormIndex].Compression;
+                _openSequence = structuredForms[currentOpenFormIndex].OpenSequence;
+                _formName = structuredForms[currentOpenFormIndex].FormName;
+                _documentState = structuredForms[currentOpenFormIndex].DocumentState;
+                viewer.FormCompression = _isFormCompression;
             }
             else
             {
@@ -657,7 +662,7 @@ namespace CLIP.eForm.Viewer
                 Uri u = new Uri(path);
                 if (u.IsFile)
                 {
-                    formData = File.ReadAllText(path);
+                    formData = File.ReadAllText(u.LocalPath);
                 }
                 else
                 {
@@ -924,6 +929,7 @@ namespace CLIP.eForm.Viewer
                     _pageTemplateOuterContents = string.Empty;
                     OnSetPageTemplate(this, new StringEventArgs(requestMessage.ToString()));
                     contentsResult = _pageTemplateOuterContents;
+                    pageTemplateContents = contentsResult;
                 }
             }
             else
@@ -1096,6 +1102,8 @@ namespace CLIP.eForm.Viewer
             {
                 bool useRepository = true;
                 bool lockForm = false;
+                string lockFormId = string.Empty;
+                string lockFormVersion = string.Empty;
 
                 Dictionary<string, string> paramGetForm = new Dictionary<string, string>();
                 #region Form Parameters
@@ -1134,6 +1142,8 @@ namespace CLIP.eForm.Viewer
                             }
 
                             paramGetForm.Add(formId, formVersion);
+                            lockFormId = formId;
+                            lockFormVersion = formVersion;
                         }
                         else if (key == "use-repository")
                         {
@@ -1161,10 +1171,7 @@ namespace CLIP.eForm.Viewer
                 }
                 else if (useRepository && lockForm)
                 {
-                    foreach (KeyValuePair<string, string> kv in paramGetForm)
-                    {
-                        xmlString = RequestXmlStringV2(formFileUri, kv.Key, kv.Value, requestEncode, resposeEncode, out errorMessage);
-                    }
+                    xmlString = RequestXmlStringV2(formFileUri, lockFormId, lockFormVersion, requestEncode, resposeEncode, out errorMessage);
                 }
             }
             else

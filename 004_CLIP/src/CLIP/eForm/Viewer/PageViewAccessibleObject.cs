@@ -51,17 +51,17 @@ namespace CLIP.eForm.Viewer
 		}
 
 		/// <summary>
-		/// Returns the control at the view's AccessibilitySelectionControlIndex. Returns null when
-		/// that index is negative or the list is absent.
+		/// Returns the control at the given index. Returns null when
+		/// that index is out of range or the list is absent.
 		/// </summary>
 		public override AccessibleObject GetChild(int index)
 		{
-			if (this.pageView == null || this.pageView.AccessibleControlsInPage == null || this.pageView.AccessibilitySelectionControlIndex < 0)
+			if (this.pageView == null || this.pageView.AccessibleControlsInPage == null || index < 0 || index >= this.pageView.AccessibleControlsInPage.Count)
 			{
 				return null;
 			}
 
-			return this.pageView.AccessibleControlsInPage[this.pageView.AccessibilitySelectionControlIndex].AccessibilityObject;
+			return this.pageView.AccessibleControlsInPage[index].AccessibilityObject;
 		}
 	}
 }

@@ -320,37 +320,37 @@ namespace CLIP.eForm.Viewer
 
 		/// <summary>
 		/// Returns the page for printCurrentPageIndex, then advances the index. Versions 1 and 2
-		/// skip forward to the first page not excluded from printing. Version 2.5 maps the index
-		/// directly. Other versions yield null.
+		/// take the printCurrentPageIndex-th page not excluded from printing (the index counts
+		/// printable pages). Version 2.5 maps the index directly. Other versions yield null.
 		/// </summary>
 		private Page GetPrintTargetPage(out bool hasMorePage)
 		{
 			Page targetPage = null;
+			// Versions 1 and 2 also end the walk at the last printable page.
+			int endPageIndex = printEndPageIndex;
             if (viewer.FormDocument.DesignerVersion == 1)
 			{
 				// l-, r- 페이지 인쇄 예외처리
-				for (int i = printCurrentPageIndex - 1; i < viewer.FormDocument.Form.Body.PageList.Count; i++)
+				int printOrder = 0;
+				for (int i = 0; i < viewer.FormDocument.Form.Body.PageList.Count; i++)
 				{
 					Page page = viewer.FormDocument.Form.Body.PageList[i];
-					if (!page.ExceptCurrentPageWhenPrinting)
-					{
+					if (!page.ExceptCurrentPageWhenPrinting && ++printOrder == printCurrentPageIndex)
 						targetPage = page;
-						break;
-					}
 				}
+				endPageIndex = Math.Min(endPageIndex, printOrder);
 			}
             else if (viewer.FormDocument.DesignerVersion == 2)
 			{
 				// l-, r- 페이지 인쇄 예외처리
-				for (int i = printCurrentPageIndex - 1; i < viewer.FormDocument.Form.Body.PageList.Count; i++)
+				int printOrder = 0;
+				for (int i = 0; i < viewer.FormDocument.Form.Body.PageList.Count; i++)
 				{
 					Page page = viewer.FormDocument.Form.PageManager.GetPage(i);
-					if (!page.ExceptCurrentPageWhenPrinting)
-					{
+					if (page != null && !page.ExceptCurrentPageWhenPrinting && ++printOrder == printCurrentPageIndex)
 						targetPage = page;
-						break;
-					}
 				}
+				endPageIndex = Math.Min(endPageIndex, printOrder);
             }
             else if(viewer.FormDocument.DesignerVersion == 2.5f)
             {
@@ -370,8 +370,8 @@ namespace CLIP.eForm.Viewer
 				Trace.WriteLine(string.Format("CLIP DEBUG - PrintManager : GetPrintTargetPage Page ID({0})", targetPage.Id));
 			}
 
-			// The walk ends only when the index equals printEndPageIndex.
-			if (printCurrentPageIndex == printEndPageIndex)
+			// The walk ends when the index reaches or passes the end index.
+			if (printCurrentPageIndex >= endPageIndex)
 			{
 				hasMorePage = false;
 			}

@@ -430,8 +430,8 @@ namespace CLIP.eForm.Viewer
                     }
                     else
                     {
-                        // The encoder is looked up by "image/" plus the enum name, so the enum
-                        // names must match the MIME subtypes GDI+ reports.
+                        // The encoder is looked up by "image/" plus the enum name; the jpg name
+                        // is mapped to the jpeg subtype GDI+ reports.
                         bmp.Save(string.Format(imageWritePath, startIndex), GetImageEncoderInfo(string.Format("image/{0}", codecMimeType.ToString())), encoderParameters);
                     }
 
@@ -1119,11 +1119,14 @@ namespace CLIP.eForm.Viewer
                 if (xmlNode == null || xmlDataField == null || xmlDataField.Value == null)
                     continue;
 
-                // 현재 데이터에 CDATA가 없을경우 추가해줌.
+                // 현재 데이터에 CDATA가 없을경우 추가해줌. Default text in the schema node is
+                // replaced by the value, not kept after it.
+                if (xmlNode.FirstChild is XmlText)
+                    xmlNode.RemoveChild(xmlNode.FirstChild);
                 if (xmlNode.FirstChild == null || !(xmlNode.FirstChild is XmlCDataSection))
                 {
                     XmlCDataSection newNode = dataXmlDocument.CreateCDataSection("");
-                    xmlNode.AppendChild(newNode);
+                    xmlNode.PrependChild(newNode);
                 }
                 (xmlNode.FirstChild as XmlCDataSection).Data = xmlDataField.Value;
 
@@ -1643,6 +1646,8 @@ namespace CLIP.eForm.Viewer
         {
             ImageCodecInfo[] encoders;
             encoders = ImageCodecInfo.GetImageEncoders();
+            if (mimeType == "image/jpg")
+                mimeType = "image/jpeg";
             for (int j = 0; j < encoders.Length; ++j)
             {
                 if (encoders[j].MimeType == mimeType)
@@ -1674,9 +1679,9 @@ namespace CLIP.eForm.Viewer
             sb.AppendFormat("<param name='guid' paramtype='fixed'><![CDATA[{0}]]></param>", formDocument.Id);
             sb.AppendFormat("<param name='formcode' paramtype='fixed'><![CDATA[{0}]]></param>", string.Empty);
             sb.AppendFormat("<param name='version' paramtype='fixed'><![CDATA[{0}]]></param>", formDocument.Version);
-            sb.AppendFormat("<param name='formxml' paramtype='fixed'><![CDATA[{0}]]></param>", eptXml);
+            sb.AppendFormat("<param name='formxml' paramtype='fixed'><![CDATA[{0}]]></param>", eptXml.Replace("]]>", "]]]]><![CDATA[>"));
             // The data XML is placed inside CDATA and always includes form changes.
-            sb.AppendFormat("<param name='dataxml' paramtype='fixed'><![CDATA[{0}]]></param>", this.GetDataXmlString(includesDrawingOnDataXml));
+            sb.AppendFormat("<param name='dataxml' paramtype='fixed'><![CDATA[{0}]]></param>", this.GetDataXmlString(includesDrawingOnDataXml).Replace("]]>", "]]]]><![CDATA[>"));
             sb.AppendFormat("<param name='completeyn' paramtype='fixed'><![CDATA[{0}]]></param>", sCompletYN);
 
             foreach (KeyValuePair<string, string> item in documentDescFiels)

@@ -659,7 +659,7 @@ namespace CLIP.eForm.Viewer
 
                 }
             }
-            else
+            else if (attachPageOrder != null)
             {
                 if (this.viewer.attachPagePoint == Viewer.AttachPagePoint.Next)
                 {

@@ -56,6 +56,7 @@ namespace CLIP.eForm.Viewer.Record
                     else
                     {
                         returnFlag = false;
+                        MCI.mciSendString("close " + mciRecordName, null, 0, IntPtr.Zero);
                     }
                 }
                 else
@@ -127,6 +128,7 @@ namespace CLIP.eForm.Viewer.Record
 
                 // Close record file.
                 MCI.mciSendString("close " + mciRecordName, null, 0, IntPtr.Zero);
+                _isRecord = false;
             }
 
             return returnValue;

@@ -443,6 +443,21 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
                     }
                 }
                 #endregion
+                if (_virtualKeyType == VirtualKeyType.SpecialCharKey && _funcKey != "")
+                {
+                    if (Util.HasFlag(_keyLocks, KeyLocks.Func))
+                    {
+                        this._topLeftLabel.Hide();
+                        this._topRightLabel.Hide();
+                        _centerLabel.Text = _funcKey;
+                    }
+                    else
+                    {
+                        this._topLeftLabel.Show();
+                        this._topRightLabel.Show();
+                        _centerLabel.Text = _centerKey;
+                    }
+                }
             }
             else
             {

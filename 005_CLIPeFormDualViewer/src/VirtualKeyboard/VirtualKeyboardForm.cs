@@ -46,6 +46,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
 
             Load += VirtualKeyboardForm_Load;
             LocationChanged += VirtualKeyboardForm_LocationChanged;
+            SizeChanged += VirtualKeyboardForm_LocationChanged;
             FormClosed += VirtualKeyboardForm_FormClosed;
 
             Shown += VirtualKeyboardForm_Shown;
@@ -67,8 +68,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
         private static Rectangle _hookingArea;
 
         /// <summary>
-        /// The hook area follows the window's outer bounds. It is updated on move only, so a resize
-        /// alone does not change it.
+        /// The hook area follows the window's outer bounds. It is updated on both move and resize.
         /// </summary>
         private void VirtualKeyboardForm_LocationChanged(object sender, EventArgs e)
         {

@@ -311,7 +311,7 @@ namespace CLIP.eForm.Consent.UI
             if (commandControl.CurrentTargetPatient == null) return;
                                     
             bool isSame = true;            
-            if (!string.IsNullOrEmpty(vo.inDd) && !vo.inDd.Replace("-", "").Equals(commandControl.CurrentTargetPatient.clnDate.Replace("-", ""))) isSame = false;
+            if (!string.IsNullOrEmpty(vo.inDd) && !vo.inDd.Replace("-", "").Equals((commandControl.CurrentTargetPatient.clnDate ?? string.Empty).Replace("-", ""))) isSame = false;
             if (!vo.cretNo.ToString().Equals(commandControl.CurrentTargetPatient.cretno)) isSame = false;
             if (!string.IsNullOrEmpty(vo.ordDeptCd) && !vo.ordDeptCd.Equals(commandControl.CurrentTargetPatient.clnDeptCode)) isSame = false;
             if (!string.IsNullOrEmpty(vo.ordType) && !vo.ordType.Equals(commandControl.CurrentTargetPatient.VisitType)) isSame = false;

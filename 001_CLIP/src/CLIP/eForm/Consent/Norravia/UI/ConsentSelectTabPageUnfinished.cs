@@ -277,7 +277,7 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
             bool IsSamePatientInfo = true;
 
-            if (!string.IsNullOrEmpty(vo.ClnDate) && !vo.ClnDate.Replace("-", "").Equals(commandControl.CurrentTargetPatient.clnDate.Replace("-","")))
+            if (!string.IsNullOrEmpty(vo.ClnDate) && !vo.ClnDate.Replace("-", "").Equals((commandControl.CurrentTargetPatient.clnDate ?? string.Empty).Replace("-","")))
                 IsSamePatientInfo = false;
             if (!vo.Cretno.ToString().Equals(commandControl.CurrentTargetPatient.cretno))
                 IsSamePatientInfo = false;

@@ -1284,11 +1284,16 @@ namespace CLIP.eForm.Consent.UI
 
                         using (WebClient client = new WebClient())
                         {
-                            // DownloadFile throws on a failed request, and that exception leaves
-                            // this method. The break below applies when the call returns but no
-                            // file exists; it stops at that image, so the list keeps page order up
-                            // to the gap.
-                            client.DownloadFile(downloadUrl + vo.ImageFilename, savePath + vo.ImageFilename);
+                            // A failed request leaves no file, and the break below stops at that
+                            // image, so the list keeps page order up to the gap.
+                            try
+                            {
+                                client.DownloadFile(downloadUrl + vo.ImageFilename, savePath + vo.ImageFilename);
+                            }
+                            catch (WebException)
+                            {
+                                System.IO.File.Delete(savePath + vo.ImageFilename);
+                            }
 
                             if (System.IO.File.Exists(savePath + vo.ImageFilename))
                             {

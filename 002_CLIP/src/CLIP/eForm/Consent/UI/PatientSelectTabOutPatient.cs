@@ -50,7 +50,7 @@ namespace CLIP.eForm.Consent.UI
             // from comboDept.DataSource. Binding that DataSource raises SelectedIndexChanged,
             // which loads doctors through consentMain and hospitalWebService, so both must already
             // be set above.
-            setSearchDeptCode(commandControl.CurrentEndUser.DeptCode);
+            setSearchDeptCode(commandControl.CurrentEndUser?.DeptCode);
             InitDataGrid();
         }
 
@@ -300,6 +300,7 @@ namespace CLIP.eForm.Consent.UI
                 }
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All); //그리드로 알아서 그리게한다.
                 e.Graphics.DrawImage(img, e.CellBounds); //e.CellBounds에 이미지 그리기
+                img.Dispose();
                 e.Handled = true;
             }
         }

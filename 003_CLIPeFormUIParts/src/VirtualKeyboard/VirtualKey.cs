@@ -604,6 +604,7 @@ namespace CLIP.eForm.UI.Parts.VirtualKeyboard
                 // follows the lock flags. The others keep their state.
                 if (_topLeftLabel.Text == "Shift") SetSpecialKeyLockStatus(KeyLocks.ShiftKey);
                 else if (_topLeftLabel.Text == "Alt") SetSpecialKeyLockStatus(KeyLocks.AltKey);
+                if (_virtualKeyType == VirtualKeyType.SpecialCharKey) SetFuncKeyLock();
             }
         }
         #endregion

@@ -165,6 +165,20 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
+        public void CompleteSaveWhoseUploadIsRejectedStoresNothing()
+        {
+            using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
+            {
+                program.Main.PluginExecuteInfo["imageUploadServerUrl"] = program.Server.BaseUrl + "DataTempImage/";
+                Fill(OpenNew(program, "수혈"), true);
+
+                Press(program, "toolStripButtonCompleteSaveToServer");
+
+                Assert.Empty(program.Server.Store.Records);
+            }
+        }
+
+        [Fact]
         public void SaveWithARequiredFieldEmptyIsRefusedWithTheMessage()
         {
             using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
@@ -345,10 +359,9 @@ namespace ConsentUI.Tests
                 ConsentProgram.Pump(500);
                 Assert.Equal("F0002", Command(program).CurrentPreviewConsent.formCd);
 
-                tree.SelectedNode = tree.Nodes["PERS"].Nodes.Cast<TreeNode>().First(n => n.Text == "진정 치료 동의서");
-                tree.SelectedNode.ContextMenuStrip.Items[0].PerformClick();
+                tree.Nodes["PERS"].Nodes.Cast<TreeNode>().First(n => n.Text == "진정 치료 동의서").ContextMenuStrip.Items[0].PerformClick();
                 ConsentProgram.Pump(300);
-                Assert.Equal(2, tree.Nodes["PERS"].Nodes.Count);
+                Assert.Equal(new[] { "수술 동의서", "수혈 동의서" }, tree.Nodes["PERS"].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
             }
         }
 
@@ -384,6 +397,26 @@ namespace ConsentUI.Tests
 
                 Assert.Equal("CERTIFY_CMP", program.Server.Store.Records.Values.Single().State);
                 Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DailyBatchCertifyWithAWrongPasswordCertifiesNothing()
+        {
+            using (var program = new ConsentProgram(ConsentProgram.SampleCall()))
+            {
+                EnterPassword(program, "D001");
+                Fill(OpenNew(program, "수혈"), true);
+                Press(program, "toolStripButtonCompleteSaveToServer");
+                var daily = Tab<ConsentSelectTabDailySearch>(program, 4);
+                ConsentProgram.Find<Button>(daily, "btnSearch").PerformClick();
+                EnterPassword(program, "wrong");
+
+                Grid(daily, "gridConsentList").Rows[0].Cells["colCheck"].Value = true;
+                ConsentProgram.Find<Button>(daily, "btnAllCertfy").PerformClick();
+                ConsentProgram.Pump(500);
+
+                Assert.Equal("ELECTR_CMP", program.Server.Store.Records.Values.Single().State);
             }
         }
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using CLIP.eForm.Consent.Norravia.UI.ConsentSvcRef;
 using CLIP.eForm.Consent.Norravia.UI.HospitalSvcRef;
 using CLIP.eForm.Consent.Norravia.UI.Properties;
-using CLIP.e_Form.Consent.Common;
+using CLIP.eForm.Consent.Common;
 
 namespace CLIP.eForm.Consent.Norravia.UI
 {

@@ -809,9 +809,9 @@ namespace CLIP.eForm.Consent.Norravia.UI
             
             ImageViewCtrl imageViewerCtrl = consentMain.GetImageViewerCtrl();
             List<string> list = new List<string>();
-            string globalAssaTmpPath = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/DataTempImage/";
-            string localUserTmp = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Clipsoft\\ClipSoft.eForm.Viewer\\DataTemp\\";
-            DirectoryInfo di = new DirectoryInfo(localUserTmp);
+            string downloadUrl = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/DataTempImage/";
+            string savePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Clipsoft\\ClipSoft.eForm.Viewer\\DataTemp\\";
+            DirectoryInfo di = new DirectoryInfo(savePath);
             if (!di.Exists)
             {
                 di.Create();
@@ -819,9 +819,9 @@ namespace CLIP.eForm.Consent.Norravia.UI
             
             foreach (ConsentSvcRef.ConsentImageVO vo in array)
             {
-                if (File.Exists(localUserTmp + vo.ImageFilename))
+                if (File.Exists(savePath + vo.ImageFilename))
                 {
-                    Image tImage = System.Drawing.Image.FromFile(localUserTmp + vo.ImageFilename);
+                    Image tImage = System.Drawing.Image.FromFile(savePath + vo.ImageFilename);
                     list.Add(ImageToBase64(tImage, ImageFormat.Jpeg));
                     // Disposing releases the file lock that Image.FromFile holds on the cached
                     // file.
@@ -833,21 +833,21 @@ namespace CLIP.eForm.Consent.Norravia.UI
                     // The server name drops everything up to the first backslash and then removes
                     // the remaining backslashes. ImagePath "x\12\34" with file "a.jpg" becomes
                     // "1234a.jpg".
-                    string serveiPath = imgPath.Substring(imgPath.IndexOf("\\") + 1).Replace("\\", "");
+                    string serverFileName = imgPath.Substring(imgPath.IndexOf("\\") + 1).Replace("\\", "");
 
                     using (var client = new WebClient())
                     {
                         try
                         {
-                            client.DownloadFile(globalAssaTmpPath + serveiPath, localUserTmp + vo.ImageFilename);
+                            client.DownloadFile(downloadUrl + serverFileName, savePath + vo.ImageFilename);
                         }
                         catch (WebException)
                         {
-                            File.Delete(localUserTmp + vo.ImageFilename);
+                            File.Delete(savePath + vo.ImageFilename);
                         }
-                        if (File.Exists(localUserTmp + vo.ImageFilename))
+                        if (File.Exists(savePath + vo.ImageFilename))
                         {
-                            Image tImage = System.Drawing.Image.FromFile(localUserTmp + vo.ImageFilename);
+                            Image tImage = System.Drawing.Image.FromFile(savePath + vo.ImageFilename);
                             list.Add(ImageToBase64(tImage, ImageFormat.Jpeg));
                             tImage.Dispose();
                         }

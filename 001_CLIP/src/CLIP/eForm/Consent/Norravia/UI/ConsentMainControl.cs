@@ -371,9 +371,9 @@ namespace CLIP.eForm.Consent.Norravia.UI
             // assembly, e.g. target X reads CLIP.Consent-X.xml.
             xmlDoc.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "/CLIP.Consent.xml");
             XmlNodeList xmlNodes = xmlDoc.SelectNodes("configuration/settings/add");
-            // This local hides System.Environment in this method. If serviceTarget is absent it
-            // stays empty and the file name becomes CLIP.Consent-.xml.
-            string Environment = string.Empty;
+            // If serviceTarget is absent this stays empty and the file name becomes
+            // CLIP.Consent-.xml.
+            string serviceTarget = string.Empty;
             Dictionary<string, string> value = new Dictionary<string, string>();
             foreach (XmlNode xmlNode in xmlNodes)
             {
@@ -381,13 +381,13 @@ namespace CLIP.eForm.Consent.Norravia.UI
                 {
                     // The first child of each add element must be a CDATA section, otherwise the
                     // cast throws InvalidCastException.
-                    Environment = ((XmlCDataSection)xmlNode.ChildNodes[0]).InnerText;
+                    serviceTarget = ((XmlCDataSection)xmlNode.ChildNodes[0]).InnerText;
                 }
             }
 
             xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            xmlDoc.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + string.Format(@"/CLIP.Consent-{0}.xml", Environment));
+            xmlDoc.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + string.Format(@"/CLIP.Consent-{0}.xml", serviceTarget));
 
             xmlNodes = xmlDoc.SelectNodes("configuration/settings/add");
 

@@ -24,10 +24,10 @@ namespace CLIP.eForm.Consent.Norravia.UI
         {
             // DesignMode is false for nested user controls in the designer, so the process name is
             // checked as well. This keeps service calls out of design time.
-            var runtimeMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
-            var devenv = Process.GetCurrentProcess().ProcessName == "devenv";
+            var inDesignMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
+            var inVisualStudioProcess = Process.GetCurrentProcess().ProcessName == "devenv";
 
-            if (runtimeMode || devenv)
+            if (inDesignMode || inVisualStudioProcess)
             {
                 return;
             }
@@ -149,9 +149,9 @@ namespace CLIP.eForm.Consent.Norravia.UI
                         // it is.
                         string clnFromDate = dateTimePickerStartDate.Value.ToShortDateString().Replace("-", "");
                         string clnToDate = dateTimePickerEndDate.Value.ToShortDateString().Replace("-", "");
-                        string args = GetCheckConsentState();
+                        string consentStates = GetCheckConsentState();
 
-                        ConsentVO[] consents = consentWebService.GetConsentList(patientCode, clnFromDate, clnToDate, args, string.Empty);
+                        ConsentVO[] consents = consentWebService.GetConsentList(patientCode, clnFromDate, clnToDate, consentStates, string.Empty);
                         // A null result leaves the previous rows in the grid and previews nothing.
                         if (consents == null)
                         {

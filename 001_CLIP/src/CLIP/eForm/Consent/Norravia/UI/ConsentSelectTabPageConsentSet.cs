@@ -77,8 +77,8 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
         private void ExecutePreviewWithSelectedConsent() //동의서 미리보기 셋팅
         {
-            HospitalSvcRef.ConsentSetVO desginObj = treeViewConsentSet.SelectedNode.Tag as HospitalSvcRef.ConsentSetVO;
-            if (desginObj == null) return;
+            HospitalSvcRef.ConsentSetVO consentSet = treeViewConsentSet.SelectedNode.Tag as HospitalSvcRef.ConsentSetVO;
+            if (consentSet == null) return;
 
             // The fields are still null if Load returned early, so they are resolved here on first
             // use.
@@ -91,11 +91,11 @@ namespace CLIP.eForm.Consent.Norravia.UI
             Cursor tempCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
             commandControl.CurrentPreviewConsent = new PreviewConsent();
-            commandControl.CurrentPreviewConsent.FormRid = desginObj.FormRid.ToString();
-            commandControl.CurrentPreviewConsent.FormGuid = desginObj.FormGuid;
-            commandControl.CurrentPreviewConsent.FormCd = desginObj.FormCd.ToString();
-            commandControl.CurrentPreviewConsent.FormName = desginObj.FormName;
-            commandControl.CurrentPreviewConsent.PrntCnt = desginObj.PrntCnt;
+            commandControl.CurrentPreviewConsent.FormRid = consentSet.FormRid.ToString();
+            commandControl.CurrentPreviewConsent.FormGuid = consentSet.FormGuid;
+            commandControl.CurrentPreviewConsent.FormCd = consentSet.FormCd.ToString();
+            commandControl.CurrentPreviewConsent.FormName = consentSet.FormName;
+            commandControl.CurrentPreviewConsent.PrntCnt = consentSet.PrntCnt;
             commandControl.CurrentPreviewConsent.ConsentMstRid = "-1";
             commandControl.CurrentPreviewConsent.ConsentState = string.Empty;
             if (commandControl.CurrentTargetPatient.VisitType.Equals("I") || commandControl.CurrentTargetPatient.VisitType.Equals("E"))
@@ -115,11 +115,11 @@ namespace CLIP.eForm.Consent.Norravia.UI
 
             commandControl.CurrentPreviewConsent.ReissueConsentMstRid = 0;
             commandControl.CurrentPreviewConsent.RewriteConsentMstRid = 0;
-            commandControl.CurrentPreviewConsent.Ocrtagprntyn = desginObj.OcrTagYN;
-            commandControl.CurrentPreviewConsent.PrintOnly = desginObj.PrintOnly;
+            commandControl.CurrentPreviewConsent.Ocrtagprntyn = consentSet.OcrTagYN;
+            commandControl.CurrentPreviewConsent.PrintOnly = consentSet.PrintOnly;
 
             consentMain.PatientInfoCtrl.SetBasicPatientInfo();
-            consentMain.PatientInfoCtrl.SetConsentDocumentName(desginObj.FormName);
+            consentMain.PatientInfoCtrl.SetConsentDocumentName(consentSet.FormName);
             commandControl.PreviewConsent(consentMain);
             this.Cursor = tempCursor;
         }

@@ -501,8 +501,8 @@ namespace CLIP.eForm.Consent.Norravia.UI
         {
             // This uses the main's current command control rather than the cached field. The
             // header labels and loginUserName follow the same rules as on the initial load.
-            ConsentCommandCtrl CrnotillCommandControl = consentMain.ConsentCommandCtrl as ConsentCommandCtrl;
-            GetUserDetailInfo(userNo, CrnotillCommandControl);
+            ConsentCommandCtrl commandControl = consentMain.ConsentCommandCtrl as ConsentCommandCtrl;
+            GetUserDetailInfo(userNo, commandControl);
         }
 
         /// <summary>

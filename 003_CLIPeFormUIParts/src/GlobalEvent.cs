@@ -53,17 +53,17 @@ namespace CLIP.eForm.UI.Parts
         /// <summary>
         /// 文書Verか!
         /// </summary>
-        static float _isDocumentVer = -1f;
-        public static float IsDocumentVer
+        static float _documentVersion = -1f;
+        public static float DocumentVersion
         {
             get
             {
-                return _isDocumentVer;
+                return _documentVersion;
             }
 
             set
             {
-                _isDocumentVer = value;
+                _documentVersion = value;
             }
         }
     }

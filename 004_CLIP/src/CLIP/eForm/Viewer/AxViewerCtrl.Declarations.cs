@@ -119,7 +119,7 @@ namespace CLIP.eForm.Viewer
         private PageTemplateInfo pageTemplateInfo;
         private List<ToolStripMenuItem> ToolStripMenuItemsPageTemplate;
         private ToolStripItem currentToolStripFocusedItem;
-        private System.Windows.Forms.Form _parenFormMadeOfDotNet;
+        private System.Windows.Forms.Form _parentForm;
         private Level logLevel = Level.Warn;
         private ErrorHandlingMethods errorHandlingMethod = ErrorHandlingMethods.ShowAndFileLogging;
         private CodecMimeType imageSaveCodecType = CodecMimeType.jpg;

@@ -1055,7 +1055,7 @@ namespace CLIP.eForm.Viewer
                 // 2020.01.14, 보조뷰어 디스플레이 설정
                 this.DualviewerDisplayIndex = runOptions.DualviewerDisplayIndex;
 
-                if (GlobalEvent.IsDocumentVer == 2.0f || GlobalEvent.IsDocumentVer == 2.5f)
+                if (GlobalEvent.DocumentVersion == 2.0f || GlobalEvent.DocumentVersion == 2.5f)
                 {
                     this.toolStripDropDownBtnInsertPage.Visible = runOptions.UseAttachPageButton;
                 }

@@ -386,8 +386,8 @@ namespace CLIP.eForm.Viewer
           {
             // Convert.ToSingle accepts a number or numeric text. Other text throws
             // FormatException, which is not caught in this method.
-            float foo = Convert.ToSingle(val);
-            this.InputOrderSelectedSignStyleBorderWidth = foo;
+            float borderWidth = Convert.ToSingle(val);
+            this.InputOrderSelectedSignStyleBorderWidth = borderWidth;
           }
         }
         if (parsedObj.ContainsKey("border-style"))

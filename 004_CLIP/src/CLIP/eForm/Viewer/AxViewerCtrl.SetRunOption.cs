@@ -393,7 +393,7 @@ namespace CLIP.eForm.Viewer
 				// The insert-page button is shown only for document versions 2 and 2.5, and then
 				// only if isPageAttachButtonVisible allows it. Any other version hides it, so a
 				// new document version must be added to this condition or the button stays hidden.
-				if (GlobalEvent.IsDocumentVer == 2 || GlobalEvent.IsDocumentVer == 2.5f)
+				if (GlobalEvent.DocumentVersion == 2 || GlobalEvent.DocumentVersion == 2.5f)
 				{
 					// The button state is recomputed after every successful open, so a version 1
 					// document opened after a version 2 one hides the button again. Nothing

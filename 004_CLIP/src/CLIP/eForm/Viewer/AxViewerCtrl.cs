@@ -39,17 +39,17 @@ namespace CLIP.eForm.Viewer
         {
             // The parent form is looked up only once. A form set earlier is kept, so a reload does
             // not search the parent chain again.
-            if (this._parenFormMadeOfDotNet == null)
+            if (this._parentForm == null)
             {
-                _parenFormMadeOfDotNet = GetParentForm(this);
+                _parentForm = GetParentForm(this);
             }
 
             // With no .NET parent form, for example when a non-.NET host holds the control, no
             // close notice is hooked. The handle-destroyed handler then treats every handle loss
             // as final.
-            if (this._parenFormMadeOfDotNet != null)
+            if (this._parentForm != null)
             {
-                this._parenFormMadeOfDotNet.FormClosed += new FormClosedEventHandler(PForm_FormClosed);
+                this._parentForm.FormClosed += new FormClosedEventHandler(PForm_FormClosed);
             }
 
             // Tool strip items are set up before the pen settings are applied, because applying
@@ -127,7 +127,7 @@ namespace CLIP.eForm.Viewer
 
             //Formが閉じた場合にはFormのイベントで解除するので、
             //ハンドルが解放された場合は解除しない。
-            if (this._parenFormMadeOfDotNet != null && !this._isFormClosedEvent)
+            if (this._parentForm != null && !this._isFormClosedEvent)
             {
                 // A .NET form is present and still open, so this is only a handle recreation and
                 // everything stays in place.
@@ -139,10 +139,10 @@ namespace CLIP.eForm.Viewer
             {
                 // The close hook is removed and the reference dropped. A later load then looks up
                 // the parent form again instead of reusing a closed one.
-                if (this._parenFormMadeOfDotNet != null)
+                if (this._parentForm != null)
                 {
-                    this._parenFormMadeOfDotNet.FormClosed -= new FormClosedEventHandler(PForm_FormClosed);
-                    this._parenFormMadeOfDotNet = null;
+                    this._parentForm.FormClosed -= new FormClosedEventHandler(PForm_FormClosed);
+                    this._parentForm = null;
                 }
 
                 // Both process-wide exception hooks are removed. They are static events and would

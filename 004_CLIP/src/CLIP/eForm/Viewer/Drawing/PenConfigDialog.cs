@@ -162,9 +162,7 @@ namespace CLIP.eForm.Viewer.Drawing
 		{
 			UserColorDialog userColorDialog = new UserColorDialog();
 			int[] customColors = new int[1];
-			int index1 = 0;
-			int num1 = ColorTranslator.ToOle(this.pnlColor.BackColor);
-			customColors[index1] = num1;
+			customColors[0] = ColorTranslator.ToOle(this.pnlColor.BackColor);
 			((ColorDialog) userColorDialog).CustomColors = customColors;
 			((ColorDialog) userColorDialog).Color = this.pnlColor.BackColor;
 			if (((CommonDialog) userColorDialog).ShowDialog((IWin32Window) this) != System.Windows.Forms.DialogResult.OK)

@@ -62,8 +62,7 @@ namespace CLIP.eForm.Viewer.Drawing
 		/// </summary>
 		public string GetPenConfigValue()
 		{
-			string str1 = string.Concat("{\"width\":", this.PenWidth, ",\"color\":{\"a\":", this.Alpha, ",\"r\":", this.PenColor.R, ",\"g\":", this.PenColor.G, ",\"b\":", this.PenColor.B, "}}");
-			return str1;
+			return string.Concat("{\"width\":", this.PenWidth, ",\"color\":{\"a\":", this.Alpha, ",\"r\":", this.PenColor.R, ",\"g\":", this.PenColor.G, ",\"b\":", this.PenColor.B, "}}");
 		}
 	}
 }

@@ -711,13 +711,13 @@ namespace CLIP.eForm.UI.Parts.Calendar
             {
                 // These window messages are pen and finger taps. Handling one switches the label
                 // into tablet mode, which stays on unless cleared through TabletMode.
-                case 0x2340:
-                case 0x23A4:
+                case TabpointUtility.TABPOINT_MSG_TABLET_MOVE:
+                case TabpointUtility.TABPOINT_MSG_TABLET_MOVE2:
                     TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, this);
                     _tabletMode = true;
                     break;
-                case 0x2343:
-                case 0x23A7:
+                case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE:
+                case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE2:
                     TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, this);
                     _tabletMode = true;
                     break;

@@ -9,9 +9,6 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
     /// </summary>
     class CustomLabel : Label
     {
-        private const int TabpointPenMessage = 9024;
-        private const int TabpointFingerMessage = 9027;
-
         /// <summary>
         /// Pen and finger messages are handed to TabpointUtility before normal processing, and base
         /// handling still runs for every message.
@@ -20,10 +17,10 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
         {
             switch (m.Msg)
             {
-                case TabpointPenMessage:
+                case TabpointUtility.TABPOINT_MSG_TABLET_MOVE:
                     TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, this);
                     break;
-                case TabpointFingerMessage:
+                case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE:
                     TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, this);
                     break;
             }

@@ -194,12 +194,12 @@ namespace CLIP.eForm.Viewer.Drawing
 		{
 			switch (m.Msg)
 			{
-				case 9024:
-				case 9124:
+				case TabpointUtility.TABPOINT_MSG_TABLET_MOVE:
+				case TabpointUtility.TABPOINT_MSG_TABLET_MOVE2:
 					TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, (Control) this);
 					break;
-				case 9027:
-				case 9127:
+				case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE:
+				case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE2:
 					TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, (Control) this);
 					break;
 			}

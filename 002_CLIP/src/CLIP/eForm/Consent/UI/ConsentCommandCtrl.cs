@@ -476,13 +476,13 @@ namespace CLIP.eForm.Consent.UI
                     printOnly = hospitalWebService.getPrintOnly(this.consentMain.ConsentExecuteInfo["dutinstcd"], CurrentPreviewConsent.formCd);
                     msg = hospitalWebService.getPrintControlMsg(this.consentMain.ConsentExecuteInfo["dutinstcd"], CurrentTargetPatient.VisitType.ToUpper());
                     int idGroup = this.hospitalWebService.checkHardcd(this.consentMain.ConsentExecuteInfo["dutinstcd"], "6961", "Y");
-                    int isCommonSearce = this.hospitalWebService.checkHardcd(this.consentMain.ConsentExecuteInfo["dutinstcd"], "6952", this.CurrentPreviewConsent.formCd);
+                    int commonSearchCount = this.hospitalWebService.checkHardcd(this.consentMain.ConsentExecuteInfo["dutinstcd"], "6952", this.CurrentPreviewConsent.formCd);
                     // Forms with printOnly "N" are blocked when the control message for this visit
                     // type is non-empty, unless checkHardcd for "6952" lists the form code. A
                     // printOnly that is null or any other value skips this gate.
                     if (!string.IsNullOrEmpty(printOnly) && printOnly.Equals("N"))
                     {
-                        if (!string.IsNullOrEmpty(msg) && isCommonSearce < 1)
+                        if (!string.IsNullOrEmpty(msg) && commonSearchCount < 1)
                         {
                             MessageBox.Show(msg);
                             return;
@@ -1128,14 +1128,14 @@ namespace CLIP.eForm.Consent.UI
             // passed is ConsentExecuteInfo["dutinstcd"].
             string cmrid = this.CurrentPreviewConsent.consentMstRid;
             string ocr = this.CurrentPreviewConsent.ocrCode;
-            string md_dept_cd = this.consentMain.ConsentExecuteInfo["dutinstcd"];
+            string instCd = this.consentMain.ConsentExecuteInfo["dutinstcd"];
             string pid = this.CurrentTargetPatient.PatientCode;
 
             Cursor origCursor = this.Cursor;
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                consentWebService.updatePrintHistory(pid, ocr, md_dept_cd);
+                consentWebService.updatePrintHistory(pid, ocr, instCd);
             }
             catch (Exception ex)
             {
@@ -1173,7 +1173,7 @@ namespace CLIP.eForm.Consent.UI
         /// </summary>
         private void SaveDataForDeleteConsent(string reasonForUseN)
         {
-            string pid = CurrentEndUser.UserNo;
+            string userId = CurrentEndUser.UserNo;
             string patientCode = this.CurrentTargetPatient.PatientCode;
             string deptCode = this.CurrentTargetPatient.clnDeptCode;
             string ward = this.CurrentTargetPatient.Ward;
@@ -1195,7 +1195,7 @@ namespace CLIP.eForm.Consent.UI
             string printDv = "P";
             string clientIp = System.Environment.MachineName;
 
-            this.consentWebService.SaveDelete(pid, reissueNewConsentRid, patientCode, deptCode, this.CurrentPreviewConsent.formCd,
+            this.consentWebService.SaveDelete(userId, reissueNewConsentRid, patientCode, deptCode, this.CurrentPreviewConsent.formCd,
                 this.CurrentTargetPatient.VisitType, this.consentMain.ConsentExecuteInfo["dutinstcd"], this.CurrentTargetPatient.clnDate,
                 reasonForUseN, this.CurrentPreviewConsent.ocrCode, cRetno, currentEndUser.DeptCode, this.consentMain.GetTotalPageCount().ToString(),
                 "CP", "PC");
@@ -1584,11 +1584,11 @@ namespace CLIP.eForm.Consent.UI
 
             // Defaults to "00" when JobKindCd is empty, so the "03" comparisons below are false
             // and ExplDrName, ExplDrTelNo and ExplDrSign stay blank.
-            string jobKindCode007 = (string.IsNullOrEmpty(currentEndUser.JobKindCd) == false) ? currentEndUser.JobKindCd.Substring(0, 2) : "00";
+            string jobKindPrefix = (string.IsNullOrEmpty(currentEndUser.JobKindCd) == false) ? currentEndUser.JobKindCd.Substring(0, 2) : "00";
             nonblankGlobalParams[FOSParameter.UserName] = this.CurrentEndUser.UserName;
             nonblankGlobalParams[FOSParameter.UserTelNo] = this.CurrentEndUser.UserTelNo;
-            nonblankGlobalParams[FOSParameter.ExplDrName] = (jobKindCode007.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserName : string.Empty;
-            nonblankGlobalParams[FOSParameter.ExplDrTelNo] = (jobKindCode007.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserTelNo : string.Empty;
+            nonblankGlobalParams[FOSParameter.ExplDrName] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserName : string.Empty;
+            nonblankGlobalParams[FOSParameter.ExplDrTelNo] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserTelNo : string.Empty;
 
             // The image is re-encoded as PNG and Base64, and it is copied into ExplDrSign only for
             // JobKindCd "03". Without an image, SignImage, ExplDrSign and ExplDrSign_p are left
@@ -1598,7 +1598,7 @@ namespace CLIP.eForm.Consent.UI
             if (image != null && image.SignImage != null && image.SignImage.Length > 0)
             {
                 nonblankGlobalParams[FOSParameter.SignImage] = this.ImageToBase64(byteArrayToImage(image.SignImage), ImageFormat.Png);               // 의료진 서명
-                nonblankGlobalParams[FOSParameter.ExplDrSign] = (jobKindCode007.Substring(0, 2).Equals("03")) ? nonblankGlobalParams[FOSParameter.SignImage] : string.Empty;
+                nonblankGlobalParams[FOSParameter.ExplDrSign] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? nonblankGlobalParams[FOSParameter.SignImage] : string.Empty;
                 nonblankGlobalParams[FOSParameter.ExplDrSign_p] = nonblankGlobalParams[FOSParameter.ExplDrSign];
             }
             nonblankGlobalParams[FOSParameter.ExplDrName_P] = CurrentEndUser.UserName;
@@ -2509,7 +2509,7 @@ namespace CLIP.eForm.Consent.UI
                 this.exportedImageFiles = string.Empty;
                 this.exportedImageFilesJson = "{ ";
 
-                string git_day = string.Empty;
+                string dateFolder = string.Empty;
                 for (int i = nFirstIndex; i < (nFirstIndex + nTotalFileCount); i++)
                 {
                     // Example: path=P, key=K, extention=jpg, base-index=0, total-files=2 gives
@@ -2522,13 +2522,13 @@ namespace CLIP.eForm.Consent.UI
 
                     // The date folder is read from the clock on every iteration. A run that
                     // crosses midnight places later pages under the next day's folder.
-                    git_day = string.Format("{0}/{1}", DateTime.Now.ToString("yyyyMM"), DateTime.Now.ToString("dd"));
+                    dateFolder = string.Format("{0}/{1}", DateTime.Now.ToString("yyyyMM"), DateTime.Now.ToString("dd"));
 
                     // The JSON text is assembled by formatting with no escaping. A key or
                     // extension containing a double quote yields text that fastJSON cannot parse,
                     // and the upload then returns -99.
                     this.exportedImageFilesJson += string.Format("\"imageFile{0}\" : \"{1}/{2}_{3}.{4}\"",
-                        i, git_day, descDictionary["key"], i, descDictionary["extention"]);
+                        i, dateFolder, descDictionary["key"], i, descDictionary["extention"]);
 
                     // The '^' and ", " separators go between entries only, never after the last
                     // one.

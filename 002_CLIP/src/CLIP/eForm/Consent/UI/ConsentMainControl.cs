@@ -811,14 +811,14 @@ namespace CLIP.eForm.Consent.UI {
 								if (p3.Key != null && string.IsNullOrEmpty(p3.Key.ToString()) == false &&
 										p3.Key.ToString() == "SYSINSTNM") {
 									if (p3.Value != null) {
-										string sis = string.Empty;
+										string siteCode = string.Empty;
 										// "031" or "032" is chosen by the first marker found, and
 										// "edu" is appended when the third marker is also present.
 										// A value with none of them yields an empty string. The
 										// same mapping is repeated in InitMultiParamSetting.
-										sis = p3.Value.ToString().Contains("본원") == true ? "031" : p3.Value.ToString().Contains("칠곡") == true ? "032" : string.Empty;
-										sis += p3.Value.ToString().Contains("교육") == true ? "edu" : string.Empty;
-										this.ConsentExecuteInfo["sysInstNm"] = sis;
+										siteCode = p3.Value.ToString().Contains("본원") == true ? "031" : p3.Value.ToString().Contains("칠곡") == true ? "032" : string.Empty;
+										siteCode += p3.Value.ToString().Contains("교육") == true ? "edu" : string.Empty;
+										this.ConsentExecuteInfo["sysInstNm"] = siteCode;
 									}
 								}
 								if (p3.Key != null && string.IsNullOrEmpty(p3.Key.ToString()) == false &&
@@ -1984,11 +1984,11 @@ namespace CLIP.eForm.Consent.UI {
 
 						// Insert FormGUID
 						string fos = Common.GetMultiFosString(formGuids, this.PluginExecuteInfo["formServiceUrl"], null, objGlobalParams, this.ConsentExecuteInfo["dutinstcd"]);
-						string Outputdata = objGlobalParams["1"][FOSParameter.FormName];
+						string formName = objGlobalParams["1"][FOSParameter.FormName];
 
 						this.eFormViewerCtrl.OpenFos(fos);
 
-						this.consentCommandCtrl.OnPrint(Outputdata);
+						this.consentCommandCtrl.OnPrint(formName);
 
 						// The count is lowered before printing, so a PRINT_COMPLETE raised for
 						// this form already sees the remaining number.
@@ -2139,10 +2139,10 @@ namespace CLIP.eForm.Consent.UI {
 										break;
 									case "SYSINSTNM":
 										if (p3.Value != null) {
-											string sis = string.Empty;
-											sis = p3.Value.ToString().Contains("본원") == true ? "031" : p3.Value.ToString().Contains("칠곡") == true ? "032" : string.Empty;
-											sis += p3.Value.ToString().Contains("교육") == true ? "edu" : string.Empty;
-											this.ConsentExecuteInfo["sysInstNm"] = sis;
+											string siteCode = string.Empty;
+											siteCode = p3.Value.ToString().Contains("본원") == true ? "031" : p3.Value.ToString().Contains("칠곡") == true ? "032" : string.Empty;
+											siteCode += p3.Value.ToString().Contains("교육") == true ? "edu" : string.Empty;
+											this.ConsentExecuteInfo["sysInstNm"] = siteCode;
 										}
 										break;
 									case "READONLY":
@@ -2159,7 +2159,7 @@ namespace CLIP.eForm.Consent.UI {
 							if (list == null) {
 								throw new Exception("InitMultiParamSetting 오류");
 							}
-							int obj_key = 0;
+							int pageIndex = 0;
 							// Each PARAMS entry gets its own page dictionary at the same index.
 							// Every known key is pre-filled with an empty string, so later lookups
 							// such as consentData["formCd"] find a value even when the caller
@@ -2169,8 +2169,8 @@ namespace CLIP.eForm.Consent.UI {
 
 								if (dic != null &&
 									dic.ContainsKey("PATIENT_INFO")) {
-									this.multiParams[obj_key].Add("PATIENT_INFO", new Dictionary<string, object>());
-									Dictionary<string, object> patient_info = multiParams[obj_key]["PATIENT_INFO"] as Dictionary<string, object>;
+									this.multiParams[pageIndex].Add("PATIENT_INFO", new Dictionary<string, object>());
+									Dictionary<string, object> patient_info = multiParams[pageIndex]["PATIENT_INFO"] as Dictionary<string, object>;
 									patient_info.Add("PTNT_NO", "");
 									patient_info.Add("VISIT_TYPE", "");
 									patient_info.Add("CLN_DEPT", "");
@@ -2208,8 +2208,8 @@ namespace CLIP.eForm.Consent.UI {
 								}
 
 								if (dic.ContainsKey("USER_INFO")) {
-									this.multiParams[obj_key].Add("USER_INFO", new Dictionary<string, object>());
-									Dictionary<string, object> user_info = multiParams[obj_key]["USER_INFO"] as Dictionary<string, object>;
+									this.multiParams[pageIndex].Add("USER_INFO", new Dictionary<string, object>());
+									Dictionary<string, object> user_info = multiParams[pageIndex]["USER_INFO"] as Dictionary<string, object>;
 									user_info.Add("USER_ID", "");
 									user_info.Add("DUTINSTCD", "");
 									user_info.Add("USER_NAME", "");
@@ -2239,8 +2239,8 @@ namespace CLIP.eForm.Consent.UI {
 								}
 
 								if (dic.ContainsKey("PAM_INFO")) {
-									this.multiParams[obj_key].Add("PAM_INFO", new Dictionary<string, object>());
-									Dictionary<string, object> pam_info = multiParams[obj_key]["PAM_INFO"] as Dictionary<string, object>;
+									this.multiParams[pageIndex].Add("PAM_INFO", new Dictionary<string, object>());
+									Dictionary<string, object> pam_info = multiParams[pageIndex]["PAM_INFO"] as Dictionary<string, object>;
 									pam_info.Add("SPEC_DR_YN", "");
 									pam_info.Add("CONT_START_DT", "");
 									pam_info.Add("CONT_END_DT", "");
@@ -2328,8 +2328,8 @@ namespace CLIP.eForm.Consent.UI {
 								// Only pages that carry CONSENT_DATA are opened by
 								// showConsentView; the others are skipped silently.
 								if (dic.ContainsKey("CONSENT_DATA")) {
-									this.multiParams[obj_key].Add("CONSENT_DATA", new Dictionary<string, object>());
-									Dictionary<string, object> consent_data = multiParams[obj_key]["CONSENT_DATA"] as Dictionary<string, object>;
+									this.multiParams[pageIndex].Add("CONSENT_DATA", new Dictionary<string, object>());
+									Dictionary<string, object> consent_data = multiParams[pageIndex]["CONSENT_DATA"] as Dictionary<string, object>;
 									consent_data.Add("ocrTag", "");
 									consent_data.Add("formCd", "");
 									consent_data.Add("tempsaveYn", "");
@@ -2350,7 +2350,7 @@ namespace CLIP.eForm.Consent.UI {
 									}
 								}
 
-								obj_key++;
+								pageIndex++;
 							}
 						}
 					}

@@ -530,7 +530,7 @@ namespace CLIP.eForm.Consent.UI
             if (consentMain == null) consentMain = ConsentMainControl.GetConsentMainInterface(this);
             if (commandControl == null) commandControl = consentMain.ConsentCommandCtrl as ConsentCommandCtrl;
 
-            System.Windows.Forms.Cursor oldstate = Cursor;
+            System.Windows.Forms.Cursor oldCursor = Cursor;
             Cursor = Cursors.WaitCursor;
 
             if (rdoUser.Checked)
@@ -620,7 +620,7 @@ namespace CLIP.eForm.Consent.UI
             }
             finally
             {
-                Cursor = oldstate;
+                Cursor = oldCursor;
             }
             #endregion - Preview func chain.
         }
@@ -762,7 +762,7 @@ namespace CLIP.eForm.Consent.UI
                 if (dataGridViewConsentSelectResult.SelectedRows.Count != 0)
                 {
                     // 로딩
-                    System.Windows.Forms.Cursor oldstate = Cursor;
+                    System.Windows.Forms.Cursor oldCursor = Cursor;
 
                     try
                     {
@@ -816,7 +816,7 @@ namespace CLIP.eForm.Consent.UI
                     finally
                     {
                         // 로딩
-                        Cursor = oldstate;
+                        Cursor = oldCursor;
                     }
 
                     MessageBox.Show(string.Format(Resources.msg_consent_record_deleted),

@@ -94,13 +94,13 @@ namespace CLIP.eForm.Consent.UI
 
             // drKind comes from the selected doctor item and is trimmed. It is "" when no doctor
             // is selected or the value is null.
-            DocListVO drKindddd = comboDoctor.SelectedItem as DocListVO;
+            DocListVO selectedDoctor = comboDoctor.SelectedItem as DocListVO;
             string drKind = "";
-            if (drKindddd != null)
+            if (selectedDoctor != null)
             {
-                if (drKindddd.drKind != null)
+                if (selectedDoctor.drKind != null)
                 {
-                    drKind = drKindddd.drKind.Trim();
+                    drKind = selectedDoctor.drKind.Trim();
                 }
             }
 
@@ -181,10 +181,10 @@ namespace CLIP.eForm.Consent.UI
         private void buttonSearchPop_Click(object sender, EventArgs e)
         {
             string searchPid = textBoxSearchText.Text.Trim();
-            int myint;
+            int pidNumber;
 
             // 텍스트상자 값이 숫자고 길이가 6 초과이면 조회를 바로 실행합니다. 
-            if (Int32.TryParse(searchPid, out myint) && searchPid.Length > 6)
+            if (Int32.TryParse(searchPid, out pidNumber) && searchPid.Length > 6)
             {
                 buttonPatientSelect.PerformClick();
             }

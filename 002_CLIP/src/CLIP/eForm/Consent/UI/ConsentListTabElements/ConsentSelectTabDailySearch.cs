@@ -434,8 +434,8 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
 			// A single checked row not in "확인" cancels the whole batch before anything is sent.
 			foreach (DataGridViewRow row in gridConsentList.Rows)
 			{
-				bool cnt = (row.Cells["colCheck"].Value == null) ? false : (bool)row.Cells["colCheck"].Value;
-				if (cnt == true)
+				bool isChecked = (row.Cells["colCheck"].Value == null) ? false : (bool)row.Cells["colCheck"].Value;
+				if (isChecked == true)
 				{
 					var consentState = (row.DataBoundItem as ConsentSvcRef.ConsentVO).consentState;
 					var certPass = (row.DataBoundItem as ConsentSvcRef.ConsentVO).certPass;
@@ -565,13 +565,13 @@ namespace CLIP.eForm.Consent.UI.ConsentListTabElements
             catch (Exception err)
             {
                 // Adds the inner exception's message on a new line, when there is one.
-                string target = err.Message;
+                string errorMessage = err.Message;
                 if (err.InnerException != null)
                 {
-                    target += Environment.NewLine + err.InnerException.Message;
+                    errorMessage += Environment.NewLine + err.InnerException.Message;
                 }
 
-                MessageBox.Show(string.Format(target), string.Format("CLIP e-Form Consent-" + Properties.Resources.msg_caption_fail), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Format(errorMessage), string.Format("CLIP e-Form Consent-" + Properties.Resources.msg_caption_fail), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

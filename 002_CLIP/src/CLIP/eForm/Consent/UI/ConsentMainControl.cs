@@ -399,7 +399,7 @@ namespace CLIP.eForm.Consent.UI {
 					return;
 				}
 
-				this.MoniterViewSetting(this.ConsentExecuteInfo["printYN"].Equals("Y") ? true : false);
+				this.MoniterViewSetting(this.ConsentExecuteInfo["printYN"].Equals("Y"));
 
 				if (ConsentExecuteInfo["printYN"].Equals("Y"))
 				{
@@ -542,7 +542,7 @@ namespace CLIP.eForm.Consent.UI {
 
 					// Dual view is granted per institution and per client address (ipaddr), as
 					// answered by the service.
-					bool isDualViewAllowed = (this.consentWebService.getDualViewMode(ConsentExecuteInfo["dutinstcd"], ConsentExecuteInfo["ipaddr"]) == "Y") ? true : false;
+					bool isDualViewAllowed = this.consentWebService.getDualViewMode(ConsentExecuteInfo["dutinstcd"], ConsentExecuteInfo["ipaddr"]) == "Y";
                     if (isDualViewAllowed)
                     {
                         this.consentCommandCtrl.RunConsentDualView();
@@ -1245,7 +1245,7 @@ namespace CLIP.eForm.Consent.UI {
 			if (pDoInit == true) {
 				this.eFormViewerCtrl.Visible = false;
 				this.eFormViewerCtrl.CloseDualViewer();
-				((Control)this.imageViewCtrl1).Hide();
+				this.imageViewCtrl1.Hide();
 			}
 		}
 
@@ -1881,7 +1881,7 @@ namespace CLIP.eForm.Consent.UI {
 
 						string fos = Common.GetFosString(formGuids, this.PluginExecuteInfo["formServiceUrl"], globalParameter, null, this.ConsentExecuteInfo["dutinstcd"]);
 						// Certification use is decided per form code and institution; "Y" sets it.
-						shouldPassCertify = (this.consentWebService.getCertUseYn(this.consentCommandCtrl.CurrentPreviewConsent.formCd, this.ConsentExecuteInfo["dutinstcd"]) == "Y") ? true : false;
+						shouldPassCertify = this.consentWebService.getCertUseYn(this.consentCommandCtrl.CurrentPreviewConsent.formCd, this.ConsentExecuteInfo["dutinstcd"]) == "Y";
 
 						this.consentCommandCtrl.SetEnableButtonsByCurrentConsent();
 						// The list refresh at load hides the viewer; the form is shown for signing with or without the dual viewer.
@@ -1889,7 +1889,7 @@ namespace CLIP.eForm.Consent.UI {
 						this.eFormViewerCtrl.OpenFos(fos);
 
 
-						bool isDualViewAllowed = (this.consentWebService.getDualViewMode(ConsentExecuteInfo["dutinstcd"], ConsentExecuteInfo["ipaddr"]) == "Y") ? true : false;
+						bool isDualViewAllowed = this.consentWebService.getDualViewMode(ConsentExecuteInfo["dutinstcd"], ConsentExecuteInfo["ipaddr"]) == "Y";
 						if (isDualViewAllowed) {
 							if (this.eFormViewerCtrl.Visible == false) {
 								this.eFormViewerCtrl.Visible = true;
@@ -2014,7 +2014,7 @@ namespace CLIP.eForm.Consent.UI {
 			this.consentCommandCtrl.CurrentPreviewConsent = null;
 			this.patientInfoCtrl.SetConsentDocumentName("");
 			this.eFormViewerCtrl.Visible = false;
-			((Control)this.imageViewCtrl1).Hide();
+			this.imageViewCtrl1.Hide();
 		}
 
 		private void btnHelp_Click(object sender, EventArgs e) {

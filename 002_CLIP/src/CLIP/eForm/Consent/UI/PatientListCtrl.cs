@@ -175,7 +175,7 @@ public partial class PatientListCtrl : PatientListCtrlBase
                 // gives index 1 and shows "text", while ":text" shows nothing.
                 if (delimeterIndex > 0)
                 {
-                    bool isPopup = messageString.Substring(0, delimeterIndex).Equals("Y") ? true : false;
+                    bool isPopup = messageString.Substring(0, delimeterIndex).Equals("Y");
 
                     string message = messageString.Substring(delimeterIndex + 1);
 

@@ -108,7 +108,7 @@ namespace CLIP.eForm.UI.Parts
 
             if (isDown == 1)
             {
-                wm = (int)1;
+                wm = 1;
                 //画面をはみ出して下部をタッチした時のエラーメッセージ対策
                 if (_penTipDown == false)
                 {
@@ -118,7 +118,7 @@ namespace CLIP.eForm.UI.Parts
             }
             else
             {
-                wm = (int)0;
+                wm = 0;
                 if (_penTipDown == true){
                     _penTipDown = false;
 
@@ -188,7 +188,7 @@ namespace CLIP.eForm.UI.Parts
             // treated as a lift.
             if (touchDown == 0 && touchUDKind == 1)
             {
-                wm = (int)1;
+                wm = 1;
                 if (_fingerTipDown == false)
                 {
                     _fingerTipDown = true;
@@ -197,7 +197,7 @@ namespace CLIP.eForm.UI.Parts
             }
             else
             {
-                wm = (int)0;
+                wm = 0;
                 if (_fingerTipDown == true)
                 {
                     _fingerTipDown = false;

@@ -99,13 +99,13 @@ namespace CLIP.eForm.Viewer.Drawing
 
 		private void SetControlsToolTip()
 		{
-			this.toolTip.SetToolTip((Control) this.btnHighlightYellow, "노란색 형광펜");
-			this.toolTip.SetToolTip((Control) this.btnHighlightGreen, "녹색 형광펜");
-			this.toolTip.SetToolTip((Control) this.btnHighlightBlue, "파란색 형광펜");
-			this.toolTip.SetToolTip((Control) this.btnPenBlack, "검은색 펜");
-			this.toolTip.SetToolTip((Control) this.btnPenBlue, "파란색 펜");
-			this.toolTip.SetToolTip((Control) this.btnPenRed, "빨간색 펜");
-			this.toolTip.SetToolTip((Control) this.pnlColor, "사용자 색 선택");
+			this.toolTip.SetToolTip(this.btnHighlightYellow, "노란색 형광펜");
+			this.toolTip.SetToolTip(this.btnHighlightGreen, "녹색 형광펜");
+			this.toolTip.SetToolTip(this.btnHighlightBlue, "파란색 형광펜");
+			this.toolTip.SetToolTip(this.btnPenBlack, "검은색 펜");
+			this.toolTip.SetToolTip(this.btnPenBlue, "파란색 펜");
+			this.toolTip.SetToolTip(this.btnPenRed, "빨간색 펜");
+			this.toolTip.SetToolTip(this.pnlColor, "사용자 색 선택");
 		}
 
 		/// <summary>
@@ -196,11 +196,11 @@ namespace CLIP.eForm.Viewer.Drawing
 			{
 				case TabpointUtility.TABPOINT_MSG_TABLET_MOVE:
 				case TabpointUtility.TABPOINT_MSG_TABLET_MOVE2:
-					TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, (Control) this);
+					TabpointUtility.ProcTabpointPenTab(m.WParam, m.LParam, this);
 					break;
 				case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE:
 				case TabpointUtility.TABPOINT_MSG_TOUCH_MOVE2:
-					TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, (Control) this);
+					TabpointUtility.ProcTabpointFingerTab(m.WParam, m.LParam, this);
 					break;
 			}
 
@@ -440,25 +440,25 @@ namespace CLIP.eForm.Viewer.Drawing
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.CancelButton = (IButtonControl) this._btnCancel;
 			this.ClientSize = new Size(238, 325);
-			this.Controls.Add((Control) udPenWidth);
-			this.Controls.Add((Control) udTransparency);
-			this.Controls.Add((Control) this.traceBarForPenWidth);
-			this.Controls.Add((Control) this.traceBarForColorAlpha);
-			this.Controls.Add((Control) this._btnCancel);
-			this.Controls.Add((Control) this._btnOK);
-			this.Controls.Add((Control) this.label6);
-			this.Controls.Add((Control) this.btnPenRed);
-			this.Controls.Add((Control) this.btnPenBlue);
-			this.Controls.Add((Control) this.btnPenBlack);
-			this.Controls.Add((Control) this.btnHighlightBlue);
-			this.Controls.Add((Control) this.btnHighlightGreen);
-			this.Controls.Add((Control) this.btnHighlightYellow);
-			this.Controls.Add((Control) this._lblAlphaPerCent);
-			this.Controls.Add((Control) this.label4);
-			this.Controls.Add((Control) this._lblPenPt);
-			this.Controls.Add((Control) this.label2);
-			this.Controls.Add((Control) this.pnlColor);
-			this.Controls.Add((Control) this.label1);
+			this.Controls.Add(udPenWidth);
+			this.Controls.Add(udTransparency);
+			this.Controls.Add(this.traceBarForPenWidth);
+			this.Controls.Add(this.traceBarForColorAlpha);
+			this.Controls.Add(this._btnCancel);
+			this.Controls.Add(this._btnOK);
+			this.Controls.Add(this.label6);
+			this.Controls.Add(this.btnPenRed);
+			this.Controls.Add(this.btnPenBlue);
+			this.Controls.Add(this.btnPenBlack);
+			this.Controls.Add(this.btnHighlightBlue);
+			this.Controls.Add(this.btnHighlightGreen);
+			this.Controls.Add(this.btnHighlightYellow);
+			this.Controls.Add(this._lblAlphaPerCent);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this._lblPenPt);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.pnlColor);
+			this.Controls.Add(this.label1);
 			this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
 			this.Name = "PenConfigDialog";
 			this.ShowIcon = false;

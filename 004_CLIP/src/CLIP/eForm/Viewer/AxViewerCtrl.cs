@@ -162,7 +162,6 @@ namespace CLIP.eForm.Viewer
                     IDualViewerController.CloseDualViewer(true);
                 }
 
-                //Issue#:28074、Issue#:25187
                 if (this.fosManager != null)
                 {
                     // Each fosManager event is unhooked before it is cleared and dropped. This
@@ -414,7 +413,7 @@ namespace CLIP.eForm.Viewer
             {
                 viewer.MoveFirst();
                 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -441,7 +440,7 @@ namespace CLIP.eForm.Viewer
                 return;
             }
 
-            // ReadOnlyの場合には、最初のページでも移動を継続する;Issue.17272;
+            // ReadOnlyの場合には、最初のページでも移動を継続する
             if (GetCurrentPageIndex() < 2 && (!readOnly))
             {
                 return;
@@ -469,7 +468,7 @@ namespace CLIP.eForm.Viewer
                 // the mirror is left on its old page.
                 viewer.MovePrev();
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -516,7 +515,7 @@ namespace CLIP.eForm.Viewer
             {
                 viewer.MoveNext();
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -563,7 +562,7 @@ namespace CLIP.eForm.Viewer
             {
                 viewer.MoveLast();
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -653,7 +652,7 @@ namespace CLIP.eForm.Viewer
             {
                 viewer.MoveToPageIndex(pageIndex);
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -725,7 +724,7 @@ namespace CLIP.eForm.Viewer
             {
                 viewer.MoveToPageIndex(pageIndex);
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdateViewer();
             }
@@ -909,7 +908,6 @@ namespace CLIP.eForm.Viewer
             ((PageView)this.viewer.PageView).OnRequireSetFocusToolBar += OnRequireSetFocusToolBar;
             ((PageView)this.viewer.PageView).OnRequireSetFocusOuterObject += OnRequireSetFocusOuterObject;
 
-            //Issue#:28074、Issue#:25187
             if (this.fosManager != null)
             {
                 // The fosManager event hooks are removed and its state cleared, but the instance
@@ -1002,7 +1000,7 @@ namespace CLIP.eForm.Viewer
                 }
             }
 
-            // Fos の描画ページ状態がReadOnlyの場合には、エラーメッセージを返す;Issue.17452;
+            // Fos の描画ページ状態がReadOnlyの場合には、エラーメッセージを返す
             if (this.IsFosDocumentStateByCompletedReadOnly())
             {
                 var messageBox = new TabPointMessageBox(Resource.msg_caption_err, Resource.msg_err_viewer_44, MessageBoxIcon.Error);
@@ -1032,7 +1030,7 @@ namespace CLIP.eForm.Viewer
             // false is passed through to the viewer's clear-all as given.
             this.viewer.RemoveAllPageDrawing(false);
 
-            //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+            //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
             if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                 this.IDualViewerController.UpdatePageView();
         }
@@ -1077,7 +1075,7 @@ namespace CLIP.eForm.Viewer
                     }
                 }
 
-                // 表示中ページに対する ReadOnly の ページとなる場合は、エラーメッセージを返す;Issue.17452;
+                // 表示中ページに対する ReadOnly の ページとなる場合は、エラーメッセージを返す
                 if (CheckCurrentPageByReadOnlyPage())
                 {
                     var messageBox = new TabPointMessageBox(Resource.msg_caption_err, Resource.msg_err_viewer_45, MessageBoxIcon.Error);
@@ -1090,7 +1088,7 @@ namespace CLIP.eForm.Viewer
                 // both views show the same strokes.
                 this.viewer.RemoveAllDrawing();
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdatePageView();
             }
@@ -1129,7 +1127,7 @@ namespace CLIP.eForm.Viewer
                 // it keeps no history of its own.
                 this.viewer.UndoDrawing();
                 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdatePageView();
             }
@@ -1165,7 +1163,7 @@ namespace CLIP.eForm.Viewer
             {
                 this.viewer.RedoDrawing();
 
-                //2014-6-26 チケット#:9730、#:9734 Issue#:21821 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
+                //2014-6-26 B_法人税Verup項目表示ﾋﾞｭｰﾜ対応
                 if (this.IDualViewerController != null && this.IDualViewerController.IsMirrorViewMode())
                     this.IDualViewerController.UpdatePageView();
             }

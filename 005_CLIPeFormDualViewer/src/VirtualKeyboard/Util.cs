@@ -17,10 +17,10 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard {
 
             // Both sides are widened to ulong so that one bitwise test works for any underlying
             // enum type.
-            ulong num = Convert.ToUInt64(value);
-            ulong num2 = Convert.ToUInt64(variable);
+            ulong valueBits = Convert.ToUInt64(value);
+            ulong variableBits = Convert.ToUInt64(variable);
 
-            return (num2 & num) == num;
+            return (variableBits & valueBits) == valueBits;
         }
     }
 }

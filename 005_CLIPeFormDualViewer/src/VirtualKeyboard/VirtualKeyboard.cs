@@ -441,7 +441,7 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
             // The top YGap pixels are kept free of keys, and the rest is split among the rows
             // after the row gaps are taken out. At 578 px high with 5 rows this gives (578 - 35 -
             // 2*4) / 5 = 107.
-            int yWidth = (this.Bounds.Height - YGap - xGap * (this._keysRow - 1)) / this._keysRow;
+            int keyHeight = (this.Bounds.Height - YGap - xGap * (this._keysRow - 1)) / this._keysRow;
 
             for (int i = 0; i < this._virtualKeys.Length; i++)
             {
@@ -477,8 +477,8 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
                         / this._bigKeysInRow[i];
                     }
 
-                    virtualKey.SetBounds(xPosition, (i * yWidth) + (i * xGap)
-                        + YGap, xSize, yWidth);
+                    virtualKey.SetBounds(xPosition, (i * keyHeight) + (i * xGap)
+                        + YGap, xSize, keyHeight);
                     xPosition = xPosition + xSize + xGap;
 
                 }

@@ -51,19 +51,19 @@ namespace HospitalServer
                 if (m.Success) a.Value = DateTime.Today.AddDays(m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0).ToString("yyyyMMdd");
             }
             foreach (XElement u in seed.Elements("user"))
-                favourites[A(u, "userId")] = A(u, "favourites").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                favourites[Attr(u, "userId")] = Attr(u, "favourites").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             foreach (XElement i in seed.Elements("institution"))
-                ocrCounter[A(i, "instCd")] = int.Parse(A(i, "ocrNext"));
+                ocrCounter[Attr(i, "instCd")] = int.Parse(Attr(i, "ocrNext"));
         }
 
         #region helpers
-        static string A(XElement e, string name)
+        static string Attr(XElement e, string name)
         {
             XAttribute a = e == null ? null : e.Attribute(name);
             return a == null ? "" : a.Value;
         }
 
-        static bool Is(string filter, string value)
+        static bool Matches(string filter, string value)
         {
             return string.IsNullOrEmpty(filter) || filter == value;
         }
@@ -77,8 +77,8 @@ namespace HospitalServer
                 XElement src = sources.FirstOrDefault(s => s != null && s.Attribute(p.Name) != null);
                 if (src == null && p.PropertyType == typeof(string) && p.GetValue(vo) == null) p.SetValue(vo, "");
                 if (src == null) continue;
-                if (p.PropertyType == typeof(string)) p.SetValue(vo, A(src, p.Name));
-                else if (p.PropertyType == typeof(int)) p.SetValue(vo, int.Parse(A(src, p.Name)));
+                if (p.PropertyType == typeof(string)) p.SetValue(vo, Attr(src, p.Name));
+                else if (p.PropertyType == typeof(int)) p.SetValue(vo, int.Parse(Attr(src, p.Name)));
             }
             return vo;
         }
@@ -111,24 +111,24 @@ namespace HospitalServer
             return s.ToUpper();
         }
 
-        IEnumerable<XElement> Of(string element, string inst)
+        IEnumerable<XElement> OfInstitution(string element, string inst)
         {
-            return seed.Elements(element).Where(e => string.IsNullOrEmpty(inst) || A(e, "inst") == "" || A(e, "inst") == inst);
+            return seed.Elements(element).Where(e => string.IsNullOrEmpty(inst) || Attr(e, "inst") == "" || Attr(e, "inst") == inst);
         }
 
-        XElement Institution(string inst) { return seed.Elements("institution").FirstOrDefault(e => A(e, "instCd") == inst); }
-        XElement User(string id) { return seed.Elements("user").FirstOrDefault(e => A(e, "userId") == id); }
-        XElement Dept(string cd) { return seed.Elements("dept").FirstOrDefault(e => A(e, "deptCd") == cd); }
-        XElement Doctor(string id) { return seed.Elements("doctor").FirstOrDefault(e => A(e, "doctorId") == id); }
-        XElement Patient(string pid) { return seed.Elements("patient").FirstOrDefault(e => A(e, "pid") == pid); }
-        XElement Form(string formCd, string inst) { return Of("consentForm", inst).FirstOrDefault(e => A(e, "formCd") == formCd); }
-        public XElement FormByGuid(string guid) { return seed.Elements("consentForm").FirstOrDefault(e => A(e, "formGuid") == guid); }
+        XElement Institution(string inst) { return seed.Elements("institution").FirstOrDefault(e => Attr(e, "instCd") == inst); }
+        XElement User(string id) { return seed.Elements("user").FirstOrDefault(e => Attr(e, "userId") == id); }
+        XElement Dept(string cd) { return seed.Elements("dept").FirstOrDefault(e => Attr(e, "deptCd") == cd); }
+        XElement Doctor(string id) { return seed.Elements("doctor").FirstOrDefault(e => Attr(e, "doctorId") == id); }
+        XElement Patient(string pid) { return seed.Elements("patient").FirstOrDefault(e => Attr(e, "pid") == pid); }
+        XElement Form(string formCd, string inst) { return OfInstitution("consentForm", inst).FirstOrDefault(e => Attr(e, "formCd") == formCd); }
+        public XElement FormByGuid(string guid) { return seed.Elements("consentForm").FirstOrDefault(e => Attr(e, "formGuid") == guid); }
 
-        static string Sa(XElement p)
+        static string SexAge(XElement p)
         {
-            string birth = A(p, "birth");
+            string birth = Attr(p, "birth");
             int age = DateTime.Today.Year - int.Parse(birth.Substring(0, 4));
-            return A(p, "sex") + "/" + age;
+            return Attr(p, "sex") + "/" + age;
         }
 
         bool HasConsent(string pid, int cretNo)
@@ -139,31 +139,31 @@ namespace HospitalServer
         PatListVO PatList(XElement p, XElement v)
         {
             PatListVO vo = Fill(new PatListVO(), v, p);
-            vo.hngNm = A(p, "patientName");
-            vo.sa = Sa(p);
-            vo.doctorId = A(v, "mainDrId");
-            vo.deptNm = A(Dept(A(v, "ordDeptCd")), "deptNm");
-            vo.doctorNm = A(Doctor(A(v, "mainDrId")), "doctorNm");
-            vo.oprsRvNo = A(v, "opRsrvNo");
-            vo.instCd = A(p, "inst");
-            vo.erOrdDeptNm = A(Dept(A(v, "erDeptCd")), "deptNm");
-            vo.erMediSpclNm = A(Doctor(A(v, "erDrId")), "doctorNm");
+            vo.hngNm = Attr(p, "patientName");
+            vo.sa = SexAge(p);
+            vo.doctorId = Attr(v, "mainDrId");
+            vo.deptNm = Attr(Dept(Attr(v, "ordDeptCd")), "deptNm");
+            vo.doctorNm = Attr(Doctor(Attr(v, "mainDrId")), "doctorNm");
+            vo.oprsRvNo = Attr(v, "opRsrvNo");
+            vo.instCd = Attr(p, "inst");
+            vo.erOrdDeptNm = Attr(Dept(Attr(v, "erDeptCd")), "deptNm");
+            vo.erMediSpclNm = Attr(Doctor(Attr(v, "erDrId")), "doctorNm");
             return vo;
         }
 
         IEnumerable<Tuple<XElement, XElement>> Visits(string inst)
         {
-            return from p in Of("patient", inst) from v in p.Elements("visit") select Tuple.Create(p, v);
+            return from p in OfInstitution("patient", inst) from v in p.Elements("visit") select Tuple.Create(p, v);
         }
 
         static bool Admitted(XElement v, string day)
         {
-            return string.CompareOrdinal(A(v, "inDd"), day) <= 0 && (A(v, "dschDd") == "" || string.CompareOrdinal(A(v, "dschDd"), day) >= 0);
+            return string.CompareOrdinal(Attr(v, "inDd"), day) <= 0 && (Attr(v, "dschDd") == "" || string.CompareOrdinal(Attr(v, "dschDd"), day) >= 0);
         }
 
         static bool MatchesPatient(XElement p, string text)
         {
-            return string.IsNullOrEmpty(text) || A(p, "pid") == text || A(p, "patientName").Contains(text);
+            return string.IsNullOrEmpty(text) || Attr(p, "pid") == text || Attr(p, "patientName").Contains(text);
         }
         #endregion
 
@@ -171,14 +171,14 @@ namespace HospitalServer
         public UserVO GetUserInfo(string userId, string instCd, string deptCd)
         {
             XElement u = User(userId);
-            if (u == null || !Is(instCd, A(u, "instCd"))) return null;
+            if (u == null || !Matches(instCd, Attr(u, "instCd"))) return null;
             UserVO vo = Fill(new UserVO(), u);
             XElement d = Dept(deptCd);
             if (d != null)
             {
                 vo.userDeptCode = deptCd;
-                vo.userDeptName = A(d, "deptNm");
-                vo.deptEngAbbr = A(d, "deptAbbr");
+                vo.userDeptName = Attr(d, "deptNm");
+                vo.deptEngAbbr = Attr(d, "deptAbbr");
             }
             return vo;
         }
@@ -189,14 +189,14 @@ namespace HospitalServer
             var list = new List<ClnDateForDropdownVO>();
             foreach (XElement v in Patient(pid) == null ? new XElement[0] : Patient(pid).Elements("visit"))
             {
-                int cmp = string.CompareOrdinal(A(v, "inDd"), day);
-                if (searchType == "=" ? cmp != 0 || !Is(deptCd, A(v, "ordDeptCd")) : searchType == ">=" && cmp < 0) continue;
-                string ot = A(v, "ordType");
+                int cmp = string.CompareOrdinal(Attr(v, "inDd"), day);
+                if (searchType == "=" ? cmp != 0 || !Matches(deptCd, Attr(v, "ordDeptCd")) : searchType == ">=" && cmp < 0) continue;
+                string ot = Attr(v, "ordType");
                 list.Add(new ClnDateForDropdownVO {
-                    ClnDate = A(v, "inDd"), ClnFormatDate = DateTime.ParseExact(A(v, "inDd"), "yyyyMMdd", null).ToString("yyyy-MM-dd"),
+                    ClnDate = Attr(v, "inDd"), ClnFormatDate = DateTime.ParseExact(Attr(v, "inDd"), "yyyyMMdd", null).ToString("yyyy-MM-dd"),
                     VisitType = ot, VisitTypeName = ot == "I" ? "입원" : ot == "E" ? "응급" : "외래",
-                    ClnDeptCode = A(v, "ordDeptCd"), ClnDeptName = A(Dept(A(v, "ordDeptCd")), "deptNm"), DeptCd = A(v, "ordDeptCd"),
-                    CretNo = int.Parse(A(v, "cretNo")), orddrid = A(v, "mainDrId") });
+                    ClnDeptCode = Attr(v, "ordDeptCd"), ClnDeptName = Attr(Dept(Attr(v, "ordDeptCd")), "deptNm"), DeptCd = Attr(v, "ordDeptCd"),
+                    CretNo = int.Parse(Attr(v, "cretNo")), orddrid = Attr(v, "mainDrId") });
             }
             return list.OrderByDescending(x => x.ClnDate).ToArray();
         }
@@ -210,28 +210,28 @@ namespace HospitalServer
                 foreach (var pv in Visits(instCd))
                 {
                     XElement p = pv.Item1, v = pv.Item2;
-                    string ot = A(v, "ordType");
+                    string ot = Attr(v, "ordType");
                     bool hit;
                     switch (selectFlag)
                     {
                         case "I":
-                            hit = ot == "I" && (patientState == "0" ? A(v, "inDd") == day : patientState == "1" ? A(v, "dschDd") == day : Admitted(v, day))
-                                && (patientState != "C" || !HasConsent(A(p, "pid"), int.Parse(A(v, "cretNo"))))
-                                && Is(wardCd, A(v, "ward")) && (myPatient != "Y" || A(v, "mainDrId") == userId);
+                            hit = ot == "I" && (patientState == "0" ? Attr(v, "inDd") == day : patientState == "1" ? Attr(v, "dschDd") == day : Admitted(v, day))
+                                && (patientState != "C" || !HasConsent(Attr(p, "pid"), int.Parse(Attr(v, "cretNo"))))
+                                && Matches(wardCd, Attr(v, "ward")) && (myPatient != "Y" || Attr(v, "mainDrId") == userId);
                             break;
                         case "O":
-                            hit = ot == "O" && A(v, "inDd") == day && (patientState == "A" || patientState == "C" ? true : A(v, "state") == patientState)
-                                && (patientState != "C" || !HasConsent(A(p, "pid"), int.Parse(A(v, "cretNo"))));
+                            hit = ot == "O" && Attr(v, "inDd") == day && (patientState == "A" || patientState == "C" ? true : Attr(v, "state") == patientState)
+                                && (patientState != "C" || !HasConsent(Attr(p, "pid"), int.Parse(Attr(v, "cretNo"))));
                             break;
                         case "OP":
-                            hit = A(v, "opRsrvNo") != "" && A(v, "opDd") == day && (patientState == "A" || A(v, "opState") == patientState);
+                            hit = Attr(v, "opRsrvNo") != "" && Attr(v, "opDd") == day && (patientState == "A" || Attr(v, "opState") == patientState);
                             break;
                         default: // "SR": 외래 "0", 입원 "A", 응급 "1"; a patient number searches every date
                             hit = ot == (patientState == "A" ? "I" : patientState == "1" ? "E" : "O")
-                                && (srchYN == "Y" && !string.IsNullOrEmpty(pid) || (ot == "I" ? Admitted(v, day) : A(v, "inDd") == day));
+                                && (srchYN == "Y" && !string.IsNullOrEmpty(pid) || (ot == "I" ? Admitted(v, day) : Attr(v, "inDd") == day));
                             break;
                     }
-                    if (hit && Is(ordDeptCd, A(v, "ordDeptCd")) && Is(doctorId, A(v, "mainDrId")) && MatchesPatient(p, pid))
+                    if (hit && Matches(ordDeptCd, Attr(v, "ordDeptCd")) && Matches(doctorId, Attr(v, "mainDrId")) && MatchesPatient(p, pid))
                         result.Add(PatList(p, v));
                 }
             return result.ToArray();
@@ -240,9 +240,9 @@ namespace HospitalServer
         public PatListVO[] GetErPatList(string srchDd, string ordDeptCd, string doctorId, string pid, string patientState, string instCd)
         {
             string day = Day(srchDd);
-            return Visits(instCd).Where(pv => A(pv.Item2, "ordType") == "E" && string.CompareOrdinal(A(pv.Item2, "inDd"), day) <= 0
-                    && (patientState == "-" || patientState == "ALL" || A(pv.Item2, "state") == patientState)
-                    && Is(ordDeptCd, A(pv.Item2, "ordDeptCd")) && Is(doctorId, A(pv.Item2, "mainDrId")) && MatchesPatient(pv.Item1, pid))
+            return Visits(instCd).Where(pv => Attr(pv.Item2, "ordType") == "E" && string.CompareOrdinal(Attr(pv.Item2, "inDd"), day) <= 0
+                    && (patientState == "-" || patientState == "ALL" || Attr(pv.Item2, "state") == patientState)
+                    && Matches(ordDeptCd, Attr(pv.Item2, "ordDeptCd")) && Matches(doctorId, Attr(pv.Item2, "mainDrId")) && MatchesPatient(pv.Item1, pid))
                 .Select(pv => PatList(pv.Item1, pv.Item2)).ToArray();
         }
 
@@ -252,11 +252,11 @@ namespace HospitalServer
             string a = Day(fromDd), b = Day(toDd);
             if (string.CompareOrdinal(a, b) > 0) { string t = a; a = b; b = t; }
             string[] rooms = (supportBaseCd ?? "").Split(',').Select(s => s.Trim().Trim('\'')).Where(s => s != "").ToArray();
-            return Visits("").Where(pv => A(pv.Item2, "ordType") == ordType && A(pv.Item2, "supportDeptCd") == supportDeptCd
-                    && (rooms.Length == 0 || rooms.Contains(A(pv.Item2, "baseCd")))
-                    && string.CompareOrdinal(A(pv.Item2, "inDd"), a) >= 0 && string.CompareOrdinal(A(pv.Item2, "inDd"), b) <= 0
-                    && Is(patientState, A(pv.Item2, "state")) && MatchesPatient(pv.Item1, pid)
-                    && (mainDrYN != "N" || string.IsNullOrEmpty(mainDrId) || A(Doctor(A(pv.Item2, "readDrId")), "doctorNm").Contains(mainDrId)))
+            return Visits("").Where(pv => Attr(pv.Item2, "ordType") == ordType && Attr(pv.Item2, "supportDeptCd") == supportDeptCd
+                    && (rooms.Length == 0 || rooms.Contains(Attr(pv.Item2, "baseCd")))
+                    && string.CompareOrdinal(Attr(pv.Item2, "inDd"), a) >= 0 && string.CompareOrdinal(Attr(pv.Item2, "inDd"), b) <= 0
+                    && Matches(patientState, Attr(pv.Item2, "state")) && MatchesPatient(pv.Item1, pid)
+                    && (mainDrYN != "N" || string.IsNullOrEmpty(mainDrId) || Attr(Doctor(Attr(pv.Item2, "readDrId")), "doctorNm").Contains(mainDrId)))
                 .Select(pv => PatList(pv.Item1, pv.Item2)).ToArray();
         }
 
@@ -264,17 +264,17 @@ namespace HospitalServer
         {
             // Each list leads with an "전체" row (empty code): the patient tabs take index 0 as no choice,
             // SetSupportDeptsForm puts its prompt in place of it.
-            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(Of("dept", instCd).Where(d => A(d, "support") != "Y").Select(d => Fill(new DeptListVO(), d))).ToArray();
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(OfInstitution("dept", instCd).Where(d => Attr(d, "support") != "Y").Select(d => Fill(new DeptListVO(), d))).ToArray();
         }
 
         public DeptListVO[] GetWardList(string instCd)
         {
-            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(Of("ward", instCd).Select(w => Fill(new DeptListVO(), w))).ToArray();
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(OfInstitution("ward", instCd).Select(w => Fill(new DeptListVO(), w))).ToArray();
         }
 
         public DeptListVO[] GetSupportDeptList()
         {
-            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(seed.Elements("dept").Where(d => A(d, "support") == "Y").Select(d => Fill(new DeptListVO(), d)).OrderBy(d => d.sort)).ToArray();
+            return new[] { Fill(new DeptListVO { deptNm = "전체" }) }.Concat(seed.Elements("dept").Where(d => Attr(d, "support") == "Y").Select(d => Fill(new DeptListVO(), d)).OrderBy(d => d.sort)).ToArray();
         }
 
         public InspectionVO[] GetInspectingRoomName(string deptCd)
@@ -297,56 +297,56 @@ namespace HospitalServer
 
         public DocListVO[] GetDoctorList(string srchDd, string ordDeptCd, string instCd)
         {
-            return new[] { Fill(new DocListVO { doctorNm = "전체" }) }.Concat(Of("doctor", instCd).Where(d => Is(ordDeptCd, A(d, "deptCd"))).Select(d => Fill(new DocListVO(), d))).ToArray();
+            return new[] { Fill(new DocListVO { doctorNm = "전체" }) }.Concat(OfInstitution("doctor", instCd).Where(d => Matches(ordDeptCd, Attr(d, "deptCd"))).Select(d => Fill(new DocListVO(), d))).ToArray();
         }
 
         XElement Visit(string pid, string inDd, int cretNo)
         {
             XElement p = Patient(pid);
-            return p == null ? null : p.Elements("visit").FirstOrDefault(v => A(v, "cretNo") == cretNo.ToString() && Is(Day(inDd), A(v, "inDd")));
+            return p == null ? null : p.Elements("visit").FirstOrDefault(v => Attr(v, "cretNo") == cretNo.ToString() && Matches(Day(inDd), Attr(v, "inDd")));
         }
 
         public string checkPatientSafetyMessage(string type, string instCd, string pid, string orddd, int cretNo)
         {
-            return Visit(pid, orddd, cretNo) == null ? "" : A(Patient(pid), "safetyMsg");
+            return Visit(pid, orddd, cretNo) == null ? "" : Attr(Patient(pid), "safetyMsg");
         }
 
         public PatInfoListVO[] GetSrchPatInfo(string srchcond, string pid, string hngnm, string rrgstno1, string rrgstno2, string instCd)
         {
-            return Of("patient", instCd).Where(p => srchcond == "1" ? A(p, "pid") == pid
-                    : srchcond == "2" ? A(p, "patientName").Contains(hngnm)
-                    : A(p, "orgJuminNo").StartsWith(rrgstno1 + rrgstno2))
+            return OfInstitution("patient", instCd).Where(p => srchcond == "1" ? Attr(p, "pid") == pid
+                    : srchcond == "2" ? Attr(p, "patientName").Contains(hngnm)
+                    : Attr(p, "orgJuminNo").StartsWith(rrgstno1 + rrgstno2))
                 .Select(p =>
                 {
-                    XElement last = p.Elements("visit").OrderBy(v => A(v, "inDd")).LastOrDefault();
-                    string jumin = A(p, "orgJuminNo");
-                    return new PatInfoListVO { pid = A(p, "pid"), hngnm = A(p, "patientName"), rrgstno1 = jumin.Substring(0, 6),
-                        rrgstno2 = jumin.Substring(6, 1) + "******", age = Sa(p), mpphontel = A(p, "telNum"), addr = A(p, "zipCdAddr"),
-                        lastorddd = A(last, "inDd"), lastorddept = A(Dept(A(last, "ordDeptCd")), "deptNm"), lastinsukind = A(p, "insuKind") };
+                    XElement last = p.Elements("visit").OrderBy(v => Attr(v, "inDd")).LastOrDefault();
+                    string jumin = Attr(p, "orgJuminNo");
+                    return new PatInfoListVO { pid = Attr(p, "pid"), hngnm = Attr(p, "patientName"), rrgstno1 = jumin.Substring(0, 6),
+                        rrgstno2 = jumin.Substring(6, 1) + "******", age = SexAge(p), mpphontel = Attr(p, "telNum"), addr = Attr(p, "zipCdAddr"),
+                        lastorddd = Attr(last, "inDd"), lastorddept = Attr(Dept(Attr(last, "ordDeptCd")), "deptNm"), lastinsukind = Attr(p, "insuKind") };
                 }).ToArray();
         }
 
         public PatientVO[] GetPatientInfo(string pid, string inDd, string ordType, string ordDeptCd, string cretNo, string instCd, string opRsrvNo)
         {
             XElement p = Patient(pid);
-            if (p == null || !Is(instCd, A(p, "inst"))) return new PatientVO[0];
+            if (p == null || !Matches(instCd, Attr(p, "inst"))) return new PatientVO[0];
             // The visit named by cretNo, else the one on inDd, else the latest.
-            XElement v = p.Elements("visit").FirstOrDefault(x => A(x, "cretNo") == cretNo)
-                ?? p.Elements("visit").FirstOrDefault(x => A(x, "inDd") == Day(inDd) && Is(ordType, A(x, "ordType")))
-                ?? p.Elements("visit").OrderBy(x => A(x, "inDd")).Last();
+            XElement v = p.Elements("visit").FirstOrDefault(x => Attr(x, "cretNo") == cretNo)
+                ?? p.Elements("visit").FirstOrDefault(x => Attr(x, "inDd") == Day(inDd) && Matches(ordType, Attr(x, "ordType")))
+                ?? p.Elements("visit").OrderBy(x => Attr(x, "inDd")).Last();
             if (!string.IsNullOrEmpty(opRsrvNo))
-                v = p.Elements("visit").FirstOrDefault(x => A(x, "opRsrvNo") == opRsrvNo) ?? v;
+                v = p.Elements("visit").FirstOrDefault(x => Attr(x, "opRsrvNo") == opRsrvNo) ?? v;
             PatientVO vo = Fill(new PatientVO(), v, p);
-            XElement dept = Dept(A(v, "ordDeptCd"));
-            vo.ordDeptNm = A(dept, "deptNm");
-            vo.deptEngAbbr = A(dept, "deptAbbr");
-            vo.instCd = A(p, "inst");
-            vo.sa = Sa(p);
-            vo.mainDrName = A(Doctor(A(v, "mainDrId")), "doctorNm");
-            vo.erDrNm = A(Doctor(A(v, "erDrId")), "doctorNm");
-            vo.opDeptNm = A(Dept(A(v, "opDeptCd")), "deptNm");
-            vo.opDrNm = A(Doctor(A(v, "opDrId")), "doctorNm");
-            vo.gbn = A(v, "ordType");
+            XElement dept = Dept(Attr(v, "ordDeptCd"));
+            vo.ordDeptNm = Attr(dept, "deptNm");
+            vo.deptEngAbbr = Attr(dept, "deptAbbr");
+            vo.instCd = Attr(p, "inst");
+            vo.sa = SexAge(p);
+            vo.mainDrName = Attr(Doctor(Attr(v, "mainDrId")), "doctorNm");
+            vo.erDrNm = Attr(Doctor(Attr(v, "erDrId")), "doctorNm");
+            vo.opDeptNm = Attr(Dept(Attr(v, "opDeptCd")), "deptNm");
+            vo.opDrNm = Attr(Doctor(Attr(v, "opDrId")), "doctorNm");
+            vo.gbn = Attr(v, "ordType");
             return new[] { vo };
         }
 
@@ -391,14 +391,14 @@ namespace HospitalServer
         public UserSignImageVO GetSignImage(string userId, string instCd)
         {
             XElement u = User(userId);
-            if (u == null || A(u, "sign") != "Y") return new UserSignImageVO();
+            if (u == null || Attr(u, "sign") != "Y") return new UserSignImageVO();
             using (var bmp = new Bitmap(200, 80))
             using (Graphics g = Graphics.FromImage(bmp))
             using (var font = new Font(FontFamily.GenericSansSerif, 24, FontStyle.Italic))
             using (var ms = new MemoryStream())
             {
                 g.Clear(Color.White);
-                g.DrawString(A(u, "userName"), font, Brushes.Navy, 10, 20);
+                g.DrawString(Attr(u, "userName"), font, Brushes.Navy, 10, 20);
                 bmp.Save(ms, ImageFormat.Png);
                 return new UserSignImageVO { SignImage = ms.ToArray() };
             }
@@ -408,42 +408,42 @@ namespace HospitalServer
         {
             int n;
             XElement v = int.TryParse(cretno, out n) ? Visit(pid, orddd, n) : null;
-            return v != null && A(v, "printBlock") == "Y" ? 1 : 0;
+            return v != null && Attr(v, "printBlock") == "Y" ? 1 : 0;
         }
 
         public string InstSetting(string instCd, string key)
         {
-            return A(Institution(instCd), key);
+            return Attr(Institution(instCd), key);
         }
 
         public string getPrintControlMsg(string instCd, string ordType)
         {
             XElement i = Institution(instCd);
-            return i == null ? "" : i.Elements("printControl").Where(e => A(e, "ordType") == ordType).Select(e => A(e, "msg")).FirstOrDefault() ?? "";
+            return i == null ? "" : i.Elements("printControl").Where(e => Attr(e, "ordType") == ordType).Select(e => Attr(e, "msg")).FirstOrDefault() ?? "";
         }
 
         public string FormSetting(string instCd, string formCd, string key)
         {
-            return A(Form(formCd, instCd), key);
+            return Attr(Form(formCd, instCd), key);
         }
 
         public int checkHardcd(string instCd, string hardcdno, string trgtcd)
         {
             XElement i = Institution(instCd);
-            return i == null ? 0 : i.Elements("hardcd").Count(e => A(e, "no") == hardcdno && A(e, "target") == trgtcd);
+            return i == null ? 0 : i.Elements("hardcd").Count(e => Attr(e, "no") == hardcdno && Attr(e, "target") == trgtcd);
         }
 
         public SingleReturnData GetBaseData(string instCd)
         {
             XElement i = Institution(instCd);
-            return new SingleReturnData { responseData = i == null ? "" : string.Join(",", i.Elements("base").Select(b => A(b, "key") + "|" + A(b, "value"))) };
+            return new SingleReturnData { responseData = i == null ? "" : string.Join(",", i.Elements("base").Select(b => Attr(b, "key") + "|" + Attr(b, "value"))) };
         }
 
         public SingleReturnData getEmrDataString(string flag, string instcd, string pid, string indd, string cretno, string formCd)
         {
             int n;
             XElement v = int.TryParse(cretno, out n) ? Visit(pid, indd, n) : null;
-            return new SingleReturnData { responseData = A(v, "emr" + flag) };
+            return new SingleReturnData { responseData = Attr(v, "emr" + flag) };
         }
         #endregion
 
@@ -451,26 +451,26 @@ namespace HospitalServer
         public C.CategoryForDropdownVO[] GetCategoryForDropdown(string id)
         {
             // An institution code gives its top categories, a category id gives its sub-categories.
-            var list = Institution(id) != null ? seed.Elements("category").Where(c => A(c, "inst") == id && A(c, "parent") == "")
-                                               : seed.Elements("category").Where(c => A(c, "parent") == id);
+            var list = Institution(id) != null ? seed.Elements("category").Where(c => Attr(c, "inst") == id && Attr(c, "parent") == "")
+                                               : seed.Elements("category").Where(c => Attr(c, "parent") == id);
             return list.Select(c => Fill(new C.CategoryForDropdownVO(), c)).ToArray();
         }
 
         C.ConsentFormListVO ToVO(ConsentRecord r)
         {
             XElement f = Form(r.FormCd, r.Inst), p = Patient(r.Pid);
-            XElement v = p == null ? null : p.Elements("visit").FirstOrDefault(x => A(x, "cretNo") == r.CretNo.ToString());
+            XElement v = p == null ? null : p.Elements("visit").FirstOrDefault(x => Attr(x, "cretNo") == r.CretNo.ToString());
             C.ConsentFormListVO vo = Fill(new C.ConsentFormListVO(), f);
             vo.consentMstRid = r.Rid; vo.formRid = r.FormRid;
             vo.createUserId = r.CreateUserId; vo.createUserName = r.CreateUserName;
             vo.modifyUserId = r.ModifyUserId; vo.modifyUserName = r.ModifyUserName;
             vo.createDatetime = r.Created.ToString("yyyy-MM-dd HH:mm:ss");
             vo.ocrTag = r.OcrTag; vo.pid = r.Pid; vo.inDd = r.ClnDate; vo.ordType = r.VisitType; vo.ordDeptCd = r.DeptCd;
-            vo.cretNo = r.CretNo; vo.opRsrvNo = r.OpRsrvNo; vo.patientName = A(p, "patientName");
+            vo.cretNo = r.CretNo; vo.opRsrvNo = r.OpRsrvNo; vo.patientName = Attr(p, "patientName");
             string name;
             vo.consentStateEng = r.State; vo.consentState = StateNames.TryGetValue(r.State, out name) ? name : r.State;
             vo.printCnt = r.PrintCnt > 0 ? r.PrintCnt : vo.printCnt;
-            vo.opDiagNm = A(v, "opDiagNm"); vo.opNm = A(v, "opNm");
+            vo.opDiagNm = Attr(v, "opDiagNm"); vo.opNm = Attr(v, "opNm");
             return vo;
         }
 
@@ -478,7 +478,7 @@ namespace HospitalServer
         {
             string a = Day(startDt), b = Day(endDt);
             lock (sync)
-                return Records.Values.Where(r => r.State != "DELETE" && Is(pid, r.Pid) && Is(instCd, r.Inst)
+                return Records.Values.Where(r => r.State != "DELETE" && Matches(pid, r.Pid) && Matches(instCd, r.Inst)
                         && string.CompareOrdinal(r.Created.ToString("yyyyMMdd"), a) >= 0 && string.CompareOrdinal(r.Created.ToString("yyyyMMdd"), b) <= 0
                         && (consentState == "ALL" || (consentState ?? "").Contains("'" + r.State + "'"))
                         && (string.IsNullOrEmpty(userId) || r.CreateUserId == userId || (r.CreateUserName ?? "").Contains(userId) || (r.ModifyUserName ?? "").Contains(userId)))
@@ -488,10 +488,10 @@ namespace HospitalServer
         public C.ConsentFormListVO[] GetConsentBySearch(string categoryId, string keyWord, string instCd)
         {
             var pattern = new Regex("^" + Regex.Escape(keyWord ?? "").Replace("%", ".*") + "$");
-            var subs = new HashSet<string>(seed.Elements("category").Where(c => A(c, "parent") == categoryId).Select(c => A(c, "CategoryId")));
+            var subs = new HashSet<string>(seed.Elements("category").Where(c => Attr(c, "parent") == categoryId).Select(c => Attr(c, "CategoryId")));
             bool all = categoryId == "F" || categoryId == "EMA_" + instCd;
-            return Of("consentForm", instCd).Where(f => (all || A(f, "category") == categoryId || subs.Contains(A(f, "category")))
-                    && pattern.IsMatch(A(f, "formName")))
+            return OfInstitution("consentForm", instCd).Where(f => (all || Attr(f, "category") == categoryId || subs.Contains(Attr(f, "category")))
+                    && pattern.IsMatch(Attr(f, "formName")))
                 .Select(f => Fill(new C.ConsentFormListVO { consentMstRid = -1 }, f)).ToArray();
         }
 
@@ -591,7 +591,7 @@ namespace HospitalServer
         public string getDualViewMode(string instCd, string ip)
         {
             XElement i = Institution(instCd);
-            return i == null ? "N" : i.Elements("dualView").Where(e => A(e, "ip") == ip).Select(e => A(e, "mode")).FirstOrDefault() ?? A(i, "dualView");
+            return i == null ? "N" : i.Elements("dualView").Where(e => Attr(e, "ip") == ip).Select(e => Attr(e, "mode")).FirstOrDefault() ?? Attr(i, "dualView");
         }
 
         public string updateCertifyComplete(string rids, string ocrTags, string instCd)
@@ -611,21 +611,21 @@ namespace HospitalServer
 
         public void updatePrintHistory(string pid, string ocrTag, string instCd)
         {
-            lock (sync) printHistory.RemoveAll(h => h[1] == pid && h[2] == ocrTag && Is(instCd, h[0]));
+            lock (sync) printHistory.RemoveAll(h => h[1] == pid && h[2] == ocrTag && Matches(instCd, h[0]));
         }
 
         public string getLinkedAnstDocument(string instCd)
         {
-            return Of("consentForm", instCd).Where(f => A(f, "anst") == "Y").Select(f => A(f, "formCd")).FirstOrDefault();
+            return OfInstitution("consentForm", instCd).Where(f => Attr(f, "anst") == "Y").Select(f => Attr(f, "formCd")).FirstOrDefault();
         }
 
         public C.ConsentVO[] GetConsentDateList(C.GetConsentDateListRequestBody b)
         {
             string a = Day(b.fromDd), z = Day(b.toDd);
             lock (sync)
-                return Records.Values.Where(r => r.State != "DELETE" && (b.consentStates ?? "").Contains("'" + r.State + "'") && Is(b.pid, r.Pid)
+                return Records.Values.Where(r => r.State != "DELETE" && (b.consentStates ?? "").Contains("'" + r.State + "'") && Matches(b.pid, r.Pid)
                         && string.CompareOrdinal(r.Modified.ToString("yyyyMMdd"), a) >= 0 && string.CompareOrdinal(r.Modified.ToString("yyyyMMdd"), z) <= 0
-                        && Is(b.ordDeptCd, r.DeptCd) && Is(b.doctorId, r.MainDrId) && Is(b.ordType, r.VisitType) && Is(b.wardCd, r.Ward)
+                        && Matches(b.ordDeptCd, r.DeptCd) && Matches(b.doctorId, r.MainDrId) && Matches(b.ordType, r.VisitType) && Matches(b.wardCd, r.Ward)
                         && (b.myPatient != "Y" || r.MainDrId == b.userId))
                     .OrderBy(r => r.Rid).Select((r, i) =>
                     {
@@ -634,14 +634,14 @@ namespace HospitalServer
                             formName = f.formName, formPrntNm = f.formPrntNm, printCnt = f.printCnt, consentMstRid = r.Rid, consentState = f.consentState,
                             ocrTag = r.OcrTag, certPass = f.certUseYn == "Y" ? "Y" : "N", modifyUserId = r.ModifyUserId, modifyUserNm = r.ModifyUserName,
                             modifyDatetime = r.Modified.ToString("yyyy-MM-dd HH:mm"), createDatetime = f.createDatetime,
-                            deptEngName = A(Dept(r.DeptCd), "deptAbbr"), clnDate = r.ClnDate, cretNo = r.CretNo, ordType = r.VisitType,
+                            deptEngName = Attr(Dept(r.DeptCd), "deptAbbr"), clnDate = r.ClnDate, cretNo = r.CretNo, ordType = r.VisitType,
                             deptCd = r.DeptCd, mainDrId = r.MainDrId };
                     }).ToArray();
         }
 
         public C.SingleReturnData getSaveAllFlag(string flagCd, string userId)
         {
-            return new C.SingleReturnData { responseData = A(User(userId), "saveAllFlag").Split(',').Contains(flagCd) ? "OK" : "NO" };
+            return new C.SingleReturnData { responseData = Attr(User(userId), "saveAllFlag").Split(',').Contains(flagCd) ? "OK" : "NO" };
         }
 
         public C.SingleReturnData SaveAutoCompleteAll(string userId, string userName, string macAddr, string consentList)

@@ -1450,7 +1450,7 @@ namespace CLIP.eForm.Consent.UI
             // end, so a key missing from globalParams is discarded. The fallback steps below
             // (DiagName, OperationName, ExplDrSign) read back entries already staged in this
             // dictionary.
-            Dictionary<FOSParameter, string> nonblankGlobalParams = new Dictionary<FOSParameter, string>();
+            Dictionary<FOSParameter, string> changingGlobalParams = new Dictionary<FOSParameter, string>();
 
             // Each check shows a message box and then throws, so callers get both a dialog and an
             // exception.
@@ -1472,71 +1472,71 @@ namespace CLIP.eForm.Consent.UI
                 throw new Exception("사용자 정보가 없습니다.");
             }
 
-            nonblankGlobalParams[FOSParameter.FormName] = this.CurrentPreviewConsent.formPrintName;
-            nonblankGlobalParams[FOSParameter.ImageUploadPath] = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/";
-            nonblankGlobalParams[FOSParameter.PatientCode] = this.CurrentTargetPatient.PatientCode;
-            nonblankGlobalParams[FOSParameter.PatientSexAge] = this.CurrentTargetPatient.PatientSexAge;
-            nonblankGlobalParams[FOSParameter.PatientName] = this.CurrentTargetPatient.PatientName;
-            nonblankGlobalParams[FOSParameter.PatientNameFix] = this.CurrentTargetPatient.PatientName;
-            nonblankGlobalParams[FOSParameter.PatientRRN] = this.CurrentTargetPatient.PatientJuminNo;
-            nonblankGlobalParams[FOSParameter.PatientRRNOrg] = this.CurrentTargetPatient.PatientJuminNoOrg;
-            nonblankGlobalParams[FOSParameter.RoomNo] = this.CurrentTargetPatient.Ward + "/" + this.CurrentTargetPatient.RoomNo;
-            nonblankGlobalParams[FOSParameter.VisitDate] = SetDateFormatting(this.CurrentTargetPatient.clnDate.Replace("-", ""));
-            nonblankGlobalParams[FOSParameter.DeptName] = this.CurrentTargetPatient.clnDeptName;
-            nonblankGlobalParams[FOSParameter.MainDoctor] = this.CurrentTargetPatient.MainDrNm;
-            nonblankGlobalParams[FOSParameter.PatientAddress] = this.CurrentTargetPatient.PatientAddr;
-            nonblankGlobalParams[FOSParameter.PatientTelNo] = this.CurrentTargetPatient.PatientTelNo;
-            nonblankGlobalParams[FOSParameter.PatientTelNoFix] = this.CurrentTargetPatient.PatientTelNo;
-            nonblankGlobalParams[FOSParameter.Insukind] = this.CurrentTargetPatient.Insukind;
-            nonblankGlobalParams[FOSParameter.DeptCode] = this.CurrentTargetPatient.clnDeptCode;
-            nonblankGlobalParams[FOSParameter.DiagName] = this.CurrentTargetPatient.OpDiagName;
-            nonblankGlobalParams[FOSParameter.OpRsrvNo] = this.CurrentTargetPatient.OpRsrvNo;
-            nonblankGlobalParams[FOSParameter.OperationName] = this.CurrentTargetPatient.OpName;
-            nonblankGlobalParams[FOSParameter.OpDoctorName] = this.CurrentTargetPatient.PerfDrName;
+            changingGlobalParams[FOSParameter.FormName] = this.CurrentPreviewConsent.formPrintName;
+            changingGlobalParams[FOSParameter.ImageUploadPath] = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/";
+            changingGlobalParams[FOSParameter.PatientCode] = this.CurrentTargetPatient.PatientCode;
+            changingGlobalParams[FOSParameter.PatientSexAge] = this.CurrentTargetPatient.PatientSexAge;
+            changingGlobalParams[FOSParameter.PatientName] = this.CurrentTargetPatient.PatientName;
+            changingGlobalParams[FOSParameter.PatientNameFix] = this.CurrentTargetPatient.PatientName;
+            changingGlobalParams[FOSParameter.PatientRRN] = this.CurrentTargetPatient.PatientJuminNo;
+            changingGlobalParams[FOSParameter.PatientRRNOrg] = this.CurrentTargetPatient.PatientJuminNoOrg;
+            changingGlobalParams[FOSParameter.RoomNo] = this.CurrentTargetPatient.Ward + "/" + this.CurrentTargetPatient.RoomNo;
+            changingGlobalParams[FOSParameter.VisitDate] = SetDateFormatting(this.CurrentTargetPatient.clnDate.Replace("-", ""));
+            changingGlobalParams[FOSParameter.DeptName] = this.CurrentTargetPatient.clnDeptName;
+            changingGlobalParams[FOSParameter.MainDoctor] = this.CurrentTargetPatient.MainDrNm;
+            changingGlobalParams[FOSParameter.PatientAddress] = this.CurrentTargetPatient.PatientAddr;
+            changingGlobalParams[FOSParameter.PatientTelNo] = this.CurrentTargetPatient.PatientTelNo;
+            changingGlobalParams[FOSParameter.PatientTelNoFix] = this.CurrentTargetPatient.PatientTelNo;
+            changingGlobalParams[FOSParameter.Insukind] = this.CurrentTargetPatient.Insukind;
+            changingGlobalParams[FOSParameter.DeptCode] = this.CurrentTargetPatient.clnDeptCode;
+            changingGlobalParams[FOSParameter.DiagName] = this.CurrentTargetPatient.OpDiagName;
+            changingGlobalParams[FOSParameter.OpRsrvNo] = this.CurrentTargetPatient.OpRsrvNo;
+            changingGlobalParams[FOSParameter.OperationName] = this.CurrentTargetPatient.OpName;
+            changingGlobalParams[FOSParameter.OpDoctorName] = this.CurrentTargetPatient.PerfDrName;
             // When PerfDrFlag equals the literal compared here, the department goes to DocType and
             // DocType2 is blank; otherwise it is the reverse. A null flag or department counts as
             // empty. The AnstDrFlag1..3 pairs below split the same way.
-            nonblankGlobalParams[FOSParameter.DocType] = (((this.CurrentTargetPatient.PerfDrFlag ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.PerfDrDept ?? "") : "");
-            nonblankGlobalParams[FOSParameter.DocType2] = (((this.CurrentTargetPatient.PerfDrFlag ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.PerfDrDept ?? ""));
-            nonblankGlobalParams[FOSParameter.AnstDrName1] = this.CurrentTargetPatient.AnstDrName1;
-            nonblankGlobalParams[FOSParameter.AnstDrFlag1] = (((this.CurrentTargetPatient.AnstDrFlag1 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName1 ?? "") : "");
-            nonblankGlobalParams[FOSParameter.AnstDrFlag1_1] = (((this.CurrentTargetPatient.AnstDrFlag1 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName1 ?? ""));
-            nonblankGlobalParams[FOSParameter.AnstDrName2] = this.CurrentTargetPatient.AnstDrName2;
-            nonblankGlobalParams[FOSParameter.AnstDrFlag2] = (((this.CurrentTargetPatient.AnstDrFlag2 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName2 ?? "") : "");
-            nonblankGlobalParams[FOSParameter.AnstDrFlag2_2] = (((this.CurrentTargetPatient.AnstDrFlag2 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName2 ?? ""));
-            nonblankGlobalParams[FOSParameter.AnstDrName3] = this.CurrentTargetPatient.AnstDrName3;
-            nonblankGlobalParams[FOSParameter.AnstDrFlag3] = (((this.CurrentTargetPatient.AnstDrFlag3 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName3 ?? "") : "");
-            nonblankGlobalParams[FOSParameter.AnstDrFlag3_3] = (((this.CurrentTargetPatient.AnstDrFlag3 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName3 ?? ""));
+            changingGlobalParams[FOSParameter.DocType] = (((this.CurrentTargetPatient.PerfDrFlag ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.PerfDrDept ?? "") : "");
+            changingGlobalParams[FOSParameter.DocType2] = (((this.CurrentTargetPatient.PerfDrFlag ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.PerfDrDept ?? ""));
+            changingGlobalParams[FOSParameter.AnstDrName1] = this.CurrentTargetPatient.AnstDrName1;
+            changingGlobalParams[FOSParameter.AnstDrFlag1] = (((this.CurrentTargetPatient.AnstDrFlag1 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName1 ?? "") : "");
+            changingGlobalParams[FOSParameter.AnstDrFlag1_1] = (((this.CurrentTargetPatient.AnstDrFlag1 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName1 ?? ""));
+            changingGlobalParams[FOSParameter.AnstDrName2] = this.CurrentTargetPatient.AnstDrName2;
+            changingGlobalParams[FOSParameter.AnstDrFlag2] = (((this.CurrentTargetPatient.AnstDrFlag2 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName2 ?? "") : "");
+            changingGlobalParams[FOSParameter.AnstDrFlag2_2] = (((this.CurrentTargetPatient.AnstDrFlag2 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName2 ?? ""));
+            changingGlobalParams[FOSParameter.AnstDrName3] = this.CurrentTargetPatient.AnstDrName3;
+            changingGlobalParams[FOSParameter.AnstDrFlag3] = (((this.CurrentTargetPatient.AnstDrFlag3 ?? "").Equals("전문의")) ? (this.CurrentTargetPatient.AnstDeptName3 ?? "") : "");
+            changingGlobalParams[FOSParameter.AnstDrFlag3_3] = (((this.CurrentTargetPatient.AnstDrFlag3 ?? "").Equals("전문의")) ? "" : (this.CurrentTargetPatient.AnstDeptName3 ?? ""));
 
             // The first six characters of PatientJuminNo fill both birthday keys. A value of six
             // characters or fewer leaves them unstaged, so globalParams keeps its default.
             if (!string.IsNullOrEmpty(this.CurrentTargetPatient.PatientJuminNo) && this.CurrentTargetPatient.PatientJuminNo.Length > 6)
             {
-                nonblankGlobalParams[FOSParameter.PatientBirthDay] = this.CurrentTargetPatient.PatientJuminNo.Substring(0, 6);
-                nonblankGlobalParams[FOSParameter.PatientBirthDayFix] = this.CurrentTargetPatient.PatientJuminNo.Substring(0, 6);
+                changingGlobalParams[FOSParameter.PatientBirthDay] = this.CurrentTargetPatient.PatientJuminNo.Substring(0, 6);
+                changingGlobalParams[FOSParameter.PatientBirthDayFix] = this.CurrentTargetPatient.PatientJuminNo.Substring(0, 6);
             }
             // DiagName falls back in a fixed order: the patient's OpDiagName, the form's
             // opDiagName, the patient's clnDxNm, then ConsentExecuteInfo["clnDxNm"]. Each step
             // runs only while the value is still null or empty.
-            if (string.IsNullOrEmpty(nonblankGlobalParams[FOSParameter.DiagName])) //수술명진단명우선
+            if (string.IsNullOrEmpty(changingGlobalParams[FOSParameter.DiagName])) //수술명진단명우선
             {
-                nonblankGlobalParams[FOSParameter.DiagName] = this.CurrentPreviewConsent.opDiagName;
+                changingGlobalParams[FOSParameter.DiagName] = this.CurrentPreviewConsent.opDiagName;
             }
-            if (string.IsNullOrEmpty(nonblankGlobalParams[FOSParameter.DiagName]))
+            if (string.IsNullOrEmpty(changingGlobalParams[FOSParameter.DiagName]))
             {
-                nonblankGlobalParams[FOSParameter.DiagName] = this.CurrentTargetPatient.clnDxNm;
+                changingGlobalParams[FOSParameter.DiagName] = this.CurrentTargetPatient.clnDxNm;
             }
             //설명서특이 설명서진단명 undefined 시 주진단명 설정
-            if (string.IsNullOrEmpty(nonblankGlobalParams[FOSParameter.DiagName]))
+            if (string.IsNullOrEmpty(changingGlobalParams[FOSParameter.DiagName]))
             {
                 if (!string.IsNullOrEmpty(this.consentMain.ConsentExecuteInfo["clnDxNm"]))
                 {
-                    nonblankGlobalParams[FOSParameter.DiagName] = this.consentMain.ConsentExecuteInfo["clnDxNm"];
+                    changingGlobalParams[FOSParameter.DiagName] = this.consentMain.ConsentExecuteInfo["clnDxNm"];
                 }
             }
-            if (string.IsNullOrEmpty(nonblankGlobalParams[FOSParameter.OperationName]))
+            if (string.IsNullOrEmpty(changingGlobalParams[FOSParameter.OperationName]))
             {
-                nonblankGlobalParams[FOSParameter.OperationName] = this.CurrentPreviewConsent.opName;
+                changingGlobalParams[FOSParameter.OperationName] = this.CurrentPreviewConsent.opName;
             }
 
 
@@ -1549,22 +1549,22 @@ namespace CLIP.eForm.Consent.UI
             if (cnfmDate != null && cnfmDate.Length > 0)
             {
                 cnfmDateTime = DateTime.ParseExact(cnfmDate, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
-                nonblankGlobalParams[FOSParameter.SignDate] = cnfmDateTime.ToLongDateString();   // 2014.08.27. 설명 시점의 일자로 변경함.
+                changingGlobalParams[FOSParameter.SignDate] = cnfmDateTime.ToLongDateString();   // 2014.08.27. 설명 시점의 일자로 변경함.
             }
-            nonblankGlobalParams[FOSParameter.BP] = this.CurrentTargetPatient.Ex_bp;
-            nonblankGlobalParams[FOSParameter.DM] = this.CurrentTargetPatient.Ex_dm;
-            nonblankGlobalParams[FOSParameter.Heart] = this.CurrentTargetPatient.Ex_heart;
-            nonblankGlobalParams[FOSParameter.Kidney] = this.CurrentTargetPatient.Ex_kidney;
-            nonblankGlobalParams[FOSParameter.Respiration] = this.CurrentTargetPatient.Ex_respiration;
-            nonblankGlobalParams[FOSParameter.MedicalHistory] = this.CurrentTargetPatient.Ex_hx;
-            nonblankGlobalParams[FOSParameter.Allergy] = this.CurrentTargetPatient.Ex_allergy;
-            nonblankGlobalParams[FOSParameter.Drug] = this.CurrentTargetPatient.Ex_drug;
-            nonblankGlobalParams[FOSParameter.Smoking] = this.CurrentTargetPatient.Ex_smoking;
-            nonblankGlobalParams[FOSParameter.Idiosyncrasy] = this.CurrentTargetPatient.Ex_idio;
-            nonblankGlobalParams[FOSParameter.Nacrotics] = this.CurrentTargetPatient.Ex_nacrotics;
-            nonblankGlobalParams[FOSParameter.Airway] = this.CurrentTargetPatient.Ex_airway;
-            nonblankGlobalParams[FOSParameter.Hemorrhage] = this.CurrentTargetPatient.Ex_hemorrhage;
-            nonblankGlobalParams[FOSParameter.EtcStatus] = this.CurrentTargetPatient.Ex_status_etc;
+            changingGlobalParams[FOSParameter.BP] = this.CurrentTargetPatient.Ex_bp;
+            changingGlobalParams[FOSParameter.DM] = this.CurrentTargetPatient.Ex_dm;
+            changingGlobalParams[FOSParameter.Heart] = this.CurrentTargetPatient.Ex_heart;
+            changingGlobalParams[FOSParameter.Kidney] = this.CurrentTargetPatient.Ex_kidney;
+            changingGlobalParams[FOSParameter.Respiration] = this.CurrentTargetPatient.Ex_respiration;
+            changingGlobalParams[FOSParameter.MedicalHistory] = this.CurrentTargetPatient.Ex_hx;
+            changingGlobalParams[FOSParameter.Allergy] = this.CurrentTargetPatient.Ex_allergy;
+            changingGlobalParams[FOSParameter.Drug] = this.CurrentTargetPatient.Ex_drug;
+            changingGlobalParams[FOSParameter.Smoking] = this.CurrentTargetPatient.Ex_smoking;
+            changingGlobalParams[FOSParameter.Idiosyncrasy] = this.CurrentTargetPatient.Ex_idio;
+            changingGlobalParams[FOSParameter.Nacrotics] = this.CurrentTargetPatient.Ex_nacrotics;
+            changingGlobalParams[FOSParameter.Airway] = this.CurrentTargetPatient.Ex_airway;
+            changingGlobalParams[FOSParameter.Hemorrhage] = this.CurrentTargetPatient.Ex_hemorrhage;
+            changingGlobalParams[FOSParameter.EtcStatus] = this.CurrentTargetPatient.Ex_status_etc;
 
             // Runs before the user name, telephone and signature are read below. Consider an
             // outpatient ("O") form with userDrFlag "Y" and a user whose JobKindCd does not start
@@ -1585,10 +1585,10 @@ namespace CLIP.eForm.Consent.UI
             // Defaults to "00" when JobKindCd is empty, so the "03" comparisons below are false
             // and ExplDrName, ExplDrTelNo and ExplDrSign stay blank.
             string jobKindPrefix = (string.IsNullOrEmpty(currentEndUser.JobKindCd) == false) ? currentEndUser.JobKindCd.Substring(0, 2) : "00";
-            nonblankGlobalParams[FOSParameter.UserName] = this.CurrentEndUser.UserName;
-            nonblankGlobalParams[FOSParameter.UserTelNo] = this.CurrentEndUser.UserTelNo;
-            nonblankGlobalParams[FOSParameter.ExplDrName] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserName : string.Empty;
-            nonblankGlobalParams[FOSParameter.ExplDrTelNo] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserTelNo : string.Empty;
+            changingGlobalParams[FOSParameter.UserName] = this.CurrentEndUser.UserName;
+            changingGlobalParams[FOSParameter.UserTelNo] = this.CurrentEndUser.UserTelNo;
+            changingGlobalParams[FOSParameter.ExplDrName] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserName : string.Empty;
+            changingGlobalParams[FOSParameter.ExplDrTelNo] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? this.CurrentEndUser.UserTelNo : string.Empty;
 
             // The image is re-encoded as PNG and Base64, and it is copied into ExplDrSign only for
             // JobKindCd "03". Without an image, SignImage, ExplDrSign and ExplDrSign_p are left
@@ -1597,52 +1597,52 @@ namespace CLIP.eForm.Consent.UI
 
             if (image != null && image.SignImage != null && image.SignImage.Length > 0)
             {
-                nonblankGlobalParams[FOSParameter.SignImage] = this.ImageToBase64(byteArrayToImage(image.SignImage), ImageFormat.Png);               // 의료진 서명
-                nonblankGlobalParams[FOSParameter.ExplDrSign] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? nonblankGlobalParams[FOSParameter.SignImage] : string.Empty;
-                nonblankGlobalParams[FOSParameter.ExplDrSign_p] = nonblankGlobalParams[FOSParameter.ExplDrSign];
+                changingGlobalParams[FOSParameter.SignImage] = this.ImageToBase64(byteArrayToImage(image.SignImage), ImageFormat.Png);               // 의료진 서명
+                changingGlobalParams[FOSParameter.ExplDrSign] = (jobKindPrefix.Substring(0, 2).Equals("03")) ? changingGlobalParams[FOSParameter.SignImage] : string.Empty;
+                changingGlobalParams[FOSParameter.ExplDrSign_p] = changingGlobalParams[FOSParameter.ExplDrSign];
             }
-            nonblankGlobalParams[FOSParameter.ExplDrName_P] = CurrentEndUser.UserName;
-            nonblankGlobalParams[FOSParameter.ExplDrTelNo_p] = CurrentEndUser.UserTelNo;
+            changingGlobalParams[FOSParameter.ExplDrName_P] = CurrentEndUser.UserName;
+            changingGlobalParams[FOSParameter.ExplDrTelNo_p] = CurrentEndUser.UserTelNo;
 
             // printYN "Y" blanks these fields after they were filled, so the form receives empty
             // strings for them. PatientNameFix, PatientBirthDayFix and the *_P/_p copies are not
             // blanked.
             if (this.consentMain.ConsentExecuteInfo["printYN"].Equals("Y"))
             {
-                nonblankGlobalParams[FOSParameter.ExplDrName] = string.Empty;
-                nonblankGlobalParams[FOSParameter.ExplDrTelNo] = string.Empty;
-                nonblankGlobalParams[FOSParameter.ExplDrSign] = string.Empty;
-                nonblankGlobalParams[FOSParameter.PatientName] = string.Empty;
-                nonblankGlobalParams[FOSParameter.PatientBirthDay] = string.Empty;
-                nonblankGlobalParams[FOSParameter.PatientTelNo] = string.Empty;
+                changingGlobalParams[FOSParameter.ExplDrName] = string.Empty;
+                changingGlobalParams[FOSParameter.ExplDrTelNo] = string.Empty;
+                changingGlobalParams[FOSParameter.ExplDrSign] = string.Empty;
+                changingGlobalParams[FOSParameter.PatientName] = string.Empty;
+                changingGlobalParams[FOSParameter.PatientBirthDay] = string.Empty;
+                changingGlobalParams[FOSParameter.PatientTelNo] = string.Empty;
 
             }
-            nonblankGlobalParams[FOSParameter.SpecDoctorYN] = consentMain.ConsentExecuteInfo["SpecDoctorYN"];
-            nonblankGlobalParams[FOSParameter.ContStartDate] = consentMain.ConsentExecuteInfo["ContStartDate"];
-            nonblankGlobalParams[FOSParameter.ContEndDate] = consentMain.ConsentExecuteInfo["ContEndDate"];
-            nonblankGlobalParams[FOSParameter.RoomCapa] = consentMain.ConsentExecuteInfo["RoomCapa"];
-            nonblankGlobalParams[FOSParameter.ContTelNo] = consentMain.ConsentExecuteInfo["ContTelNo"];
-            nonblankGlobalParams[FOSParameter.ContStaff1Name] = consentMain.ConsentExecuteInfo["ContStaff1Name"];
-            nonblankGlobalParams[FOSParameter.ContStaff2Name] = consentMain.ConsentExecuteInfo["ContStaff2Name"];
-            nonblankGlobalParams[FOSParameter.ContStaff3Name] = consentMain.ConsentExecuteInfo["ContStaff3Name"];
-            nonblankGlobalParams[FOSParameter.CardNo] = consentMain.ConsentExecuteInfo["CardNo"];
+            changingGlobalParams[FOSParameter.SpecDoctorYN] = consentMain.ConsentExecuteInfo["SpecDoctorYN"];
+            changingGlobalParams[FOSParameter.ContStartDate] = consentMain.ConsentExecuteInfo["ContStartDate"];
+            changingGlobalParams[FOSParameter.ContEndDate] = consentMain.ConsentExecuteInfo["ContEndDate"];
+            changingGlobalParams[FOSParameter.RoomCapa] = consentMain.ConsentExecuteInfo["RoomCapa"];
+            changingGlobalParams[FOSParameter.ContTelNo] = consentMain.ConsentExecuteInfo["ContTelNo"];
+            changingGlobalParams[FOSParameter.ContStaff1Name] = consentMain.ConsentExecuteInfo["ContStaff1Name"];
+            changingGlobalParams[FOSParameter.ContStaff2Name] = consentMain.ConsentExecuteInfo["ContStaff2Name"];
+            changingGlobalParams[FOSParameter.ContStaff3Name] = consentMain.ConsentExecuteInfo["ContStaff3Name"];
+            changingGlobalParams[FOSParameter.CardNo] = consentMain.ConsentExecuteInfo["CardNo"];
 
             // tag1..tag10 are read once and then cleared in ConsentExecuteInfo below, so they are
             // one-shot. Any later call, such as the second copy in PrintConsentDocument's loop,
             // receives empty tags.
-            nonblankGlobalParams[FOSParameter.tag1] = consentMain.ConsentExecuteInfo["tag1"];
-            nonblankGlobalParams[FOSParameter.tag2] = consentMain.ConsentExecuteInfo["tag2"];
-            nonblankGlobalParams[FOSParameter.tag3] = consentMain.ConsentExecuteInfo["tag3"];
-            nonblankGlobalParams[FOSParameter.tag4] = consentMain.ConsentExecuteInfo["tag4"];
-            nonblankGlobalParams[FOSParameter.tag5] = consentMain.ConsentExecuteInfo["tag5"];
-            nonblankGlobalParams[FOSParameter.tag6] = consentMain.ConsentExecuteInfo["tag6"];
-            nonblankGlobalParams[FOSParameter.tag7] = consentMain.ConsentExecuteInfo["tag7"];
-            nonblankGlobalParams[FOSParameter.tag8] = consentMain.ConsentExecuteInfo["tag8"];
-            nonblankGlobalParams[FOSParameter.tag9] = consentMain.ConsentExecuteInfo["tag9"];
-            nonblankGlobalParams[FOSParameter.tag10] = consentMain.ConsentExecuteInfo["tag10"];
+            changingGlobalParams[FOSParameter.tag1] = consentMain.ConsentExecuteInfo["tag1"];
+            changingGlobalParams[FOSParameter.tag2] = consentMain.ConsentExecuteInfo["tag2"];
+            changingGlobalParams[FOSParameter.tag3] = consentMain.ConsentExecuteInfo["tag3"];
+            changingGlobalParams[FOSParameter.tag4] = consentMain.ConsentExecuteInfo["tag4"];
+            changingGlobalParams[FOSParameter.tag5] = consentMain.ConsentExecuteInfo["tag5"];
+            changingGlobalParams[FOSParameter.tag6] = consentMain.ConsentExecuteInfo["tag6"];
+            changingGlobalParams[FOSParameter.tag7] = consentMain.ConsentExecuteInfo["tag7"];
+            changingGlobalParams[FOSParameter.tag8] = consentMain.ConsentExecuteInfo["tag8"];
+            changingGlobalParams[FOSParameter.tag9] = consentMain.ConsentExecuteInfo["tag9"];
+            changingGlobalParams[FOSParameter.tag10] = consentMain.ConsentExecuteInfo["tag10"];
 
             HospitalSvcRef.SingleReturnData transferedIn = this.hospitalWebService.getEmrDataString("A01", this.CurrentTargetPatient.HosType, this.CurrentTargetPatient.PatientCode, this.CurrentTargetPatient.clnDate, CurrentTargetPatient.cretno, this.CurrentPreviewConsent.formCd);
-            nonblankGlobalParams[FOSParameter.emrinfo] = transferedIn.responseData;
+            changingGlobalParams[FOSParameter.emrinfo] = transferedIn.responseData;
 
             // The clearing must stay after the reads above. Moved above them, even the first call
             // would send empty tags.
@@ -1657,7 +1657,7 @@ namespace CLIP.eForm.Consent.UI
             consentMain.ConsentExecuteInfo["tag9"] = string.Empty;
             consentMain.ConsentExecuteInfo["tag10"] = string.Empty;
 
-            this.ChangeGlobalParametersToNew(globalParams, nonblankGlobalParams);
+            this.ChangeGlobalParametersToNew(globalParams, changingGlobalParams);
         }
 
         /// <summary>
@@ -2884,19 +2884,19 @@ namespace CLIP.eForm.Consent.UI
             for (int i = 0; i < 출력부수; i++)
             {
                 Dictionary<FOSParameter, string> globalParams = Common.CreateGlobalParamsDictionary(this.consentMain.ConsentExecuteInfo["dutinstcd"]);
-                Dictionary<FOSParameter, string> nonblankGlobalParams = new Dictionary<FOSParameter, string>();
+                Dictionary<FOSParameter, string> changingGlobalParams = new Dictionary<FOSParameter, string>();
                 // Called per copy; only the first copy receives the one-shot tag values.
                 this.SetPatientAndUser(globalParams);
 
                 // 출력물에 통상적인 정보가 있을 경우
-                nonblankGlobalParams[FOSParameter.Device] = "P";
-                nonblankGlobalParams[FOSParameter.PrintTime] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                nonblankGlobalParams[FOSParameter.PrintIp] = this.consentMain.ConsentExecuteInfo["printIP"];
+                changingGlobalParams[FOSParameter.Device] = "P";
+                changingGlobalParams[FOSParameter.PrintTime] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                changingGlobalParams[FOSParameter.PrintIp] = this.consentMain.ConsentExecuteInfo["printIP"];
 
                 // 정해진 수만큼의 서식을 출력하되, 첫 번째 서식의 경우는 새로운 OCR 태그를 생성함.
                 if (i == 0)
                 {
-                    nonblankGlobalParams[FOSParameter.OCRCode] = this.CurrentPreviewConsent.ocrCode = GetOcrCode();
+                    changingGlobalParams[FOSParameter.OCRCode] = this.CurrentPreviewConsent.ocrCode = GetOcrCode();
                     remainOCRTag = this.CurrentPreviewConsent.ocrCode;
 
                     // The reuse check here runs regardless of reprintStatus.
@@ -2910,7 +2910,7 @@ namespace CLIP.eForm.Consent.UI
                 }
                 else
                 {
-                    nonblankGlobalParams[FOSParameter.OCRCode] = remainOCRTag;
+                    changingGlobalParams[FOSParameter.OCRCode] = remainOCRTag;
                 }
 
                 if (string.IsNullOrEmpty(this.CurrentPreviewConsent.ocrCode))
@@ -2921,13 +2921,13 @@ namespace CLIP.eForm.Consent.UI
                 }
 
                 if (subInt == 1)
-                    nonblankGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_2;
+                    changingGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_2;
                 else if (subInt == 2)
-                    nonblankGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_3;
+                    changingGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_3;
 
                 // Device, PrintTime, PrintIp, OCRCode and PrintComment reach the form only if
                 // globalParams already holds those keys.
-                this.ChangeGlobalParametersToNew(globalParams, nonblankGlobalParams);
+                this.ChangeGlobalParametersToNew(globalParams, changingGlobalParams);
                 formGuidList[i] = this.CurrentPreviewConsent.formGuid;
                 multiPrintParams.Add((i + 1).ToString(), globalParams);
                 subInt++;
@@ -2971,20 +2971,20 @@ namespace CLIP.eForm.Consent.UI
                     // patient the service does not return gives null, and the next line throws.
                     PatientVO vo = GetPatientByPatList(voList[i]);
                     Dictionary<FOSParameter, string> globalParams = Common.CreateGlobalParamsDictionary(this.consentMain.ConsentExecuteInfo["dutinstcd"]);
-                    Dictionary<FOSParameter, string> nonblankGlobalParams = new Dictionary<FOSParameter, string>();
-                    nonblankGlobalParams[FOSParameter.ImageUploadPath] = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/";
-                    nonblankGlobalParams[FOSParameter.Device] = "P";
-                    nonblankGlobalParams[FOSParameter.PatientCode] = vo.pid;
-                    nonblankGlobalParams[FOSParameter.PatientSexAge] = vo.sa;
-                    nonblankGlobalParams[FOSParameter.PatientName] = vo.patientName;
-                    nonblankGlobalParams[FOSParameter.PatientRRN] = vo.juminNo;
-                    nonblankGlobalParams[FOSParameter.PatientRRNOrg] = vo.orgJuminNo;
-                    nonblankGlobalParams[FOSParameter.RoomNo] = vo.ward + "/" + vo.roomCd;
-                    nonblankGlobalParams[FOSParameter.VisitDate] = this.SetDateFormatting(vo.inDd);
-                    nonblankGlobalParams[FOSParameter.DeptName] = vo.deptEngAbbr;
-                    nonblankGlobalParams[FOSParameter.FormName] = this.CurrentPreviewConsent.formPrintName;
-                    nonblankGlobalParams[FOSParameter.MainDoctor] = vo.mainDrName;
-                    nonblankGlobalParams[FOSParameter.PatientNameFix] = vo.patientName;
+                    Dictionary<FOSParameter, string> changingGlobalParams = new Dictionary<FOSParameter, string>();
+                    changingGlobalParams[FOSParameter.ImageUploadPath] = this.consentMain.PluginExecuteInfo["imageUploadPath"] + "/";
+                    changingGlobalParams[FOSParameter.Device] = "P";
+                    changingGlobalParams[FOSParameter.PatientCode] = vo.pid;
+                    changingGlobalParams[FOSParameter.PatientSexAge] = vo.sa;
+                    changingGlobalParams[FOSParameter.PatientName] = vo.patientName;
+                    changingGlobalParams[FOSParameter.PatientRRN] = vo.juminNo;
+                    changingGlobalParams[FOSParameter.PatientRRNOrg] = vo.orgJuminNo;
+                    changingGlobalParams[FOSParameter.RoomNo] = vo.ward + "/" + vo.roomCd;
+                    changingGlobalParams[FOSParameter.VisitDate] = this.SetDateFormatting(vo.inDd);
+                    changingGlobalParams[FOSParameter.DeptName] = vo.deptEngAbbr;
+                    changingGlobalParams[FOSParameter.FormName] = this.CurrentPreviewConsent.formPrintName;
+                    changingGlobalParams[FOSParameter.MainDoctor] = vo.mainDrName;
+                    changingGlobalParams[FOSParameter.PatientNameFix] = vo.patientName;
 
                     // 정해진 수만큼의 서식을 출력하되, 첫 번째 서식의 경우는 새로운 OCR 태그를 생성함.
                     if (j == 0)
@@ -3000,7 +3000,7 @@ namespace CLIP.eForm.Consent.UI
                             this.consentMain.ClearPreviewConsent(true);
                             return;
                         }
-                        nonblankGlobalParams[FOSParameter.OCRCode] = vo.ocrCd;
+                        changingGlobalParams[FOSParameter.OCRCode] = vo.ocrCd;
                         // Each patient appends "tag^" and "id^"; the trailing '^' is removed after
                         // the loop. Example: tags A and B give "A^B".
                         CurrentPreviewConsent.multiOcrcode += vo.ocrCd + "^";
@@ -3009,7 +3009,7 @@ namespace CLIP.eForm.Consent.UI
                     }
                     else
                     {
-                        nonblankGlobalParams[FOSParameter.OCRCode] = middleValue;
+                        changingGlobalParams[FOSParameter.OCRCode] = middleValue;
                     }
 
                     if (string.IsNullOrEmpty(middleValue))
@@ -3020,13 +3020,13 @@ namespace CLIP.eForm.Consent.UI
                     // j counts copies of the current patient, so the comments restart for every
                     // patient.
                     if (j == 1)
-                        nonblankGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_2;
+                        changingGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_2;
                     else if (j == 2)
-                        nonblankGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_3;
+                        changingGlobalParams[FOSParameter.PrintComment] = Resources.msg_print_comment_3;
 
-                    nonblankGlobalParams[FOSParameter.PrintTime] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    nonblankGlobalParams[FOSParameter.PrintIp] = this.consentMain.ConsentExecuteInfo["printIP"];
-                    this.ChangeGlobalParametersToNew(globalParams, nonblankGlobalParams);
+                    changingGlobalParams[FOSParameter.PrintTime] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    changingGlobalParams[FOSParameter.PrintIp] = this.consentMain.ConsentExecuteInfo["printIP"];
+                    this.ChangeGlobalParametersToNew(globalParams, changingGlobalParams);
                     // totalCount numbers copies across patients. With 2 patients and 2 copies,
                     // keys "1" and "2" belong to the first patient and "3" and "4" to the second.
                     formGuidList[totalCount] = this.CurrentPreviewConsent.formGuid;

@@ -246,6 +246,23 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void PrintSkipsAPageExcludedFromPrintingAndPrintsEachOtherOnce()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "print-except-test.xml");
+            File.WriteAllText(path, File.ReadAllText(FormPath).Replace("version=\"1\">", "version=\"1\" designer-version=\"2\">")
+                .Replace("<page id=\"p1\">", "<page id=\"p0\" except-print=\"true\" /><page id=\"p1\">"));
+            ctrl.OpenEpp(path, true);
+            object printManager = typeof(AxViewerCtrl).GetField("printManager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
+            var document = (System.Drawing.Printing.PrintDocument)printManager.GetType().GetField("printDocument", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(printManager);
+            int sheets = 0;
+            document.PrintPage += (s, e) => sheets++;
+
+            ctrl.PrintByPrinterName("");
+
+            Assert.Equal(2, sheets);
+        }
+
+        [Fact]
         public void ConsentUiRunOptionsTakeEffect()
         {
             ctrl.SetRunOption("DEFAULT_ZOOM_RATE", "pagewidth");

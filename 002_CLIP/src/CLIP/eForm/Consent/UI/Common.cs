@@ -598,7 +598,7 @@ namespace CLIP.eForm.Consent.UI
                             sbFos.Append(String.Format("<param key='{0}'><![CDATA[{1}]]></param>", GetFOSName(key, pInstCd), fosParams[key]));
 
                             // OCR코드 획득
-                            if (string.IsNullOrEmpty(ocrtag) && GetFOSName(key, "031").Equals("parCMSGBD_ocr_cd"))
+                            if (string.IsNullOrEmpty(ocrtag) && key == FOSParameter.OCRCode)
                             {
                                 ocrtag = fosParams[key];
                             }

@@ -443,21 +443,6 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
                     }
                 }
                 #endregion
-                if (_virtualKeyType == VirtualKeyType.SpecialCharKey && _funcKey != "")
-                {
-                    if (Util.HasFlag(_keyLocks, KeyLocks.Func))
-                    {
-                        this._topLeftLabel.Hide();
-                        this._topRightLabel.Hide();
-                        _centerLabel.Text = _funcKey;
-                    }
-                    else
-                    {
-                        this._topLeftLabel.Show();
-                        this._topRightLabel.Show();
-                        _centerLabel.Text = _centerKey;
-                    }
-                }
             }
             else
             {
@@ -476,23 +461,23 @@ namespace CLIP.eForm.DualViewer.VirtualKeyboard
                 {
                     _topLeftLabel.Text = _topLeftLabel.Text.ToUpper();
                 }
-                // Only keys that have a function character swap their labels when the Func lock
-                // changes.
-                if (_funcKey != "")
+            }
+            // Only keys that have a function character swap their labels when the Func lock
+            // changes; tool and lock keys never do.
+            if (_funcKey != "" && _virtualKeyType != VirtualKeyType.ToolKey && _virtualKeyType != VirtualKeyType.LockKey)
+            {
+                if (Util.HasFlag(_keyLocks, KeyLocks.Func))
                 {
-                    if (Util.HasFlag(_keyLocks, KeyLocks.Func))
-                    {
-                        this._topLeftLabel.Hide();
-                        this._topRightLabel.Hide();
-                        _centerLabel.Text = _funcKey;
-                    }
-                    else
-                    {
-                        this._topLeftLabel.Show();
-                        this._topRightLabel.Show();
+                    this._topLeftLabel.Hide();
+                    this._topRightLabel.Hide();
+                    _centerLabel.Text = _funcKey;
+                }
+                else
+                {
+                    this._topLeftLabel.Show();
+                    this._topRightLabel.Show();
 
-                        _centerLabel.Text = _centerKey;
-                    }
+                    _centerLabel.Text = _centerKey;
                 }
             }
         }

@@ -457,7 +457,7 @@ namespace ConsentUI.Tests
         }
 
         [Fact]
-        public void PageImageHashIsTwoHexDigitsPerByte()
+        public void PageImageHashIsTwoHexDigitsPerByteAndNoneWhenAPageCannotBeRead()
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "page 1");
@@ -467,6 +467,8 @@ namespace ConsentUI.Tests
                 expected = string.Concat(sha.ComputeHash(File.ReadAllBytes(file)).Select(b => b.ToString("x2")));
 
             Assert.Equal(expected, Call(config, "getSHA256ImageHash", file, ""));
+            var unreadable = Assert.Throws<TargetInvocationException>(() => Call(config, "getSHA256ImageHash", file + "^" + file + ".gone", "^"));
+            Assert.IsType<FileNotFoundException>(unreadable.InnerException);
         }
     }
 }

@@ -237,6 +237,37 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void TempSaveThatCannotBeWrittenAsAskedWritesNothingAndGivesTheSaveBack()
+        {
+            int confirms = 0;
+            ctrl.OnSaveConfirm += () => confirms++;
+            ctrl.OpenEpp(FormPath, true);
+            ctrl.SetRunOption("SECURE_TEMP_SAVE", "true");
+            ctrl.TempSave();
+            ctrl.TempSave2();
+            Assert.Null(Value("TEMP_SAVE_PATH"));
+            Assert.Null(Value("TEMP_SAVE_PATH2"));
+            Assert.NotNull(Value("ERROR TEMP_SAVE_FAIL"));
+            Assert.Equal(2, confirms);
+
+            // The user names a file where a folder of that name stands.
+            ctrl.SetRunOption("SECURE_TEMP_SAVE", "false");
+            ctrl.SetRunOption("USER_TEMP_SAVE_AS", "true");
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "form.ept")).Parent.FullName;
+            OnDialog(d =>
+            {
+                object dialog = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)part("fileNameComboBox")).Text = Path.Combine(folder, "form.txt");
+                ((Button)part("openSaveButton")).PerformClick();
+            });
+            ctrl.TempSave();
+            Assert.Null(Value("TEMP_SAVE_PATH"));
+            Assert.Contains("form.ept", Value("ERROR TEMP_SAVE_FAIL"));
+            Assert.Equal(3, confirms);
+        }
+
+        [Fact]
         public void PrintByPrinterNamePrintsEveryPage()
         {
             ctrl.OpenEpp(FormPath, true);

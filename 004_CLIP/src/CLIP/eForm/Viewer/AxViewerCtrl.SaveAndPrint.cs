@@ -484,8 +484,7 @@ namespace CLIP.eForm.Viewer
                     // are read back differently.
                     if (secureTempSave)
                     {
-                        // With no key the error is raised but the method carries on and writes the
-                        // data unencrypted; OnSaveConfirm has already been raised at that point.
+                        // With no key the error is raised and nothing is written.
                         if (string.IsNullOrEmpty(sCryptoKey))
                         {
                             if (OnSaveConfirm != null)
@@ -495,6 +494,7 @@ namespace CLIP.eForm.Viewer
 
                             loggingUtility.WriteError(Resource.msg_err_viewer_37);
                             FireOnError("TEMP_SAVE_FAIL2", Resource.msg_err_viewer_37);
+                            return;
                         }
                         else
                         {
@@ -505,7 +505,26 @@ namespace CLIP.eForm.Viewer
                     if (viewer.FormCompression || _compressionTempSave2)
                         xmlString = FileEx.CompressString(xmlString);
 
-                    File.WriteAllText(fullPath, xmlString);
+                    try
+                    {
+                        File.WriteAllText(fullPath, xmlString);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (!RunAsConsole)
+                        {
+                            ShowExceptionMessageBox(ex, Resource.msg_err_viewer_36);
+                            loggingUtility.WriteError(Resource.msg_err_viewer_36, ex);
+                        }
+
+                        if (OnSaveConfirm != null)
+                        {
+                            OnSaveConfirm();
+                        }
+
+                        FireOnError("TEMP_SAVE_FAIL2", ex.Message);
+                        return;
+                    }
 
                     saveProcessing = true;
                     FireOnProcess("TEMP_SAVE_PATH2", fullPath);
@@ -685,12 +704,17 @@ namespace CLIP.eForm.Viewer
 
                     if (secureTempSave)
                     {
-                        // Unlike TempSave2, no OnSaveConfirm is raised for a missing key, and the
-                        // file is still written unencrypted.
+                        // With no key the error is raised and nothing is written, as in TempSave2.
                         if (string.IsNullOrEmpty(sCryptoKey))
                         {
+                            if (OnSaveConfirm != null)
+                            {
+                                OnSaveConfirm();
+                            }
+
                             loggingUtility.WriteError(Resource.msg_err_viewer_37);
                             FireOnError("TEMP_SAVE_FAIL", Resource.msg_err_viewer_37);
+                            return;
                         }
                         else
                         {
@@ -698,7 +722,26 @@ namespace CLIP.eForm.Viewer
                         }
                     }
 
-                    File.WriteAllText(fullPath, xmlString);
+                    try
+                    {
+                        File.WriteAllText(fullPath, xmlString);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (!RunAsConsole)
+                        {
+                            ShowExceptionMessageBox(ex, Resource.msg_err_viewer_36);
+                            loggingUtility.WriteError(Resource.msg_err_viewer_36, ex);
+                        }
+
+                        if (OnSaveConfirm != null)
+                        {
+                            OnSaveConfirm();
+                        }
+
+                        FireOnError("TEMP_SAVE_FAIL", ex.Message);
+                        return;
+                    }
 
                     saveProcessing = true;
                     FireOnProcess("TEMP_SAVE_PATH", fullPath);

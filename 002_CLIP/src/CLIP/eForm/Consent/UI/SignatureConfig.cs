@@ -249,12 +249,14 @@ namespace CLIP.eForm.Consent.UI
             catch (DirectoryNotFoundException)
             {
                 Console.WriteLine("Error: The directory specified could not be found.");
+                throw;
             }
             catch (IOException)
             {
                 // DirectoryNotFoundException is caught first because it derives from IOException.
-                // Other exception types propagate to the caller.
+                // Each is passed on, so no hash of only some of the files is returned.
                 Console.WriteLine("Error: A file in the directory could not be accessed.");
+                throw;
             }
 
             return sRet;

@@ -505,26 +505,8 @@ namespace CLIP.eForm.Viewer
                     if (viewer.FormCompression || _compressionTempSave2)
                         xmlString = FileEx.CompressString(xmlString);
 
-                    try
-                    {
-                        File.WriteAllText(fullPath, xmlString);
-                    }
-                    catch (Exception ex)
-                    {
-                        if (!RunAsConsole)
-                        {
-                            ShowExceptionMessageBox(ex, Resource.msg_err_viewer_36);
-                            loggingUtility.WriteError(Resource.msg_err_viewer_36, ex);
-                        }
-
-                        if (OnSaveConfirm != null)
-                        {
-                            OnSaveConfirm();
-                        }
-
-                        FireOnError("TEMP_SAVE_FAIL2", ex.Message);
+                    if (!WriteTempSaveFile(fullPath, xmlString, "TEMP_SAVE_FAIL2"))
                         return;
-                    }
 
                     saveProcessing = true;
                     FireOnProcess("TEMP_SAVE_PATH2", fullPath);
@@ -536,6 +518,35 @@ namespace CLIP.eForm.Viewer
                     FireOnProcess("TEMP_SAVE2", "");
                     saveProcessing = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Writes a temp save file. A failed write is reported as Save reports its own, the save is
+        /// given back through OnSaveConfirm, and false is returned.
+        /// </summary>
+        private bool WriteTempSaveFile(string fullPath, string xmlString, string errorCode)
+        {
+            try
+            {
+                File.WriteAllText(fullPath, xmlString);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                if (!RunAsConsole)
+                {
+                    ShowExceptionMessageBox(ex, Resource.msg_err_viewer_36);
+                    loggingUtility.WriteError(Resource.msg_err_viewer_36, ex);
+                }
+
+                if (OnSaveConfirm != null)
+                {
+                    OnSaveConfirm();
+                }
+
+                FireOnError(errorCode, ex.Message);
+                return false;
             }
         }
 
@@ -722,26 +733,8 @@ namespace CLIP.eForm.Viewer
                         }
                     }
 
-                    try
-                    {
-                        File.WriteAllText(fullPath, xmlString);
-                    }
-                    catch (Exception ex)
-                    {
-                        if (!RunAsConsole)
-                        {
-                            ShowExceptionMessageBox(ex, Resource.msg_err_viewer_36);
-                            loggingUtility.WriteError(Resource.msg_err_viewer_36, ex);
-                        }
-
-                        if (OnSaveConfirm != null)
-                        {
-                            OnSaveConfirm();
-                        }
-
-                        FireOnError("TEMP_SAVE_FAIL", ex.Message);
+                    if (!WriteTempSaveFile(fullPath, xmlString, "TEMP_SAVE_FAIL"))
                         return;
-                    }
 
                     saveProcessing = true;
                     FireOnProcess("TEMP_SAVE_PATH", fullPath);
